@@ -1,0 +1,215 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.SocialPlatforms.GameCenter;
+
+public class IceScript:MonoBehaviour {
+	public AllRefrence Allref;
+	int a,b,c;
+	public GameObject Ice_Child;
+	int f,g;
+	float u, v, p, r;
+	bool hardwall;
+
+	void OnEnable(){
+		// This reset is needed because the flag persists across re-enables and would otherwise
+		// block the first step.
+		hardwall = false;
+		if(Allref==null){   
+			Allref=GameObject.Find("Allref").GetComponent<AllRefrence>();
+		}
+	}
+
+
+	/// <summary>
+	/// Direction 0 steps +1 in the first index, 1 steps +1 in the second, 2 steps -1 in the first,
+	/// and 3 steps -1 in the second. Any other value starts nothing.
+	/// </summary>
+	public void FireFire(int i,int j,int dirction)
+	{
+		a = i;
+		b = j;
+		c = dirction;
+		switch(c)
+		{
+		case 0:
+			p=1;
+			r=0;
+			StartCoroutine(showblast(a,b,p,r));
+			break;
+		case 1:
+			r=1;
+			p=0;
+			StartCoroutine(showblast(a,b,p,r));
+			break;
+		case 2:
+			p=-1;
+			r=0;
+			StartCoroutine(showblast(a,b,p,r));
+			break;
+		case 3:
+			p=0;
+			r=-1;
+			StartCoroutine(showblast(a,b,p,r));
+			break;
+		}
+	}
+
+	void Start () {
+	
+	}
+
+	IEnumerator showblast(int a,int b,float p,float r)
+	{
+		u = (float)a;
+		v = (float)b;
+		for(int k=1;k<=3;k++)
+		{
+			yield return new WaitForSeconds(0.1f);
+			u =u+p;
+			v =v+r;
+			// p and r are always -1, 0 or 1, so u and v stay whole numbers and the cast does not
+			// drop anything.
+			f = ((int)u);
+			g = ((int)v);
+			// The grid is 15 by 16, so f is 0 to 14 and g is 0 to 15. Once the blast leaves the
+			// grid or hits a wall, the loop ends and does not test the remaining steps.
+			if(f>=0&&f<15&&g>=0&&g<16&&!hardwall)
+			{
+			
+					if(Allref.ScriptOfRandomLevel.matrix[f,g]==9)
+					{
+						GameObject sb1 =  (GameObject)Instantiate(Ice_Child,Allref.ScriptOfRandomLevel.matrixposition[f,g],Quaternion.identity);
+						StartCoroutine(BlastFire(sb1));
+						Transform gh1 = sb1.transform;
+						gh1.parent = gameObject.transform;
+						sb1.name = f.ToString()+g.ToString()+"Iceblasts";
+						sb1.SetActive(true);
+						// StopCoroutine with a name only stops coroutines started by that same
+						// name, so Freez must keep being started with the string overload.
+						// Stopping first restarts the eight-second timer rather than stacking a
+						// second one.
+						StopCoroutine("Freez");
+						StartCoroutine("Freez",1);
+					}
+					else if(Allref.ScriptOfRandomLevel.matrix[f,g]==90)
+					{
+						GameObject sb2 =  (GameObject)Instantiate(Ice_Child,Allref.ScriptOfRandomLevel.matrixposition[f,g],Quaternion.identity);
+						StartCoroutine(BlastFire(sb2));
+						Transform gh2 = sb2.transform;
+						gh2.parent = gameObject.transform;
+						sb2.name = f.ToString()+g.ToString()+"Iceblasts";
+						sb2.SetActive(true);
+						StopCoroutine("Freez");
+						StartCoroutine("Freez",2);
+					}
+					else if(Allref.ScriptOfRandomLevel.matrix[f,g]==900)
+					{
+						GameObject sb3 =  (GameObject)Instantiate(Ice_Child,Allref.ScriptOfRandomLevel.matrixposition[f,g],Quaternion.identity);
+						StartCoroutine(BlastFire(sb3));
+						Transform gh3 = sb3.transform;
+						gh3.parent = gameObject.transform;
+						sb3.name = f.ToString()+g.ToString()+"Iceblasts";
+						sb3.SetActive(true);
+						StopCoroutine("Freez");
+						StartCoroutine("Freez",3);
+					}
+					else if(Allref.ScriptOfRandomLevel.matrix[f,g]==9000)
+					{
+						GameObject sb4 =  (GameObject)Instantiate(Ice_Child,Allref.ScriptOfRandomLevel.matrixposition[f,g],Quaternion.identity);
+						StartCoroutine(BlastFire(sb4));
+						Transform gh4 = sb4.transform;
+						gh4.parent = gameObject.transform;
+						sb4.name = f.ToString()+g.ToString()+"Iceblasts";
+						sb4.SetActive(true);
+						StopCoroutine("Freez");
+						StartCoroutine("Freez",4);
+					}
+					// This chain is separate from the player checks above. Player codes 9, 90, 900
+					// and 9000 are not listed here, so they fall to the else, which means a struck
+					// player also stops the blast.
+					if(Allref.ScriptOfRandomLevel.matrix[f,g]==7||Allref.ScriptOfRandomLevel.matrix[f,g]==30||Allref.ScriptOfRandomLevel.matrix[f,g]==34)
+					{
+						GameObject sb5 =  (GameObject)Instantiate(Ice_Child,Allref.ScriptOfRandomLevel.matrixposition[f,g],Quaternion.identity);
+						StartCoroutine(BlastFire(sb5));
+						Transform gh5 = sb5.transform;
+						gh5.parent = gameObject.transform;
+						sb5.name = f.ToString()+g.ToString()+"Iceblasts";
+						sb5.SetActive(true);
+					}
+					else if(Allref.ScriptOfRandomLevel.matrix[f,g]==10||Allref.ScriptOfRandomLevel.matrix[f,g]==11||Allref.ScriptOfRandomLevel.matrix[f,g]==12||Allref.ScriptOfRandomLevel.matrix[f,g]==13||Allref.ScriptOfRandomLevel.matrix[f,g]==14||Allref.ScriptOfRandomLevel.matrix[f,g]==15||Allref.ScriptOfRandomLevel.matrix[f,g]==16||Allref.ScriptOfRandomLevel.matrix[f,g]==17||Allref.ScriptOfRandomLevel.matrix[f,g]==18||Allref.ScriptOfRandomLevel.matrix[f,g]==19||Allref.ScriptOfRandomLevel.matrix[f,g]==20||Allref.ScriptOfRandomLevel.matrix[f,g]==21)
+					{
+						GameObject sb6 =  (GameObject)Instantiate(Ice_Child,Allref.ScriptOfRandomLevel.matrixposition[f,g],Quaternion.identity);
+						StartCoroutine(BlastFire(sb6));
+						Transform gh6 = sb6.transform;
+						gh6.parent = gameObject.transform;
+						sb6.name = f.ToString()+g.ToString()+"Iceblasts";
+						sb6.SetActive(true);
+					}
+					else
+					{
+						// Only the next step checks this flag. The current step still shows ice if
+						// a player code matched above.
+						hardwall=true;
+					}
+				
+			}
+			else
+			{
+				break;
+			}
+		}
+		yield return new WaitForSeconds(3.0f);
+	}
+	IEnumerator BlastFire(GameObject go)
+	{
+		yield return new WaitForSeconds(1.0f);
+		Destroy(go);
+		// Each ice cell schedules deletion, so this object is destroyed about 6.1 seconds after
+		// the first ice cell appears.
+		Invoke("deletion",5.1f);
+	}
+	/// <summary>
+	/// njk 1 to 4 selects which player to pause. The object deletes itself after the unpause.
+	/// </summary>
+	IEnumerator Freez(int njk)
+	{
+		switch(njk)
+		{
+		case 1:
+			Allref.ScriptOfPlayer.PlayerPause=true;
+			break;
+		case 2:
+			Allref.ScriptOfPlayer2.PlayerPause2=true;
+			break;
+		case 3:
+			Allref.ScriptOfPlayer3.PlayerPause3=true;
+			break;
+		case 4:
+			Allref.ScriptOfPlayer4.PlayerPause4=true;
+			break;
+			
+		}
+		yield return new WaitForSeconds(8);
+		switch(njk)
+		{
+		case 1:
+			Allref.ScriptOfPlayer.PlayerPause=false;
+			break;
+		case 2:
+			Allref.ScriptOfPlayer2.PlayerPause2=false;
+			break;
+		case 3:
+			Allref.ScriptOfPlayer3.PlayerPause3=false;
+			break;
+		case 4:
+			Allref.ScriptOfPlayer4.PlayerPause4=false;
+			break;
+			
+		}
+		deletion();
+	}
+	void deletion()
+	{
+		Destroy(gameObject);
+	}
+}

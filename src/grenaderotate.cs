@@ -1,0 +1,333 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+using AIS;
+
+/// <summary>
+/// Thrown grenade: it flies two cells from the thrower, spins every frame, blasts a five-cell
+/// cross, and after one second sets the burnt cells back to open ground.
+/// </summary>
+public class grenaderotate : MonoBehaviour
+{
+
+	public AllRefrence Allref;
+	public Vector3 target;
+	public AISAnimationCurve ac;
+	int a, b, c, plno;
+	public GameObject blast, grenadeob;
+	int f, g;
+	/// <summary>
+	/// These are parallel lists: entry t in both holds the row and the column of one burnt cell.
+	/// They are always added to together.
+	/// </summary>
+	public List<int> blastmatriX ,blastmatriY;
+	int blastint;
+
+		
+	void OnEnable ()
+	{
+		blastint = 0;
+		// If the reference was not set in the Inspector, this falls back to the scene object named
+		// "Allref".
+		if (Allref == null) {
+						Allref = GameObject.Find ("Allref").GetComponent<AllRefrence> ();
+				}
+	}
+
+	/// <summary>
+	/// (i, j) is the thrower's cell as [row, column], and dirction 0-3 picks the axis. The cell two
+	/// steps that way must lie inside matrixposition's 15x16 bounds or the index throws. playernum
+	/// 1-4 picks the burn mark 41-44.
+	/// </summary>
+	public void GrenadeFire (int i, int j, int dirction, int playernum)
+	{
+		a = i;
+		b = j;
+		c = dirction;
+		plno = playernum;
+		switch (c) {
+		
+				
+		case 0:		//up
+
+				Animation2D.DoAnimate (transform, Allref.ScriptOfRandomLevel.matrixposition [a + 2, b], Animation2D.AnimationMode.MoveToRelative, false, 0.0f, ac, 0.1f, new Vector3 (1, 1, 1)); 
+				// a and b now hold the landing cell, so the blast centres there and not on the
+				// thrower.
+				a = a + 2;
+				
+				StartCoroutine (showblast (a, b));
+				break;
+				
+		
+		case 1:		//right
+
+				Animation2D.DoAnimate (transform, Allref.ScriptOfRandomLevel.matrixposition [a, b + 2], Animation2D.AnimationMode.MoveToRelative, false, 0.0f, ac, 0.1f, new Vector3 (1, 1, 1));
+				b = b + 2;
+				
+				StartCoroutine (showblast (a, b));
+						break;
+						
+				
+		case 2:		//bottom
+
+				Animation2D.DoAnimate (transform, Allref.ScriptOfRandomLevel.matrixposition [a - 2, b], Animation2D.AnimationMode.MoveToRelative, false, 0.0f, ac, 0.1f, new Vector3 (1, 1, 1));
+				a = a - 2;
+				
+				StartCoroutine (showblast (a, b));
+						break;
+						
+				
+		case 3:		//left
+
+				Animation2D.DoAnimate (transform, Allref.ScriptOfRandomLevel.matrixposition [a, b - 2], Animation2D.AnimationMode.MoveToRelative, false, 0.0f, ac, 0.1f, new Vector3 (1, 1, 1));
+				b = b - 2;
+				
+				StartCoroutine (showblast (a, b));
+				break;
+		
+		
+		}
+	}
+	void Update ()
+	{
+		// The spin adds 10 degrees per frame, so its speed follows the frame rate.
+		transform.eulerAngles = new Vector3 (0, 0, transform.eulerAngles.z + 10);
+	}
+	
+	IEnumerator showblast (int a, int b)
+	{
+		// This delay lets the flight finish before the blast is applied.
+		yield return new WaitForSeconds (0.3f);
+		
+		// k 0-3 are the four neighbours and k 4 is the landing cell itself.
+		for (int k = 0; k < 5; k++) {
+			switch (k) {
+			case 0://up
+				
+				f = a + 1;
+				g = b;
+				break;
+				
+							
+			case 1://right	
+				f = a;
+				g = b + 1;
+				break;
+			
+			case 2://bottom
+				
+				f = a - 1;
+				g = b;
+				break;
+				
+							
+			case 3://left	
+				f = a;
+				g = b - 1;
+				break;
+				
+			
+			case 4:
+				f = a;
+				g = b;
+				break;
+				
+			}
+			// Row 14 and column 15 are always border boxes (code 1), so excluding them loses
+			// nothing. Negative indices are dropped when the landing cell is on an edge.
+			if (f >= 0 && f < 14 && g >= 0 && g < 15) {
+					// Codes 9, 90, 900 and 9000 are players 1-4. A hit reports the thrower to that
+					// player's script and marks the cell 41-44.
+					if (Allref.ScriptOfRandomLevel.matrix [f, g] == 9) {
+
+							Allref.ScriptOfPlayer.PlayerHit (plno);
+							blastint += 1;
+							blastmatriX.Add (f);
+							blastmatriY.Add (g);
+							switch (plno) {
+							case 1:
+									Allref.ScriptOfRandomLevel.matrix [f, g] = 41;
+									break;
+							case 2:
+									Allref.ScriptOfRandomLevel.matrix [f, g] = 42;
+									break;
+							case 3:
+									Allref.ScriptOfRandomLevel.matrix [f, g] = 43;
+									break;
+							case 4:
+									Allref.ScriptOfRandomLevel.matrix [f, g] = 44;
+									break;
+							}
+						}
+						if (Allref.ScriptOfRandomLevel.matrix [f, g] == 90) {
+							Allref.ScriptOfPlayer2.PlayerHit (plno);
+							blastint += 1;
+							blastmatriX.Add (f);
+							blastmatriY.Add (g);
+							switch (plno) {
+							case 1:
+									Allref.ScriptOfRandomLevel.matrix [f, g] = 41;
+									break;
+							case 2:
+									Allref.ScriptOfRandomLevel.matrix [f, g] = 42;
+									break;
+							case 3:
+									Allref.ScriptOfRandomLevel.matrix [f, g] = 43;
+									break;
+							case 4:
+									Allref.ScriptOfRandomLevel.matrix [f, g] = 44;
+									break;
+							}
+						}
+						if (Allref.ScriptOfRandomLevel.matrix [f, g] == 900) {
+							Allref.ScriptOfPlayer3.PlayerHit (plno);
+							blastint += 1;
+							blastmatriX.Add (f);
+							blastmatriY.Add (g);
+							switch (plno) {
+							case 1:
+									Allref.ScriptOfRandomLevel.matrix [f, g] = 41;
+									break;
+							case 2:
+									Allref.ScriptOfRandomLevel.matrix [f, g] = 42;
+									break;
+							case 3:
+									Allref.ScriptOfRandomLevel.matrix [f, g] = 43;
+									break;
+							case 4:
+									Allref.ScriptOfRandomLevel.matrix [f, g] = 44;
+									break;
+							}
+						}
+						if (Allref.ScriptOfRandomLevel.matrix [f, g] == 9000) {
+							Allref.ScriptOfPlayer4.PlayerHit (plno);
+							blastint += 1;
+							blastmatriX.Add (f);
+							blastmatriY.Add (g);
+							switch (plno) {
+							case 1:
+									Allref.ScriptOfRandomLevel.matrix [f, g] = 41;
+									break;
+							case 2:
+									Allref.ScriptOfRandomLevel.matrix [f, g] = 42;
+									break;
+							case 3:
+									Allref.ScriptOfRandomLevel.matrix [f, g] = 43;
+									break;
+							case 4:
+									Allref.ScriptOfRandomLevel.matrix [f, g] = 44;
+									break;
+							}
+						} else if (Allref.ScriptOfRandomLevel.matrix [f, g] == 2 || Allref.ScriptOfRandomLevel.matrix [f, g] == 3 || Allref.ScriptOfRandomLevel.matrix [f, g] == 5 || Allref.ScriptOfRandomLevel.matrix [f, g] == 30 || Allref.ScriptOfRandomLevel.matrix [f, g] == 34) {
+
+							// Codes 2, 3, 5, 30 and 34 are breakable. The block object is hidden
+							// for good, while the cell keeps its burn mark only until the reset
+							// below.
+							Allref.ScriptOfRandomLevel.matrixGO [f, g].SetActive (false);
+							Allref.ScriptOfRandomLevel.matrix [f, g] = 7;
+
+							blastint += 1;
+							blastmatriX.Add (f);
+							blastmatriY.Add (g);
+							switch (plno) {
+							case 1:
+									Allref.ScriptOfRandomLevel.matrix [f, g] = 41;
+									break;
+							case 2:
+									Allref.ScriptOfRandomLevel.matrix [f, g] = 42;
+									break;
+							case 3:
+									Allref.ScriptOfRandomLevel.matrix [f, g] = 43;
+									break;
+							case 4:
+									Allref.ScriptOfRandomLevel.matrix [f, g] = 44;
+									break;
+							}
+
+							GameObject sb1 = Instantiate (blast, Allref.ScriptOfRandomLevel.matrixposition [f, g], Quaternion.identity)as GameObject;
+							StartCoroutine (BlastRocket (sb1)); 
+							Transform im = sb1.transform;
+							
+							sb1.name = f.ToString () + g.ToString () + "blasts";
+							sb1.SetActive (true);
+						} else {
+							// Codes 1, 4, 6 and 8 absorb the blast: the matrix is unchanged and no
+							// sprite appears.
+							if (Allref.ScriptOfRandomLevel.matrix [f, g] == 1 || Allref.ScriptOfRandomLevel.matrix [f, g] == 4 || Allref.ScriptOfRandomLevel.matrix [f, g] == 6 || Allref.ScriptOfRandomLevel.matrix [f, g] == 8) {
+								continue;
+							} else {
+								// Codes 10-21 show a blast sprite but keep their value in the
+								// matrix.
+								if (Allref.ScriptOfRandomLevel.matrix [f, g] == 10 || Allref.ScriptOfRandomLevel.matrix [f, g] == 11 || Allref.ScriptOfRandomLevel.matrix [f, g] == 12 || Allref.ScriptOfRandomLevel.matrix [f, g] == 13 || Allref.ScriptOfRandomLevel.matrix [f, g] == 14 || Allref.ScriptOfRandomLevel.matrix [f, g] == 15 || Allref.ScriptOfRandomLevel.matrix [f, g] == 16 || Allref.ScriptOfRandomLevel.matrix [f, g] == 17 || Allref.ScriptOfRandomLevel.matrix [f, g] == 18 || Allref.ScriptOfRandomLevel.matrix [f, g] == 19 || Allref.ScriptOfRandomLevel.matrix [f, g] == 20 || Allref.ScriptOfRandomLevel.matrix [f, g] == 21) {
+									GameObject sb = Instantiate (blast, Allref.ScriptOfRandomLevel.matrixposition [f, g], Quaternion.identity)as GameObject;
+									StartCoroutine (BlastRocket (sb)); 
+									Transform im = sb.transform;
+									
+									sb.name = f.ToString () + g.ToString () + "blasts";
+									sb.SetActive (true);	
+								} else {
+									// Any other code, such as open ground 7, is burnt and gets a
+									// sprite.
+									blastint += 1;
+									blastmatriX.Add (f);
+									blastmatriY.Add (g);
+							
+									switch (plno) {
+									case 1:
+											Allref.ScriptOfRandomLevel.matrix [f, g] = 41;
+											break;
+									case 2:
+											Allref.ScriptOfRandomLevel.matrix [f, g] = 42;
+											break;
+									case 3:
+											Allref.ScriptOfRandomLevel.matrix [f, g] = 43;
+											break;
+									case 4:
+											Allref.ScriptOfRandomLevel.matrix [f, g] = 44;
+											break;
+									}
+									GameObject sb = Instantiate (blast, Allref.ScriptOfRandomLevel.matrixposition [f, g], Quaternion.identity)as GameObject;
+									StartCoroutine (BlastRocket (sb)); 
+									Transform im = sb.transform;
+							
+									sb.name = f.ToString () + g.ToString () + "blasts";
+									sb.SetActive (true);
+								}
+						}
+					}
+				
+			}
+		}
+		// BlastRocket takes 0.1 x 4 + 0.3 = 0.7 s, so every sprite is gone before this 1 s wait
+		// ends and the grenade's coroutines stop.
+		yield return new WaitForSeconds (1);
+		//destroy
+		Destroy (gameObject);
+		//repairing
+		for (int t = 0; t < blastmatriX.Count; t++) {
+			// Destroy only takes effect at the end of the frame, so this reset still runs. Every
+			// listed cell returns to open ground 7.
+			Allref.ScriptOfRandomLevel.matrix [blastmatriX [t], blastmatriY [t]] = 7;
+		}
+	}
+	
+	IEnumerator BlastRocket (GameObject go)
+	{
+		// This hides the grenade as soon as the first sprite starts; the object itself lives until
+		// showblast destroys it.
+		grenadeob.renderer.enabled = false;
+		// Five frames are shown 0.1 s apart, and the last one is held for 0.3 s.
+		go.transform.localScale = new Vector3 (0.8f, 0.8f, 1);
+		go.renderer.material.mainTexture = Resources.Load ("Power/Use/Bomb blast Images/1")as Texture2D;
+		yield return new WaitForSeconds (0.1f);
+		go.renderer.material.mainTexture = Resources.Load ("Power/Use/Bomb blast Images/2")as Texture2D;
+		yield return new WaitForSeconds (0.1f);
+		go.renderer.material.mainTexture = Resources.Load ("Power/Use/Bomb blast Images/3")as Texture2D;
+		yield return new WaitForSeconds (0.1f);
+		go.renderer.material.mainTexture = Resources.Load ("Power/Use/Bomb blast Images/4")as Texture2D;
+		yield return new WaitForSeconds (0.1f);
+		go.renderer.material.mainTexture = Resources.Load ("Power/Use/Bomb blast Images/5")as Texture2D;
+		yield return new WaitForSeconds (0.3f);
+		Destroy (go);
+	}
+}
