@@ -1,0 +1,275 @@
+// Small working replacement of the AIS library's services: prefs, localisation, the language menu, the
+// share bridge, the HUD and the exit dialog. The promotion and ad parts are plain stand-ins that print
+// what they would show.
+using System;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.StandIn;
+
+namespace AIS
+{
+	/// <summary>Stores through PlayerPrefs under the same key.</summary>
+	public static class PlayerPrefsX
+	{
+		public static void GetInt(string key, out int value)
+		{
+			value = PlayerPrefs.GetInt(key, 0);
+		}
+
+		public static void SetInt(string key, int value)
+		{
+			PlayerPrefs.SetInt(key, value);
+		}
+
+		public static void Save()
+		{
+			PlayerPrefs.Save();
+		}
+	}
+
+	public enum AISLanguage
+	{
+		Arabic,
+		Chinese,
+		Dutch,
+		English,
+		French,
+		German,
+		Italian,
+		Japanese,
+		Korean,
+		Portuguese,
+		Russian,
+		Spanish,
+		Turkish
+	}
+
+	/// <summary>No translations are held, so every text comes back unchanged.</summary>
+	public static class AISLocalizationExtended
+	{
+		public static string TranslateIfAvailable(string text)
+		{
+			return text;
+		}
+	}
+
+	/// <summary>The selected language, English at first.</summary>
+	public class AISLocalizationController : MonoBehaviour
+	{
+		public static AISLocalizationController Instance;
+
+		AISLanguage selected = AISLanguage.English;
+
+		public event Action languageChanged;
+
+		public static AISLanguage GetSelectedLanguage
+		{
+			get { return Instance.selected; }
+		}
+
+		void Awake()
+		{
+			Instance = this;
+		}
+
+		internal void Select(AISLanguage language)
+		{
+			selected = language;
+			Engine.Print("language: " + language);
+			if (languageChanged != null)
+			{
+				languageChanged();
+			}
+		}
+	}
+
+	/// <summary>The language menu; the console's "language NAME" picks one while it is open.</summary>
+	public class AISMultiLanguageMenu : MonoBehaviour
+	{
+		public static AISMultiLanguageMenu Instance;
+
+		bool open;
+
+		void Awake()
+		{
+			Instance = this;
+			EngineConsole.Commands["language"] = Pick;
+		}
+
+		public void Show()
+		{
+			open = true;
+			Engine.Print("language menu: " + string.Join(", ", Enum.GetNames(typeof(AISLanguage))));
+		}
+
+		void Pick(string name)
+		{
+			AISLanguage language;
+			if (!open)
+			{
+				Engine.Print("the language menu is not open");
+			}
+			else if (!Enum.TryParse(name, true, out language) || !Enum.IsDefined(typeof(AISLanguage), language))
+			{
+				Engine.Print("the language menu has no " + name);
+			}
+			else
+			{
+				open = false;
+				AISLocalizationController.Instance.Select(language);
+			}
+		}
+	}
+
+	/// <summary>Plain stand-in for the cross-promotion service.</summary>
+	public class AISPromotionV2 : MonoBehaviour
+	{
+		public static AISPromotionV2 Instance;
+
+		static GameObject moreButton;
+
+		void Awake()
+		{
+			Instance = this;
+		}
+
+		public static void SetMoreBtn(GameObject button)
+		{
+			moreButton = button;
+		}
+
+		public void MoreAction()
+		{
+			Engine.Print("promotion: more games page");
+		}
+
+		public void ShowHomeAlert()
+		{
+			Engine.Print("promotion: home alert");
+		}
+	}
+
+	/// <summary>Plain stand-in for the ad network.</summary>
+	public static class AISAdManager
+	{
+		public static void LoadGoogleInterstisialDelay()
+		{
+			Engine.Print("ads: interstitial requested");
+		}
+	}
+
+	/// <summary>The ad dialog. Its OK and Cancel buttons send Okk and Can to the level object.</summary>
+	public class AISAdsScreen : MonoBehaviour
+	{
+		public static AISAdsScreen Instance;
+
+		void Awake()
+		{
+			Instance = this;
+		}
+
+		public void ShowDialog(bool show)
+		{
+			Engine.Print(show ? "ads: dialog shown" : "ads: dialog closed");
+		}
+	}
+
+	public static class AISExtraBtns
+	{
+		static AISExtraBtns()
+		{
+			Engine.Resetting += () =>
+			{
+				isBtnSoundOn = true;
+				clip = null;
+			};
+		}
+
+		static AudioClip clip;
+
+		public static bool isBtnSoundOn { get; set; } = true;
+
+		public static void SetBtnAudioClip(AudioClip buttonClip)
+		{
+			clip = buttonClip;
+		}
+	}
+
+	/// <summary>Plain stand-in for the Android bridge: it prints what the phone would show.</summary>
+	public class AISAndroidNativeBridge : MonoBehaviour
+	{
+		public static AISAndroidNativeBridge Instance;
+
+		void Awake()
+		{
+			Instance = this;
+		}
+
+		public void SetGameNotification(string title, string text)
+		{
+			Engine.Print("notification set: " + title + " - " + text);
+		}
+
+		public void HideRectAds(bool hide)
+		{
+			Engine.Print("ads: banner " + (hide ? "hidden" : "shown"));
+		}
+
+		public void ShareIntentImage(string text)
+		{
+			Engine.Print("share sheet: " + text);
+		}
+	}
+
+	public class AISFBShare : MonoBehaviour
+	{
+		public static AISFBShare Instance;
+
+		void Awake()
+		{
+			Instance = this;
+		}
+
+		/// <summary>Initialises Facebook, then calls the behaviour's OnInitComplete.</summary>
+		public void Init(MonoBehaviour listener)
+		{
+			FB.Init();
+			Messages.Call(listener, "OnInitComplete");
+		}
+	}
+
+	public class AISHud : MonoBehaviour
+	{
+		public static AISHud Instance;
+
+		void Awake()
+		{
+			Instance = this;
+		}
+
+		public void HideProcessingWithError(string text)
+		{
+			Engine.Print("hud: " + text + " (error)");
+		}
+
+		public void HideProcessingWithSuccess(string text)
+		{
+			Engine.Print("hud: " + text);
+		}
+	}
+
+	public class AISExitPopUp : MonoBehaviour
+	{
+		public static AISExitPopUp Instance;
+
+		void Awake()
+		{
+			Instance = this;
+		}
+
+		public void ShowExitDialog(bool show)
+		{
+			Engine.Print("exit dialog: quit the game?");
+		}
+	}
+}
