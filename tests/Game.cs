@@ -22,6 +22,27 @@ static class Game
 		return GameObject.Find("Allref").GetComponent<AllRefrence>();
 	}
 
+	/// <summary>From the home screen into a round: a difficulty, then a character.</summary>
+	public static AllRefrence Round(string difficulty = "Hard", int seed = 1)
+	{
+		UnityEngine.Random.seed = seed;
+		AllRefrence all = Start();
+		Do("tap Play", "tap " + difficulty, "tap Button1");
+		return all;
+	}
+
+	/// <summary>Puts a block of the level's kind on a cell, as Stage does.</summary>
+	public static GameObject Block(AllRefrence all, int i, int j, int code)
+	{
+		RandomLevel level = all.ScriptOfRandomLevel;
+		GameObject template = code == 2 ? level.Cone : code == 3 ? level.House : code == 4 ? level.wall : code == 5 ? level.brick : level.stone;
+		GameObject block = (GameObject)UnityEngine.Object.Instantiate(template, level.matrixposition[i, j], Quaternion.identity);
+		block.SetActive(true);
+		level.matrix[i, j] = code;
+		level.matrixGO[i, j] = block;
+		return block;
+	}
+
 	public static string PrefsFile
 	{
 		get { return Environment.GetEnvironmentVariable("GAME_PREFS"); }

@@ -37,7 +37,7 @@ namespace UnityEngine.StandIn
 		{
 			GameObject go = new GameObject(source.name);
 			go.tag = source.tag;
-			go.activeSelf = source.activeSelf;
+			go.activeState = source.activeState;
 			go.transform.CopyPose(source.transform);
 			map[source] = go;
 			map[source.transform] = go.transform;

@@ -67,7 +67,7 @@ namespace UnityEngine
 	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
-		internal bool activeSelf = true;
+		internal bool activeState = true;
 		readonly Transform _transform;
 
 		public GameObject(string name)
@@ -89,12 +89,17 @@ namespace UnityEngine
 
 		public Collider collider { get { return GetComponent<Collider>(); } }
 
+		public bool activeSelf
+		{
+			get { return activeState; }
+		}
+
 		public bool activeInHierarchy
 		{
 			get
 			{
 				Transform parent = _transform.parentTransform;
-				return activeSelf && !destroyed && (parent == null || parent.owner.activeInHierarchy);
+				return activeState && !destroyed && (parent == null || parent.owner.activeInHierarchy);
 			}
 		}
 
@@ -126,11 +131,11 @@ namespace UnityEngine
 
 		public void SetActive(bool value)
 		{
-			if (activeSelf == value)
+			if (activeState == value)
 			{
 				return;
 			}
-			activeSelf = value;
+			activeState = value;
 			Engine.Refresh(this);
 		}
 
