@@ -164,9 +164,9 @@ public class IceScript:MonoBehaviour {
 	{
 		yield return new WaitForSeconds(1.0f);
 		Destroy(go);
-		// Each ice cell schedules deletion, so this object is destroyed about 6.1 seconds after
-		// the first ice cell appears.
-		Invoke("deletion",5.1f);
+		// Each ice cell schedules deletion, so this object is destroyed about 9.1 seconds after
+		// the first ice cell appears, after Freez's eight-second wait has unfrozen the player.
+		Invoke("deletion",8f);
 	}
 	/// <summary>
 	/// njk 1 to 4 selects which player to pause. The object deletes itself after the unpause.
