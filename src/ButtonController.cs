@@ -265,7 +265,8 @@ void Update()
             audio.PlayOneShot(BtnSound, 1.0f);
         }
         // Resuming restarts the Blast coroutine on every bomb. Pausing stops it on every bomb that
-        // has not begun its effect yet.
+        // has not begun its effect yet. Mines, gum, rockets, grenades, fire and ice share the
+        // container and have no BombScript, so they are passed over.
         if (Player.GamePause)
         {
             Allref.ScriptOfPlayer.started_the_timer = true;
@@ -281,7 +282,10 @@ void Update()
             {
 
                 BombScript scriptvalue = Bombclone.transform.GetChild(i).gameObject.GetComponent<BombScript>();
-                scriptvalue.StartCoroutine("Blast",2);
+                if (scriptvalue != null)
+                {
+                    scriptvalue.StartCoroutine("Blast",2);
+                }
 
             }
         }
@@ -299,7 +303,7 @@ void Update()
 
                 BombScript scriptvalue = Bombclone.transform.GetChild(i).gameObject.GetComponent<BombScript>();
                 // Bombs already in their effect are left running so their explosion can finish.
-                if (scriptvalue.Effectbool == false)
+                if (scriptvalue != null && scriptvalue.Effectbool == false)
                 {
                     scriptvalue.StopCoroutine("Blast");
                 }

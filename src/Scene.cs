@@ -44,8 +44,7 @@ public static class Scene
 		services.AddComponent<AISFBShare>();
 		services.AddComponent<AISHud>();
 		services.AddComponent<AISExitPopUp>();
-		GameObject adsScreen = new GameObject("AdsScreen");
-		adsScreen.AddComponent<AISAdsScreen>();
+		AISAdsScreen adsScreen = new GameObject("AdsScreen").AddComponent<AISAdsScreen>();
 
 		GameObject camera = new GameObject("Main Camera");
 		camera.tag = "MainCamera";
@@ -119,6 +118,7 @@ public static class Scene
 
 		// The level: templates, the containers of their clones, the theme materials
 		RandomLevel level = Screen<RandomLevel>("Level", 0f, allref);
+		adsScreen.listener = level.gameObject;
 		level.morebtn = more;
 		level.morebtn2 = more;
 		level.BgMat = Quad("Ground", 0f, 0f, 16f, 10f, null, 1f).renderer.sharedMaterial;

@@ -158,19 +158,39 @@ namespace AIS
 		}
 	}
 
-	/// <summary>The ad dialog. Its OK and Cancel buttons send Okk and Can to the level object.</summary>
+	/// <summary>
+	/// The ad dialog. The library shows it when it likes; the console's "ad ok" and "ad cancel"
+	/// answer it, and its buttons send Okk and Can to the listener, the level object.
+	/// </summary>
 	public class AISAdsScreen : MonoBehaviour
 	{
 		public static AISAdsScreen Instance;
 
+		public GameObject listener;
+
 		void Awake()
 		{
 			Instance = this;
+			EngineConsole.Commands["ad"] = Answer;
 		}
 
 		public void ShowDialog(bool show)
 		{
 			Engine.Print(show ? "ads: dialog shown" : "ads: dialog closed");
+		}
+
+		void Answer(string answer)
+		{
+			string message = answer == "ok" ? "Okk" : answer == "cancel" ? "Can" : null;
+			if (message == null)
+			{
+				Engine.Print("ad takes ok or cancel");
+				return;
+			}
+			gameObject.SetActive(true);
+			ShowDialog(true);
+			Engine.Print("ads: dialog answered " + answer);
+			listener.SendMessage(message);
 		}
 	}
 

@@ -1,4 +1,4 @@
-// Plain stand-in for the Facebook sign-in and feed service: sign-in always succeeds and a post is answered with an id.
+// Plain stand-in for the Facebook sign-in and feed service: sign-in succeeds and a post is answered with an id, unless a test sets another answer.
 using System.Collections.Generic;
 using UnityEngine.StandIn;
 
@@ -22,9 +22,26 @@ public static class FB
 	static bool loggedIn;
 	static int posts;
 
+	/// <summary>
+	/// Set by a test to answer the next login or feed dialog otherwise than with success (a
+	/// cancel, an error); used once. A login answered so stays logged out.
+	/// </summary>
+	public static FBResult NextAnswer;
+
 	static FB()
 	{
-		Engine.Resetting += () => loggedIn = false;
+		Engine.Resetting += () =>
+		{
+			loggedIn = false;
+			NextAnswer = null;
+		};
+	}
+
+	static FBResult Answer(FBResult success)
+	{
+		FBResult answer = NextAnswer ?? success;
+		NextAnswer = null;
+		return answer;
 	}
 
 	public static bool IsLoggedIn
@@ -39,9 +56,10 @@ public static class FB
 
 	public static void Login(string scope, FacebookDelegate callback)
 	{
-		loggedIn = true;
-		Engine.Print("facebook: logged in (" + scope + ")");
-		callback(new FBResult("{\"access_token\":\"stand-in\"}", null));
+		FBResult answer = Answer(null);
+		loggedIn = answer == null;
+		Engine.Print(loggedIn ? "facebook: logged in (" + scope + ")" : "facebook: login not completed");
+		callback(answer ?? new FBResult("{\"access_token\":\"stand-in\"}", null));
 	}
 
 	public static void Logout()
@@ -54,8 +72,13 @@ public static class FB
 		string picture, string mediaSource, string actionName, string actionLink, string reference,
 		Dictionary<string, string[]> properties, FacebookDelegate callback)
 	{
-		posts++;
-		Engine.Print("facebook: feed post " + linkName + " | " + linkCaption + " | " + linkDescription + " | " + link);
-		callback(new FBResult("{\"id\":\"post_" + posts + "\"}", null));
+		FBResult answer = Answer(null);
+		if (answer == null)
+		{
+			posts++;
+			Engine.Print("facebook: feed post " + linkName + " | " + linkCaption + " | " + linkDescription + " | " + link);
+			answer = new FBResult("{\"id\":\"post_" + posts + "\"}", null);
+		}
+		callback(answer);
 	}
 }

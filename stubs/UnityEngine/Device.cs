@@ -151,7 +151,14 @@ namespace UnityEngine.StandIn
 					Action<string> command;
 					if (Commands.TryGetValue(verb, out command))
 					{
-						command(rest);
+						try
+						{
+							command(rest);
+						}
+						catch (Exception e)
+						{
+							Engine.Report(e, verb);
+						}
 					}
 					else
 					{

@@ -139,6 +139,18 @@ namespace UnityEngine
 			Engine.Refresh(this);
 		}
 
+		/// <summary>Calls the method on every script of the object, enabled or not, as Unity does.</summary>
+		public void SendMessage(string methodName)
+		{
+			foreach (Component c in components.ToArray())
+			{
+				if (c is MonoBehaviour)
+				{
+					Messages.Call(c, methodName);
+				}
+			}
+		}
+
 		/// <summary>Finds an active object by name, as Unity does.</summary>
 		public static GameObject Find(string name)
 		{
