@@ -23,6 +23,15 @@ public class WeaponTests
 		return all;
 	}
 
+	/// <summary>Walks to rival 2's way out, (4,12), and lays the held mine or gum there.</summary>
+	static AllRefrence LaidOnTheWayOut(int power)
+	{
+		AllRefrence all = Armed(power, 4);
+		WalkTo(all.ScriptOfPlayer, 12);
+		Game.Do("tap BombBtn");
+		return all;
+	}
+
 	/// <summary>Walks fast along row 4 and stops on column j.</summary>
 	static void WalkTo(Player player, int j)
 	{
@@ -102,13 +111,11 @@ public class WeaponTests
 	[Fact]
 	public void AMineHidesGoesOffUnderARivalAndSparesItsOwner()
 	{
-		AllRefrence all = Armed(15, 4);
+		AllRefrence all = LaidOnTheWayOut(15);
 		Player player = all.ScriptOfPlayer;
 		Player2 rival = all.ScriptOfPlayer2;
 		int[,] m = all.ScriptOfRandomLevel.matrix;
 
-		WalkTo(player, 12);
-		Game.Do("tap BombBtn");
 		Assert.Equal(30, m[4, 12]);
 		GameObject mine = all.ScriptOfRandomLevel.matrixGO[4, 12];
 		Assert.Equal("Player1Mine", mine.tag);
@@ -170,13 +177,11 @@ public class WeaponTests
 	[Fact]
 	public void GumSlowsARivalForTenSeconds()
 	{
-		AllRefrence all = Armed(17, 4);
+		AllRefrence all = LaidOnTheWayOut(17);
 		Player player = all.ScriptOfPlayer;
 		Player2 rival = all.ScriptOfPlayer2;
 		int[,] m = all.ScriptOfRandomLevel.matrix;
 
-		WalkTo(player, 12);
-		Game.Do("tap BombBtn");
 		Assert.Equal(34, m[4, 12]);
 		Assert.Equal("player1_gum", all.ScriptOfRandomLevel.matrixGO[4, 12].tag);
 		WalkTo(player, 6);

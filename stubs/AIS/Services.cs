@@ -1,6 +1,4 @@
-// Small working replacement of the AIS library's services: prefs, localisation, the language menu, the
-// share bridge, the HUD and the exit dialog. The promotion and ad parts are plain stand-ins that print
-// what they would show.
+// Small working replacement of the AIS library's services (prefs, localisation, language menu, share bridge, HUD, exit dialog); its promotion and ad parts are plain stand-ins that print what they would show.
 using System;
 using System.Linq;
 using UnityEngine;
