@@ -134,12 +134,12 @@ namespace UnityEngine.StandIn
 
 		static void SendMouseDown()
 		{
-			Camera cam = Camera.main;
-			if (!Device.TouchBegan || cam == null)
+			if (!Device.TouchBegan)
 			{
 				return;
 			}
-			GameObject hit = HitTest(cam, Device.TouchPosition);
+			Camera cam = Camera.main;
+			GameObject hit = cam != null ? HitTest(cam, Device.TouchPosition) : null;
 			if (hit == null)
 			{
 				return;
