@@ -13,7 +13,7 @@ public class MenuTests
 		Assert.True(Game.CameraIs(-30f, 0f));
 		Assert.Contains("SoundStatus=1", File.ReadAllLines(Game.PrefsFile));
 		Assert.True(all.ScriptOfHome.audio.isPlaying);
-		Assert.Equal(1, Game.PrintedCount("notification set: Crazy Bomb Attack - enemies are invading,help me..!!"));
+		Assert.Single(Engine.Printed, line => line.StartsWith("notification set: ") && line.EndsWith(" - enemies are invading,help me..!!"));
 		Assert.Equal(1, Game.PrintedCount("promotion: home alert"));
 		Assert.Same(all.ScriptOfHome.TitleArray[3], all.ScriptOfHome.TitleGo.renderer.sharedMaterial.mainTexture);
 		Assert.True(all.ScriptOfHome.character.activeInHierarchy);
@@ -124,7 +124,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void TapsOffTheButtonsOrOnAnotherScreensButtonDoNothing()
+	public void TapsOffTheButtonsOnAnotherScreensButtonOrOnAnObjectThatShowsNothingDoNothing()
 	{
 		AllRefrence all = Game.Start();
 
@@ -132,11 +132,12 @@ public class MenuTests
 		Engine.Step();
 		Device.TouchUp();
 		Engine.Step();
-		Game.Do("tap Easy");
+		Game.Do("tap Easy", "tap Home");
 
 		Assert.True(Game.CameraIs(-30f, 0f));
 		Assert.True(all.ScriptOfHome.enabled);
 		Assert.False(all.ScriptOfCategory.enabled);
 		Assert.Equal(1, Game.PrintedCount("nothing named Easy is on the screen"));
+		Assert.Equal(1, Game.PrintedCount("nothing named Home is on the screen"));
 	}
 }

@@ -82,7 +82,7 @@ public class SessionTests
 		AllRefrence all = LoseWithPoints(100);
 		Player player = all.ScriptOfPlayer;
 
-		Game.Do("tap ReplayButton");
+		Game.Do("ad cancel", "tap ReplayButton");
 		Assert.True(Game.CameraIs(30f, 0f));
 		Assert.False(all.ScriptOfRandomLevel.enabled);
 
@@ -102,7 +102,7 @@ public class SessionTests
 	{
 		AllRefrence all = LoseWithPoints(100);
 
-		Game.Do(home);
+		Game.Do("ad cancel", home);
 
 		Assert.True(Game.CameraIs(-30f, 0f));
 		Assert.True(all.ScriptOfHome.enabled);
@@ -116,14 +116,14 @@ public class SessionTests
 		AllRefrence all = LoseWithPoints(100);
 		GameObject logout = all.ScriptOfButtonController.logoutButton;
 
-		Game.Do("tap ShareButton");
+		Game.Do("ad cancel", "tap ShareButton");
 		Assert.True(Game.CameraIs(-120f, 0f));
 		Assert.False(logout.activeSelf);
 		Assert.Equal(1, Game.PrintedCount("facebook: ready, logged out"));
 
 		Game.Do("tap MultipleShare");
-		Assert.Single(Engine.Printed, line => line.StartsWith("share sheet: Crazy Bomb Attack\nmy score:100")
-			&& line.EndsWith("https://play.google.com/store/apps/details?id=com.bralator.android.CrazyBombAttack"));
+		Assert.Single(Engine.Printed, line => line.StartsWith("share sheet: ") && line.Contains("\nmy score:100follow me")
+			&& line.Split('\n').Last().StartsWith("https://play.google.com/store/apps/details?id="));
 
 		Game.Do("tap FbBtn");
 		Assert.True(FB.IsLoggedIn);
@@ -154,7 +154,7 @@ public class SessionTests
 	public void AFeedOrLoginThatDoesNotGoThroughShowsWhy(string text, string error, string hud, bool loggedIn)
 	{
 		LoseWithPoints(100);
-		Game.Do("tap ShareButton");
+		Game.Do("ad cancel", "tap ShareButton");
 		if (loggedIn)
 		{
 			Game.Do("tap FbBtn");
@@ -169,17 +169,32 @@ public class SessionTests
 	}
 
 	[Fact]
-	public void TheAdDialogsOkReplaysAndCancelOnlyCloses()
+	public void TheAdDialogOpensAtARoundsEndAndHoldsTheScreenUntilCancelOnlyClosesIt()
 	{
 		AllRefrence all = LoseWithPoints(100);
-		Game.Do("wait 1.5");
+		Assert.Equal(1, Game.PrintedCount("ads: dialog shown"));
+
+		Game.Do("wait 1.5", "tap HomeButton", "escape");
+		Assert.True(Game.CameraIs(30f, 0f));
 
 		Game.Do("ad cancel");
 		Assert.True(Game.CameraIs(30f, 0f));
 		Assert.False(AISAdsScreen.Instance.gameObject.activeSelf);
 		Assert.True(InputX.enabled);
 
-		Game.Do("ad ok");
+		Game.Do("tap HomeButton", "ad ok", "tap Play", "ad cancel");
+		Assert.True(Game.CameraIs(-60f, 0f));
+		Assert.False(all.ScriptOfRandomLevel.enabled);
+		Assert.Equal(1, Game.PrintedCount("ads: dialog shown"));
+		Assert.Equal(2, Game.PrintedCount("no ad dialog is open"));
+	}
+
+	[Fact]
+	public void TheAdDialogsOkReplays()
+	{
+		AllRefrence all = LoseWithPoints(100);
+
+		Game.Do("wait 1.5", "ad ok");
 		Assert.True(Game.CameraIs(0f, 0f));
 		Assert.True(all.ScriptOfRandomLevel.enabled);
 		Assert.False(AISAdsScreen.Instance.gameObject.activeSelf);

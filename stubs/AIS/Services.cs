@@ -153,18 +153,25 @@ namespace AIS
 		public static void LoadGoogleInterstisialDelay()
 		{
 			Engine.Print("ads: interstitial requested");
+			if (AISAdsScreen.Instance != null)
+			{
+				AISAdsScreen.Instance.OpenIfRoundRunning();
+			}
 		}
 	}
 
 	/// <summary>
-	/// The ad dialog. The library shows it when it likes; the console's "ad ok" and "ad cancel"
-	/// answer it, and its buttons send Okk and Can to the listener, the level object.
+	/// The ad dialog. It opens with the interstitial that a round's end requests and takes input
+	/// from InputX until it is answered; the console's "ad ok" and "ad cancel" answer it, and its
+	/// buttons send Okk and Can to the listener, the level object.
 	/// </summary>
 	public class AISAdsScreen : MonoBehaviour
 	{
 		public static AISAdsScreen Instance;
 
 		public GameObject listener;
+
+		bool open;
 
 		void Awake()
 		{
@@ -177,6 +184,20 @@ namespace AIS
 			Engine.Print(show ? "ads: dialog shown" : "ads: dialog closed");
 		}
 
+		/// <summary>Opens while the listener's script, the level, still runs: a round is ending.</summary>
+		internal void OpenIfRoundRunning()
+		{
+			MonoBehaviour level = listener.GetComponent<MonoBehaviour>();
+			if (level == null || !level.enabled)
+			{
+				return;
+			}
+			open = true;
+			gameObject.SetActive(true);
+			ShowDialog(true);
+			InputX.enabled = false;
+		}
+
 		void Answer(string answer)
 		{
 			string message = answer == "ok" ? "Okk" : answer == "cancel" ? "Can" : null;
@@ -185,8 +206,12 @@ namespace AIS
 				Engine.Print("ad takes ok or cancel");
 				return;
 			}
-			gameObject.SetActive(true);
-			ShowDialog(true);
+			if (!open)
+			{
+				Engine.Print("no ad dialog is open");
+				return;
+			}
+			open = false;
 			Engine.Print("ads: dialog answered " + answer);
 			listener.SendMessage(message);
 		}

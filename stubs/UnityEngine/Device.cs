@@ -180,10 +180,10 @@ namespace UnityEngine.StandIn
 			return cam != null ? cam.transform.position : new Vector3(0f, 0f, 0f);
 		}
 
-		/// <summary>Touches down on the visible object of that name and runs the frame.</summary>
+		/// <summary>Touches down on the object of that name that shows (a picture or a text) and runs the frame.</summary>
 		public static bool Press(string name)
 		{
-			GameObject target = Visible().FirstOrDefault(go => go.name == name);
+			GameObject target = Visible().FirstOrDefault(go => go.name == name && (go.renderer != null || go.GetComponent<TextMesh>() != null));
 			if (target == null)
 			{
 				Engine.Print("nothing named " + name + " is on the screen");
