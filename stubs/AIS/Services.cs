@@ -187,8 +187,7 @@ namespace AIS
 		/// <summary>Opens while the listener's script, the level, still runs: a round is ending.</summary>
 		internal void OpenIfRoundRunning()
 		{
-			MonoBehaviour level = listener.GetComponent<MonoBehaviour>();
-			if (level == null || !level.enabled)
+			if (!listener.GetComponent<MonoBehaviour>().enabled)
 			{
 				return;
 			}
