@@ -170,6 +170,7 @@ public class BombScript : MonoBehaviour {
 	/// </summary>
 	bool checkneighbour(int childno,int x,int y,bool hardwall)
 	{
+		bool powercell = false;
 		if(x<=14 && x >= 0 && y<=15 && y>=0)
 		{
 			if(Allref.ScriptOfRandomLevel.matrix[x,y]==7 || Allref.ScriptOfRandomLevel.matrix[x,y]==41 || Allref.ScriptOfRandomLevel.matrix[x,y] == 42 || Allref.ScriptOfRandomLevel.matrix[x,y] == 43 || Allref.ScriptOfRandomLevel.matrix[x,y] == 44 || Allref.ScriptOfRandomLevel.matrix[x,y] == 9000 || Allref.ScriptOfRandomLevel.matrix[x,y] == 900 || Allref.ScriptOfRandomLevel.matrix[x,y] == 90 ||Allref.ScriptOfRandomLevel.matrix[x,y] == 9 || Allref.ScriptOfRandomLevel.matrix[x,y] == 10 || Allref.ScriptOfRandomLevel.matrix[x,y] == 11
@@ -189,6 +190,7 @@ public class BombScript : MonoBehaviour {
 					blastintinpowerY.Add(y);
 					blastintinpowerValue.Add(Allref.ScriptOfRandomLevel.matrix[x,y]);
 					AssignValue(x,y);
+					powercell = true;
 					// The first player's match has no own-bomb tag test and no PlayerHitBool
 					// guard, unlike players 2 to 4.
 					if(x == Allref.ScriptOfPlayer.playerI && y == Allref.ScriptOfPlayer.playerJ)
@@ -268,12 +270,13 @@ public class BombScript : MonoBehaviour {
 
 				// This runs after the cell may already have been marked 41 to 44 by AssignValue,
 				// so these hit checks only fire when the earlier branches left a player or empty
-				// value in place.
-				if(Allref.ScriptOfRandomLevel.matrix[x,y] == 9)
+				// value in place. A player on a power-up cell was already hit above, so a shield
+				// left there is not taken a second time.
+				if(Allref.ScriptOfRandomLevel.matrix[x,y] == 9 && !powercell)
 				{
 					Allref.ScriptOfPlayer.PlayerHit(c);
 				}
-				else if(Allref.ScriptOfRandomLevel.matrix[x,y] == 90 && gameObject.tag != "player2_bomb")
+				else if(Allref.ScriptOfRandomLevel.matrix[x,y] == 90 && gameObject.tag != "player2_bomb" && !powercell)
 				{
 					if(!Allref.ScriptOfPlayer2.PlayerHitBool)
 					{
@@ -284,7 +287,7 @@ public class BombScript : MonoBehaviour {
 						Allref.ScriptOfRandomLevel.matrix[x,y] = 7;
 					}
 				}
-				else if(Allref.ScriptOfRandomLevel.matrix[x,y] == 900  && gameObject.tag != "player3_bomb")
+				else if(Allref.ScriptOfRandomLevel.matrix[x,y] == 900  && gameObject.tag != "player3_bomb" && !powercell)
 				{
 					if(!Allref.ScriptOfPlayer3.PlayerHitBool)
 					{
@@ -295,7 +298,7 @@ public class BombScript : MonoBehaviour {
 						Allref.ScriptOfRandomLevel.matrix[x,y] = 7;
 					}					
 				}
-				else if(Allref.ScriptOfRandomLevel.matrix[x,y] == 9000  && gameObject.tag != "player4_bomb")
+				else if(Allref.ScriptOfRandomLevel.matrix[x,y] == 9000  && gameObject.tag != "player4_bomb" && !powercell)
 				{
 					if(!Allref.ScriptOfPlayer4.PlayerHitBool)
 					{

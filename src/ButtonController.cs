@@ -264,8 +264,8 @@ void Update()
         {
             audio.PlayOneShot(BtnSound, 1.0f);
         }
-        // Resuming restarts the Blast coroutine on every bomb. Pausing stops it on every bomb that
-        // has not begun its effect yet. Mines, gum, rockets, grenades, fire and ice share the
+        // Pausing stops the Blast coroutine on every bomb that has not begun its effect yet, and
+        // resuming restarts it on those same bombs. Mines, gum, rockets, grenades, fire and ice share the
         // container and have no BombScript, so they are passed over.
         if (Player.GamePause)
         {
@@ -282,7 +282,7 @@ void Update()
             {
 
                 BombScript scriptvalue = Bombclone.transform.GetChild(i).gameObject.GetComponent<BombScript>();
-                if (scriptvalue != null)
+                if (scriptvalue != null && scriptvalue.Effectbool == false)
                 {
                     scriptvalue.StartCoroutine("Blast",2);
                 }

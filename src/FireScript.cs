@@ -86,8 +86,8 @@ public class FireScript : MonoBehaviour {
 			if(f>-1 && f<15 && g>-1 && g<16 && !hardwall)
 			{
 				
-				// The checks for 9000, 900 and 9 are separate ifs rather than an else chain, and
-				// each one overwrites the cell with 41..44, so a cell can match at most one of
+				// The checks for 9000, 900, 9 and 90 are separate ifs rather than an else chain,
+				// and each one overwrites the cell with 41..44, so a cell can match at most one of
 				// them.
 				if(Allref.ScriptOfRandomLevel.matrix[f,g] == 9000)
 				{
@@ -136,8 +136,6 @@ public class FireScript : MonoBehaviour {
 					else if(plno==4)
 					{Allref.ScriptOfRandomLevel.matrix[f,g]=44;}
 				}
-				// This if begins the only else chain. A cell that matched a player code above now
-				// holds 41..44, so it drops into the final else and also gets a flame sprite.
 				if(Allref.ScriptOfRandomLevel.matrix[f,g] == 90)
 				{
 					Allref.ScriptOfPlayer2.PlayerHit(plno);
@@ -153,7 +151,9 @@ public class FireScript : MonoBehaviour {
 					else if(plno==4)
 					{Allref.ScriptOfRandomLevel.matrix[f,g]=44;}
 				}
-				else if(Allref.ScriptOfRandomLevel.matrix[f,g] == 2 || Allref.ScriptOfRandomLevel.matrix[f,g] == 3 || Allref.ScriptOfRandomLevel.matrix[f,g] == 5 || Allref.ScriptOfRandomLevel.matrix[f,g] == 30 || Allref.ScriptOfRandomLevel.matrix[f,g] == 34){
+				// This if begins the only else chain. A cell that matched a player code above now
+				// holds 41..44, so it drops into the final else and also gets a flame sprite.
+				if(Allref.ScriptOfRandomLevel.matrix[f,g] == 2 || Allref.ScriptOfRandomLevel.matrix[f,g] == 3 || Allref.ScriptOfRandomLevel.matrix[f,g] == 5 || Allref.ScriptOfRandomLevel.matrix[f,g] == 30 || Allref.ScriptOfRandomLevel.matrix[f,g] == 34){
 					Allref.ScriptOfRandomLevel.matrixGO[f,g].SetActive(false);
 					// This 7 is overwritten right away by the 41..44 mark below. The cell only
 					// returns to 7 when BlastFire clears the marks.

@@ -9,7 +9,9 @@ public class PlayButton : MonoBehaviour {
     public ParticleSystem ps;
     void OnMouseDown()
     {
-        ps.transform.position = Camera.main.ScreenToWorldPoint(InputX.mousePosition);
+        // The touched point keeps the effect's own depth, not the camera's.
+        Vector3 point = Camera.main.ScreenToWorldPoint(InputX.mousePosition);
+        ps.transform.position = new Vector3(point.x, point.y, ps.transform.position.z);
         ps.Play();
     }
 }

@@ -674,8 +674,8 @@ public class Player2 : MonoBehaviour
                     }
                     // The new cell is claimed with 90 only if it doesn't already hold a bomb, mine
                     // or gum. On those cells playersetting is skipped, and the item stays in the
-                    // grid.
-                    if (Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 30 && Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 34 && Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 8)
+                    // grid. A rival killed by the step keeps the 7 that PlayerHit wrote.
+                    if (Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 30 && Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 34 && Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 8 && !PlayerHitBool)
                     {
                         playersetting();
                     }
@@ -871,7 +871,7 @@ public class Player2 : MonoBehaviour
                     {
                         Allref.ScriptOfRandomLevel.matrix[playerI2 - 1, playerJ2] = 7;
                     }
-                    if (Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 30 && Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 34 && Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 8)
+                    if (Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 30 && Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 34 && Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 8 && !PlayerHitBool)
                     {
                         playersetting();
                     }
@@ -926,9 +926,8 @@ public class Player2 : MonoBehaviour
                             LeftCommonMethod();
                             break;
                         case 11:
-                            // When moving left, speed (11) is also granted in category 2. The
-                            // other directions grant it only in category 3.
-                            if (Category.LevelCategory == 3 || Category.LevelCategory == 2)
+                            // Speed (11) is granted only in category 3, as in the other directions.
+                            if (Category.LevelCategory == 3)
                             {
                                 if (HomeScript.SoundCount == true) { audio.PlayOneShot(PowerGettingSound); }
                                 speedconstant = speedconstant - 0.03f;
@@ -1070,7 +1069,7 @@ public class Player2 : MonoBehaviour
                     {
                         Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2 + 1] = 7;
                     }
-                    if (Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 30 && Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 34 && Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 8)
+                    if (Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 30 && Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 34 && Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 8 && !PlayerHitBool)
                     {
                         playersetting();
                     }
@@ -1263,7 +1262,7 @@ public class Player2 : MonoBehaviour
                 {
                     Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2 - 1] = 7;
                 }
-                if (Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 30 && Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 34 && Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 8)
+                if (Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 30 && Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 34 && Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 8 && !PlayerHitBool)
                 {
                         playersetting();
                 }
@@ -1512,6 +1511,8 @@ public class Player2 : MonoBehaviour
         AIS.Animation2D.DoAnimate(Allref.ScriptOfRandomLevel.matrixGO[playerI2, playerJ2 + 1].transform, Allref.ScriptOfRandomLevel.matrixposition[playerI2, finaltarget1], AIS.Animation2D.AnimationMode.Local, false, 0, ac, 0.2f, new Vector3(1, 1, 1));
         BombScript clonescriptbb = Allref.ScriptOfRandomLevel.matrixGO[playerI2, playerJ2 + 1].gameObject.GetComponent<BombScript>();
         int valueofthrow = throwmethodscombine(Allref.ScriptOfRandomLevel.matrixGO[playerI2, playerJ2 + 1].gameObject.tag);
+        // The line is read now: the rival may turn during the wait.
+        int rowofthrow = playerI2;
         clonescriptbb.StopCoroutine("Blast");
 
         // 0.22 s is just longer than the 0.2 duration passed to DoAnimate above, so the bomb is
@@ -1519,7 +1520,7 @@ public class Player2 : MonoBehaviour
         yield return new WaitForSeconds(0.22f);
         // BombPlanted is given the target cell. The bomb then registers itself there, because this
         // coroutine only cleared the source cell.
-        clonescriptbb.BombPlanted(playerI2, finaltarget1, valueofthrow);
+        clonescriptbb.BombPlanted(rowofthrow, finaltarget1, valueofthrow);
         clonescriptbb.StartCoroutine("Blast", 0);
     }
     IEnumerator throwingbombleft(int finaltarget1)
@@ -1528,10 +1529,11 @@ public class Player2 : MonoBehaviour
         AIS.Animation2D.DoAnimate(Allref.ScriptOfRandomLevel.matrixGO[playerI2, playerJ2 - 1].transform, Allref.ScriptOfRandomLevel.matrixposition[playerI2, finaltarget1], AIS.Animation2D.AnimationMode.Local, false, 0, ac, 0.2f, new Vector3(1, 1, 1));
         BombScript clonescriptbb = Allref.ScriptOfRandomLevel.matrixGO[playerI2, playerJ2 - 1].gameObject.GetComponent<BombScript>();
         int valueofthrow = throwmethodscombine(Allref.ScriptOfRandomLevel.matrixGO[playerI2, playerJ2 - 1].gameObject.tag);
+        int rowofthrow = playerI2;
         clonescriptbb.StopCoroutine("Blast");
 
         yield return new WaitForSeconds(0.22f);
-        clonescriptbb.BombPlanted(playerI2, finaltarget1, valueofthrow);
+        clonescriptbb.BombPlanted(rowofthrow, finaltarget1, valueofthrow);
         clonescriptbb.StartCoroutine("Blast", 0);
     }
     IEnumerator throwingbombdown(int finaltarget1)
@@ -1540,10 +1542,11 @@ public class Player2 : MonoBehaviour
         AIS.Animation2D.DoAnimate(Allref.ScriptOfRandomLevel.matrixGO[playerI2 + 1, playerJ2].transform, Allref.ScriptOfRandomLevel.matrixposition[finaltarget1, playerJ2], AIS.Animation2D.AnimationMode.Local, false, 0, ac, 0.2f, new Vector3(1, 1, 1));
         BombScript clonescriptbb = Allref.ScriptOfRandomLevel.matrixGO[playerI2 + 1, playerJ2].gameObject.GetComponent<BombScript>();
         int valueofthrow = throwmethodscombine(Allref.ScriptOfRandomLevel.matrixGO[playerI2 + 1, playerJ2].gameObject.tag);
+        int columnofthrow = playerJ2;
         clonescriptbb.StopCoroutine("Blast");
 
         yield return new WaitForSeconds(0.22f);
-        clonescriptbb.BombPlanted(finaltarget1, playerJ2, valueofthrow);
+        clonescriptbb.BombPlanted(finaltarget1, columnofthrow, valueofthrow);
         clonescriptbb.StartCoroutine("Blast", 0);
     }
     /// <summary>
@@ -1555,10 +1558,11 @@ public class Player2 : MonoBehaviour
         AIS.Animation2D.DoAnimate(Allref.ScriptOfRandomLevel.matrixGO[playerI2 - 1, playerJ2].transform, Allref.ScriptOfRandomLevel.matrixposition[finaltarget1, playerJ2], AIS.Animation2D.AnimationMode.Local, false, 0, ac, 0.2f, new Vector3(1, 1, 1));
         BombScript clonescriptbb = Allref.ScriptOfRandomLevel.matrixGO[playerI2 - 1, playerJ2].gameObject.GetComponent<BombScript>();
         int valueofthrow = throwmethodscombine(Allref.ScriptOfRandomLevel.matrixGO[playerI2 - 1, playerJ2].gameObject.tag);
+        int columnofthrow = playerJ2;
         clonescriptbb.StopCoroutine("Blast");
 
         yield return new WaitForSeconds(0.22f);
-        clonescriptbb.BombPlanted(finaltarget1, playerJ2, valueofthrow);
+        clonescriptbb.BombPlanted(finaltarget1, columnofthrow, valueofthrow);
         clonescriptbb.StartCoroutine("Blast", 0);
     }
     /// <summary>

@@ -824,8 +824,9 @@ public class Player3 : MonoBehaviour
 				Allref.ScriptOfRandomLevel.matrix[playerI3 + 1, playerJ3] = 7;
 			}
 			// The new cell is not overwritten with 900 when it holds a bomb, mine or gum, so those
-			// objects stay recorded in the grid.
-			if (Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 30 && Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 34 && Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 8)
+			// objects stay recorded in the grid. A player killed by the step keeps the 7 that
+			// PlayerHit wrote.
+			if (Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 30 && Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 34 && Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 8 && !PlayerHitBool)
 			{
 				playersetting();
 			}
@@ -1095,7 +1096,7 @@ public class Player3 : MonoBehaviour
 			{
 				Allref.ScriptOfRandomLevel.matrix[playerI3 - 1, playerJ3] = 7;
 			}
-			if (Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 30 && Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 34 && Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 8)
+			if (Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 30 && Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 34 && Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 8 && !PlayerHitBool)
 			{
 				playersetting();
 			}
@@ -1364,7 +1365,7 @@ public class Player3 : MonoBehaviour
 			{
 				Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3 + 1] = 7;
 			}
-			if (Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 30 && Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 34 && Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 8)
+			if (Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 30 && Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 34 && Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 8 && !PlayerHitBool)
 			{
 				playersetting();
 			}
@@ -1639,7 +1640,7 @@ public class Player3 : MonoBehaviour
 			{
 				Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3 - 1] = 7;
 			}
-			if (Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 30 && Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 34 && Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 8)
+			if (Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 30 && Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 34 && Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 8 && !PlayerHitBool)
 			{
 				playersetting();
 			}
@@ -1942,6 +1943,8 @@ public class Player3 : MonoBehaviour
 		Animation2D.DoAnimate(Allref.ScriptOfRandomLevel.matrixGO[playerI3, playerJ3 + 1].transform, Allref.ScriptOfRandomLevel.matrixposition[playerI3, finaltarget1], Animation2D.AnimationMode.XY, false, 0f, ac, 0.2f, new Vector3(1f, 1f, 1f));
 		BombScript clonescriptbb = Allref.ScriptOfRandomLevel.matrixGO[playerI3, playerJ3 + 1].gameObject.GetComponent<BombScript>();
 		int valueofthrow = throwmethodscombine(Allref.ScriptOfRandomLevel.matrixGO[playerI3, playerJ3 + 1].gameObject.tag);
+		// The line is read now: the player may turn during the wait.
+		int rowofthrow = playerI3;
 		// The bomb's running fuse is stopped while it slides and restarted at its new cell once it
 		// gets there.
 		clonescriptbb.StopCoroutine("Blast");
@@ -1950,7 +1953,7 @@ public class Player3 : MonoBehaviour
 		yield return new WaitForSeconds(0.22f);
 		// The original owner taken from the tag is passed on, so a pushed bomb still counts for
 		// the player who planted it.
-		clonescriptbb.BombPlanted(playerI3, finaltarget1, valueofthrow);
+		clonescriptbb.BombPlanted(rowofthrow, finaltarget1, valueofthrow);
 		clonescriptbb.StartCoroutine("Blast", 0);
 	}
 
@@ -1960,9 +1963,10 @@ public class Player3 : MonoBehaviour
 		Animation2D.DoAnimate(Allref.ScriptOfRandomLevel.matrixGO[playerI3, playerJ3 - 1].transform, Allref.ScriptOfRandomLevel.matrixposition[playerI3, finaltarget1], Animation2D.AnimationMode.XY, false, 0f, ac, 0.2f, new Vector3(1f, 1f, 1f));
 		BombScript clonescriptbb = Allref.ScriptOfRandomLevel.matrixGO[playerI3, playerJ3 - 1].gameObject.GetComponent<BombScript>();
 		int valueofthrow = throwmethodscombine(Allref.ScriptOfRandomLevel.matrixGO[playerI3, playerJ3 - 1].gameObject.tag);
+		int rowofthrow = playerI3;
 		clonescriptbb.StopCoroutine("Blast");
 		yield return new WaitForSeconds(0.22f);
-		clonescriptbb.BombPlanted(playerI3, finaltarget1, valueofthrow);
+		clonescriptbb.BombPlanted(rowofthrow, finaltarget1, valueofthrow);
 		clonescriptbb.StartCoroutine("Blast", 0);
 	}
 
@@ -1972,9 +1976,10 @@ public class Player3 : MonoBehaviour
 		Animation2D.DoAnimate(Allref.ScriptOfRandomLevel.matrixGO[playerI3 + 1, playerJ3].transform, Allref.ScriptOfRandomLevel.matrixposition[finaltarget1, playerJ3], Animation2D.AnimationMode.XY, false, 0f, ac, 0.2f, new Vector3(1f, 1f, 1f));
 		BombScript clonescriptbb = Allref.ScriptOfRandomLevel.matrixGO[playerI3 + 1, playerJ3].gameObject.GetComponent<BombScript>();
 		int valueofthrow = throwmethodscombine(Allref.ScriptOfRandomLevel.matrixGO[playerI3 + 1, playerJ3].gameObject.tag);
+		int columnofthrow = playerJ3;
 		clonescriptbb.StopCoroutine("Blast");
 		yield return new WaitForSeconds(0.22f);
-		clonescriptbb.BombPlanted(finaltarget1, playerJ3, valueofthrow);
+		clonescriptbb.BombPlanted(finaltarget1, columnofthrow, valueofthrow);
 		clonescriptbb.StartCoroutine("Blast", 0);
 	}
 
@@ -1984,9 +1989,10 @@ public class Player3 : MonoBehaviour
 		Animation2D.DoAnimate(Allref.ScriptOfRandomLevel.matrixGO[playerI3 - 1, playerJ3].transform, Allref.ScriptOfRandomLevel.matrixposition[finaltarget1, playerJ3], Animation2D.AnimationMode.XY, false, 0f, ac, 0.2f, new Vector3(1f, 1f, 1f));
 		BombScript clonescriptbb = Allref.ScriptOfRandomLevel.matrixGO[playerI3 - 1, playerJ3].gameObject.GetComponent<BombScript>();
 		int valueofthrow = throwmethodscombine(Allref.ScriptOfRandomLevel.matrixGO[playerI3 - 1, playerJ3].gameObject.tag);
+		int columnofthrow = playerJ3;
 		clonescriptbb.StopCoroutine("Blast");
 		yield return new WaitForSeconds(0.22f);
-		clonescriptbb.BombPlanted(finaltarget1, playerJ3, valueofthrow);
+		clonescriptbb.BombPlanted(finaltarget1, columnofthrow, valueofthrow);
 		clonescriptbb.StartCoroutine("Blast", 0);
 	}
 

@@ -1632,8 +1632,9 @@ public class Player4 : MonoBehaviour {
 					Allref.ScriptOfRandomLevel.matrix [playerI4 + 1, playerJ4] = 7;
 				}
 				// Does not stamp 9000 over a mine, gum or bomb under the player, so those objects
-				// stay in the matrix.
-				if (Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 30 && Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 34 && Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 8 ) {
+				// stay in the matrix, nor over the 7 that PlayerHit wrote for a player the step
+				// killed.
+				if (Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 30 && Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 34 && Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 8 && !PlayerHitBool) {
 					
 					playersetting();
 				}
@@ -2475,7 +2476,7 @@ public class Player4 : MonoBehaviour {
 				if (Allref.ScriptOfRandomLevel.matrix [playerI4 - 1, playerJ4] == 9000) {
 					Allref.ScriptOfRandomLevel.matrix [playerI4 - 1, playerJ4] = 7;
 				}
-				if (Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 30 && Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 34 && Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 8 ) {
+				if (Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 30 && Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 34 && Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 8 && !PlayerHitBool) {
 					
 					playersetting();
 				}
@@ -2845,7 +2846,7 @@ public class Player4 : MonoBehaviour {
 				if (Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4 + 1] == 9000) {
 					Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4 + 1] = 7;
 				}
-				if (Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 30 && Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 34 && Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 8 ) {
+				if (Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 30 && Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 34 && Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 8 && !PlayerHitBool) {
 					
 					playersetting();
 				}
@@ -3188,7 +3189,7 @@ public class Player4 : MonoBehaviour {
 				if (Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4 - 1] == 9000) {
 					Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4 - 1] = 7;
 				}
-				if (Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 30 && Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 34 && Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 8 ) {
+				if (Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 30 && Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 34 && Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 8 && !PlayerHitBool) {
 					
 					playersetting();
 				}
@@ -3723,6 +3724,8 @@ public class Player4 : MonoBehaviour {
 		
 		BombScript  clonescriptbb = Allref.ScriptOfRandomLevel.matrixGO [playerI4, playerJ4 + 1].gameObject.GetComponent<BombScript>();
 		int  valueofthrow = throwmethodscombine (Allref.ScriptOfRandomLevel.matrixGO [playerI4, playerJ4 + 1].gameObject.tag);
+		// The line is read now: the player may turn during the wait.
+		int rowofthrow = playerI4;
 		
 		// The old countdown is stopped before the move, so the bomb cannot go off mid-slide. It is
 		// restarted after replanting.
@@ -3731,7 +3734,7 @@ public class Player4 : MonoBehaviour {
 		
 		yield return new WaitForSeconds(0.22f);
 		
-		clonescriptbb.BombPlanted (playerI4, finaltarget1, valueofthrow);
+		clonescriptbb.BombPlanted (rowofthrow, finaltarget1, valueofthrow);
 		
 		
 		clonescriptbb.StartCoroutine ("Blast", 0);
@@ -3751,13 +3754,14 @@ public class Player4 : MonoBehaviour {
 		BombScript  clonescriptbb = Allref.ScriptOfRandomLevel.matrixGO [playerI4, playerJ4 - 1].gameObject.GetComponent<BombScript>();
 		
 		int  valueofthrow = throwmethodscombine (Allref.ScriptOfRandomLevel.matrixGO [playerI4, playerJ4 - 1].gameObject.tag);
+		int rowofthrow = playerI4;
 		
 		clonescriptbb.StopCoroutine ("Blast");
 		
 		
 		yield return new WaitForSeconds(0.22f);
 		
-		clonescriptbb.BombPlanted (playerI4, finaltarget1, valueofthrow);
+		clonescriptbb.BombPlanted (rowofthrow, finaltarget1, valueofthrow);
 		
 		
 		clonescriptbb.StartCoroutine ("Blast", 0);
@@ -3775,12 +3779,13 @@ public class Player4 : MonoBehaviour {
 		
 		BombScript  clonescriptbb = Allref.ScriptOfRandomLevel.matrixGO [playerI4 + 1, playerJ4].gameObject.GetComponent<BombScript>();
 		int  valueofthrow = throwmethodscombine (Allref.ScriptOfRandomLevel.matrixGO [playerI4 + 1, playerJ4].gameObject.tag);
+		int columnofthrow = playerJ4;
 		clonescriptbb.StopCoroutine ("Blast");
 		
 		
 		yield return new WaitForSeconds(0.22f);
 		
-		clonescriptbb.BombPlanted (finaltarget1, playerJ4, valueofthrow);
+		clonescriptbb.BombPlanted (finaltarget1, columnofthrow, valueofthrow);
 		
 		
 		clonescriptbb.StartCoroutine ("Blast", 0);
@@ -3801,12 +3806,13 @@ public class Player4 : MonoBehaviour {
 		BombScript  clonescriptbb = Allref.ScriptOfRandomLevel.matrixGO [playerI4 - 1, playerJ4].gameObject.GetComponent<BombScript>();
 		
 		int  valueofthrow = throwmethodscombine (Allref.ScriptOfRandomLevel.matrixGO [playerI4 - 1, playerJ4].gameObject.tag);
+		int columnofthrow = playerJ4;
 		clonescriptbb.StopCoroutine ("Blast");
 		
 		
 		yield return new WaitForSeconds(0.22f);
 		
-		clonescriptbb.BombPlanted (finaltarget1, playerJ4, valueofthrow);
+		clonescriptbb.BombPlanted (finaltarget1, columnofthrow, valueofthrow);
 		
 		
 		clonescriptbb.StartCoroutine ("Blast", 0);

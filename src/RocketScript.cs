@@ -126,7 +126,7 @@ public class RocketScript : MonoBehaviour
 				{
 					mytransform = transform.localPosition; 
 				}
-				else
+				else if(!distroy)
 				{
 					AIS.Animation2D.StopAndRemoveAllAnimations(transform);
 					
@@ -144,8 +144,8 @@ public class RocketScript : MonoBehaviour
 					
 		
 					
-					// Hitting a player ends the flight. distroy stops the other branches from
-					// starting new steps while the blast coroutine runs.
+					// Hitting a player ends the flight. distroy stops every branch, this one too,
+					// from starting new steps while the blast coroutine runs.
 					playerhitandscore(Allref.ScriptOfRandomLevel.matrix[a+1,b]);
 					
 					a =a+1;
@@ -274,7 +274,7 @@ public class RocketScript : MonoBehaviour
 				{
 					mytransform = transform.localPosition; 
 				}
-				else
+				else if(!distroy)
 				{
 					AIS.Animation2D.StopAndRemoveAllAnimations(transform);
 					
@@ -384,7 +384,7 @@ public class RocketScript : MonoBehaviour
 				{
 					mytransform = transform.localPosition; 
 				}
-				else
+				else if(!distroy)
 				{
 					AIS.Animation2D.StopAndRemoveAllAnimations(transform);
 					
@@ -508,7 +508,7 @@ public class RocketScript : MonoBehaviour
 				{
 					mytransform = transform.localPosition; 
 				}
-				else
+				else if(!distroy)
 				{
 					AIS.Animation2D.StopAndRemoveAllAnimations(transform);
 					

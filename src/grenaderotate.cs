@@ -218,7 +218,10 @@ public class grenaderotate : MonoBehaviour
 									Allref.ScriptOfRandomLevel.matrix [f, g] = 44;
 									break;
 							}
-						} else if (Allref.ScriptOfRandomLevel.matrix [f, g] == 2 || Allref.ScriptOfRandomLevel.matrix [f, g] == 3 || Allref.ScriptOfRandomLevel.matrix [f, g] == 5 || Allref.ScriptOfRandomLevel.matrix [f, g] == 30 || Allref.ScriptOfRandomLevel.matrix [f, g] == 34) {
+						}
+						// A player's cell, now marked 41-44, falls through to the last else below
+						// and gets a blast sprite like any burnt cell.
+						if (Allref.ScriptOfRandomLevel.matrix [f, g] == 2 || Allref.ScriptOfRandomLevel.matrix [f, g] == 3 || Allref.ScriptOfRandomLevel.matrix [f, g] == 5 || Allref.ScriptOfRandomLevel.matrix [f, g] == 30 || Allref.ScriptOfRandomLevel.matrix [f, g] == 34) {
 
 							// Codes 2, 3, 5, 30 and 34 are breakable. The block object is hidden
 							// for good, while the cell keeps its burn mark only until the reset

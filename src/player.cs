@@ -464,10 +464,10 @@ public class Player : MonoBehaviour
 				}
 				// The player's own mark must not overwrite a bomb, mine, gum or the 90-series
 				// codes. If it did, those objects would vanish from the grid while their scene
-				// objects lived on.
+				// objects lived on. A player killed by the step keeps the 7 that PlayerHit wrote.
 				if (Allref.ScriptOfRandomLevel.matrix[playerI, playerJ] != 30 && Allref.ScriptOfRandomLevel.matrix[playerI, playerJ] != 34
 					&& Allref.ScriptOfRandomLevel.matrix[playerI, playerJ] != 8 && Allref.ScriptOfRandomLevel.matrix[playerI, playerJ] != 90
-					&& Allref.ScriptOfRandomLevel.matrix[playerI, playerJ] != 900 && Allref.ScriptOfRandomLevel.matrix[playerI, playerJ] != 9000)
+					&& Allref.ScriptOfRandomLevel.matrix[playerI, playerJ] != 900 && Allref.ScriptOfRandomLevel.matrix[playerI, playerJ] != 9000 && !PlayerHitBool)
 				{
 					Allref.ScriptOfRandomLevel.matrix[playerI, playerJ] = 9;
 				}
@@ -706,7 +706,7 @@ public class Player : MonoBehaviour
 				}
 				if (Allref.ScriptOfRandomLevel.matrix[playerI, playerJ] != 30 && Allref.ScriptOfRandomLevel.matrix[playerI, playerJ] != 34
 					&& Allref.ScriptOfRandomLevel.matrix[playerI, playerJ] != 8 && Allref.ScriptOfRandomLevel.matrix[playerI, playerJ] != 90
-					&& Allref.ScriptOfRandomLevel.matrix[playerI, playerJ] != 900 && Allref.ScriptOfRandomLevel.matrix[playerI, playerJ] != 9000)
+					&& Allref.ScriptOfRandomLevel.matrix[playerI, playerJ] != 900 && Allref.ScriptOfRandomLevel.matrix[playerI, playerJ] != 9000 && !PlayerHitBool)
 				{
 					Allref.ScriptOfRandomLevel.matrix[playerI, playerJ] = 9;
 				}
@@ -945,7 +945,7 @@ public class Player : MonoBehaviour
 				}
 				if (Allref.ScriptOfRandomLevel.matrix[playerI, playerJ] != 30 && Allref.ScriptOfRandomLevel.matrix[playerI, playerJ] != 34
 					&& Allref.ScriptOfRandomLevel.matrix[playerI, playerJ] != 8 && Allref.ScriptOfRandomLevel.matrix[playerI, playerJ] != 90
-					&& Allref.ScriptOfRandomLevel.matrix[playerI, playerJ] != 900 && Allref.ScriptOfRandomLevel.matrix[playerI, playerJ] != 9000)
+					&& Allref.ScriptOfRandomLevel.matrix[playerI, playerJ] != 900 && Allref.ScriptOfRandomLevel.matrix[playerI, playerJ] != 9000 && !PlayerHitBool)
 				{
 					Allref.ScriptOfRandomLevel.matrix[playerI, playerJ] = 9;
 				}
@@ -1183,7 +1183,7 @@ public class Player : MonoBehaviour
 				}
 				if (Allref.ScriptOfRandomLevel.matrix[playerI, playerJ] != 30 && Allref.ScriptOfRandomLevel.matrix[playerI, playerJ] != 34
 					&& Allref.ScriptOfRandomLevel.matrix[playerI, playerJ] != 8 && Allref.ScriptOfRandomLevel.matrix[playerI, playerJ] != 90
-					&& Allref.ScriptOfRandomLevel.matrix[playerI, playerJ] != 900 && Allref.ScriptOfRandomLevel.matrix[playerI, playerJ] != 9000)
+					&& Allref.ScriptOfRandomLevel.matrix[playerI, playerJ] != 900 && Allref.ScriptOfRandomLevel.matrix[playerI, playerJ] != 9000 && !PlayerHitBool)
 				{
 					Allref.ScriptOfRandomLevel.matrix[playerI, playerJ] = 9;
 				}
@@ -1522,9 +1522,11 @@ public class Player : MonoBehaviour
 		BombScript clonescriptbb = Allref.ScriptOfRandomLevel.matrixGO[playerI, playerJ + 1].gameObject.GetComponent<BombScript>();
 		// Ownership is kept from the tag, so a pushed bomb still counts for whoever placed it.
 		int valueofthrow = throwmethodscombine(Allref.ScriptOfRandomLevel.matrixGO[playerI, playerJ + 1].gameObject.tag);
+		// The line is read now: the player may turn during the wait.
+		int rowofthrow = playerI;
 		clonescriptbb.StopCoroutine("Blast");
 		yield return new WaitForSeconds(.22f);
-		clonescriptbb.BombPlanted(playerI, finaltarget1, valueofthrow);
+		clonescriptbb.BombPlanted(rowofthrow, finaltarget1, valueofthrow);
 		clonescriptbb.StartCoroutine("Blast", 0);
 	}
 	IEnumerator throwingbombleft(int finaltarget1)
@@ -1535,9 +1537,10 @@ public class Player : MonoBehaviour
 				false, 0, ac, .2f, new Vector3(1f, 1f, 1f));
 		BombScript clonescriptbb = Allref.ScriptOfRandomLevel.matrixGO[playerI, playerJ - 1].gameObject.GetComponent<BombScript>();
 		int valueofthrow = throwmethodscombine(Allref.ScriptOfRandomLevel.matrixGO[playerI, playerJ - 1].gameObject.tag);
+		int rowofthrow = playerI;
 		clonescriptbb.StopCoroutine("Blast");
 		yield return new WaitForSeconds(.22f);
-		clonescriptbb.BombPlanted(playerI, finaltarget1, valueofthrow);
+		clonescriptbb.BombPlanted(rowofthrow, finaltarget1, valueofthrow);
 		clonescriptbb.StartCoroutine("Blast", 0);
 	}
 	IEnumerator throwingbombdown(int finaltarget1)
@@ -1548,9 +1551,10 @@ public class Player : MonoBehaviour
 				false, 0, ac, .2f, new Vector3(1f, 1f, 1f));
 		BombScript clonescriptbb = Allref.ScriptOfRandomLevel.matrixGO[playerI + 1, playerJ].gameObject.GetComponent<BombScript>();
 		int valueofthrow = throwmethodscombine(Allref.ScriptOfRandomLevel.matrixGO[playerI + 1, playerJ].gameObject.tag);
+		int columnofthrow = playerJ;
 		clonescriptbb.StopCoroutine("Blast");
 		yield return new WaitForSeconds(.22f);
-		clonescriptbb.BombPlanted(finaltarget1, playerJ, valueofthrow);
+		clonescriptbb.BombPlanted(finaltarget1, columnofthrow, valueofthrow);
 		clonescriptbb.StartCoroutine("Blast", 0);
 	}
 	IEnumerator throwingbombup(int finaltarget1)
@@ -1561,9 +1565,10 @@ public class Player : MonoBehaviour
 				false, 0, ac, .2f, new Vector3(1f, 1f, 1f));
 		BombScript clonescriptbb = Allref.ScriptOfRandomLevel.matrixGO[playerI - 1, playerJ].gameObject.GetComponent<BombScript>();
 		int valueofthrow = throwmethodscombine(Allref.ScriptOfRandomLevel.matrixGO[playerI - 1, playerJ].gameObject.tag);
+		int columnofthrow = playerJ;
 		clonescriptbb.StopCoroutine("Blast");
 		yield return new WaitForSeconds(.22f);
-		clonescriptbb.BombPlanted(finaltarget1, playerJ, valueofthrow);
+		clonescriptbb.BombPlanted(finaltarget1, columnofthrow, valueofthrow);
 		clonescriptbb.StartCoroutine("Blast", 0);
 	}
 

@@ -100,4 +100,20 @@ public class BombTests
 		Assert.True(player.PlayerHitBool);
 		Assert.True(Player.GameOver);
 	}
+
+	[Fact]
+	public void AShieldTakesOneBlastOnAPickUpCell()
+	{
+		AllRefrence all = Game.Round();
+		Player player = all.ScriptOfPlayer;
+		int[,] m = all.ScriptOfRandomLevel.matrix;
+
+		Game.Do("tap BombBtn", "tap RightBtn", "wait 0.3");
+		Assert.Equal(5, player.playerJ);
+		m[4, 5] = 12;
+		player.ProtectionShieldBool = true;
+		Game.Do("wait 2");
+		Assert.False(player.ProtectionShieldBool);
+		Assert.False(player.PlayerHitBool);
+	}
 }

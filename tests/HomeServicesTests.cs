@@ -110,6 +110,7 @@ public class HomeServicesTests
 
 		Assert.Equal(point.x, ps.transform.position.x, 3);
 		Assert.Equal(point.y, ps.transform.position.y, 3);
+		Assert.Equal(-1f, ps.transform.position.z, 3);
 		Assert.Equal(1, Game.PrintedCount("particles: Burst at (-29, -0.2)"));
 	}
 

@@ -82,4 +82,47 @@ public class RivalTests
 		Assert.False(player.enabled || all.ScriptOfPlayer2.enabled);
 		Assert.Equal(0, Engine.Exceptions);
 	}
+
+	/// <summary>Walls rival 2 in at (4,13) but for (4,12), and has it decide to go left first.</summary>
+	static Player2 WalledInGoingLeft(AllRefrence all)
+	{
+		int[,] m = all.ScriptOfRandomLevel.matrix;
+		m[3, 13] = 4;
+		m[5, 13] = 4;
+		m[4, 14] = 4;
+		m[4, 12] = 7;
+		all.ScriptOfPlayer2.moves = 3;
+		return all.ScriptOfPlayer2;
+	}
+
+	[Fact]
+	public void ARivalThatStepsIntoABlastDiesAndFreesItsCell()
+	{
+		AllRefrence all = Game.Round();
+		Player2 rival = WalledInGoingLeft(all);
+		int[,] m = all.ScriptOfRandomLevel.matrix;
+		m[4, 11] = 41;
+		rival.speedconstant = 0.04f;
+
+		Game.Do("wait 1.3");
+		Assert.True(rival.PlayerHitBool);
+		Assert.Equal(11, rival.playerJ2);
+		Assert.Equal(7, m[4, 11]);
+	}
+
+	[Fact]
+	public void OnNormalARivalTakesNoSpeedPickUp()
+	{
+		AllRefrence all = Game.Round("Normal");
+		Player2 rival = WalledInGoingLeft(all);
+		int[,] m = all.ScriptOfRandomLevel.matrix;
+		m[4, 11] = 4;
+		m[4, 12] = 11;
+		all.ScriptOfRandomLevel.matrixGO[4, 12] = new GameObject("pickup");
+
+		Game.Do("wait 1.3");
+		Assert.Equal(12, rival.playerJ2);
+		Assert.Equal(0.2f, rival.speedconstant);
+		Assert.Equal(11, m[4, 12]);
+	}
 }

@@ -231,6 +231,7 @@ public class WeaponTests
 		Assert.True(all.ScriptOfPlayer2.PlayerHitBool);
 		Assert.Equal(1000, player.EnemyKilled_Score);
 		Assert.Equal(41, m[4, 12]);
+		Assert.Contains(Engine.Objects, go => go.name == "413fireblasts");
 		Game.Do("wait 1.2");
 		Assert.Equal(7, m[4, 12]);
 	}
@@ -258,5 +259,45 @@ public class WeaponTests
 		Game.Do("wait 1");
 		Assert.Equal(1, player.NumberOfBomb);
 		Assert.True(bomb == null);
+	}
+
+	[Fact]
+	public void ARocketThatBreaksABlockGoesNoFurther()
+	{
+		AllRefrence all = Armed(16);
+		GameObject cone = Game.Block(all, 4, 12, 2);
+
+		Game.Do("tap RightBtn", "tap BombBtn", "wait 1.5");
+		Assert.False(cone.activeSelf);
+		Assert.False(all.ScriptOfPlayer2.PlayerHitBool);
+		Assert.Equal(0, all.ScriptOfPlayer.BombOrgT.childCount);
+	}
+
+	[Fact]
+	public void ARivalsPushedBombBlastsWhereItSlidThoughTheRivalTurns()
+	{
+		AllRefrence all = Armed(18);
+		Player player = all.ScriptOfPlayer;
+		Player2 rival = all.ScriptOfPlayer2;
+		player.HasPower = false;
+		int[,] m = all.ScriptOfRandomLevel.matrix;
+		m[4, 12] = 4;
+		m[5, 10] = 7;
+		WalkTo(player, 10);
+		m[4, 7] = 4;
+		m[3, 10] = 7;
+		Game.Do("tap BombBtn", "tap DownBtn");
+		Assert.Equal(5, player.playerI);
+
+		m[4, 12] = 7;
+		rival.PushBomb = true;
+		rival.speedconstant = 0.04f;
+		rival.moves = 3;
+		StepUntil(() => m[4, 10] == 7, 2f);
+		rival.moves = 1;
+		StepUntil(() => m[4, 9] == 41, 1f);
+		Assert.Equal(3, rival.playerI2);
+		Assert.Equal(41, m[4, 8]);
+		Assert.False(player.PlayerHitBool);
 	}
 }
