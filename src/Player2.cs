@@ -53,9 +53,14 @@ public class Player2 : MonoBehaviour
     /// This marks the rival's current cell as occupied (90), depending on the level category.
     /// Category 1 claims only plain floor (7). Category 2 also claims pickup cells 12, 13, 18 and
     /// 19, which RightCommonMethod and the others have already cleared. Category 3 claims any cell.
+    /// A rival that the step has killed claims nothing and keeps the 7 that PlayerHit wrote.
     /// </summary>
     void playersetting()
     {
+        if (PlayerHitBool)
+        {
+            return;
+        }
         switch (Category.LevelCategory)
         {
             case 1:
@@ -674,8 +679,8 @@ public class Player2 : MonoBehaviour
                     }
                     // The new cell is claimed with 90 only if it doesn't already hold a bomb, mine
                     // or gum. On those cells playersetting is skipped, and the item stays in the
-                    // grid. A rival killed by the step keeps the 7 that PlayerHit wrote.
-                    if (Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 30 && Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 34 && Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 8 && !PlayerHitBool)
+                    // grid.
+                    if (Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 30 && Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 34 && Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 8)
                     {
                         playersetting();
                     }
@@ -871,7 +876,7 @@ public class Player2 : MonoBehaviour
                     {
                         Allref.ScriptOfRandomLevel.matrix[playerI2 - 1, playerJ2] = 7;
                     }
-                    if (Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 30 && Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 34 && Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 8 && !PlayerHitBool)
+                    if (Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 30 && Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 34 && Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 8)
                     {
                         playersetting();
                     }
@@ -1069,7 +1074,7 @@ public class Player2 : MonoBehaviour
                     {
                         Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2 + 1] = 7;
                     }
-                    if (Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 30 && Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 34 && Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 8 && !PlayerHitBool)
+                    if (Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 30 && Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 34 && Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 8)
                     {
                         playersetting();
                     }
@@ -1262,7 +1267,7 @@ public class Player2 : MonoBehaviour
                 {
                     Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2 - 1] = 7;
                 }
-                if (Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 30 && Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 34 && Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 8 && !PlayerHitBool)
+                if (Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 30 && Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 34 && Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2] != 8)
                 {
                         playersetting();
                 }

@@ -107,10 +107,15 @@ public class Player3 : MonoBehaviour
 	/// <summary>
 	/// Marks the player's new cell as 900 wherever the level category lets the pickup there be
 	/// consumed. In category 1 only open floor (7) is overwritten; in category 2 the pickups 12,
-	/// 13, 18 and 19 are overwritten as well; category 3 always overwrites.
+	/// 13, 18 and 19 are overwritten as well; category 3 always overwrites. A player that the
+	/// step has killed marks nothing and keeps the 7 that PlayerHit wrote.
 	/// </summary>
 	private void playersetting()
 	{
+		if (PlayerHitBool)
+		{
+			return;
+		}
 		switch (Category.LevelCategory)
 		{
 		case 1:
@@ -824,9 +829,8 @@ public class Player3 : MonoBehaviour
 				Allref.ScriptOfRandomLevel.matrix[playerI3 + 1, playerJ3] = 7;
 			}
 			// The new cell is not overwritten with 900 when it holds a bomb, mine or gum, so those
-			// objects stay recorded in the grid. A player killed by the step keeps the 7 that
-			// PlayerHit wrote.
-			if (Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 30 && Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 34 && Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 8 && !PlayerHitBool)
+			// objects stay recorded in the grid.
+			if (Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 30 && Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 34 && Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 8)
 			{
 				playersetting();
 			}
@@ -1096,7 +1100,7 @@ public class Player3 : MonoBehaviour
 			{
 				Allref.ScriptOfRandomLevel.matrix[playerI3 - 1, playerJ3] = 7;
 			}
-			if (Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 30 && Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 34 && Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 8 && !PlayerHitBool)
+			if (Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 30 && Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 34 && Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 8)
 			{
 				playersetting();
 			}
@@ -1365,7 +1369,7 @@ public class Player3 : MonoBehaviour
 			{
 				Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3 + 1] = 7;
 			}
-			if (Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 30 && Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 34 && Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 8 && !PlayerHitBool)
+			if (Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 30 && Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 34 && Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 8)
 			{
 				playersetting();
 			}
@@ -1640,7 +1644,7 @@ public class Player3 : MonoBehaviour
 			{
 				Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3 - 1] = 7;
 			}
-			if (Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 30 && Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 34 && Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 8 && !PlayerHitBool)
+			if (Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 30 && Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 34 && Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] != 8)
 			{
 				playersetting();
 			}

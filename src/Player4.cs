@@ -111,10 +111,14 @@ public class Player4 : MonoBehaviour {
 	/// <summary>
 	/// Re-stamps the player's current cell with the occupancy marker 9000, but only over values the
 	/// level category allows. Category 1 overwrites only 7. Category 2 also overwrites 12, 13, 18
-	/// and 19. Category 3 overwrites anything.
+	/// and 19. Category 3 overwrites anything. A player that the step has killed is not
+	/// re-stamped and keeps the 7 that PlayerHit wrote.
 	/// </summary>
 	void playersetting()
 	{
+		if (PlayerHitBool) {
+			return;
+		}
 		switch (Category.LevelCategory) {
 		case 1:
 			{
@@ -1632,9 +1636,8 @@ public class Player4 : MonoBehaviour {
 					Allref.ScriptOfRandomLevel.matrix [playerI4 + 1, playerJ4] = 7;
 				}
 				// Does not stamp 9000 over a mine, gum or bomb under the player, so those objects
-				// stay in the matrix, nor over the 7 that PlayerHit wrote for a player the step
-				// killed.
-				if (Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 30 && Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 34 && Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 8 && !PlayerHitBool) {
+				// stay in the matrix.
+				if (Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 30 && Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 34 && Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 8 ) {
 					
 					playersetting();
 				}
@@ -2476,7 +2479,7 @@ public class Player4 : MonoBehaviour {
 				if (Allref.ScriptOfRandomLevel.matrix [playerI4 - 1, playerJ4] == 9000) {
 					Allref.ScriptOfRandomLevel.matrix [playerI4 - 1, playerJ4] = 7;
 				}
-				if (Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 30 && Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 34 && Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 8 && !PlayerHitBool) {
+				if (Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 30 && Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 34 && Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 8 ) {
 					
 					playersetting();
 				}
@@ -2846,7 +2849,7 @@ public class Player4 : MonoBehaviour {
 				if (Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4 + 1] == 9000) {
 					Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4 + 1] = 7;
 				}
-				if (Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 30 && Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 34 && Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 8 && !PlayerHitBool) {
+				if (Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 30 && Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 34 && Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 8 ) {
 					
 					playersetting();
 				}
@@ -3189,7 +3192,7 @@ public class Player4 : MonoBehaviour {
 				if (Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4 - 1] == 9000) {
 					Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4 - 1] = 7;
 				}
-				if (Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 30 && Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 34 && Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 8 && !PlayerHitBool) {
+				if (Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 30 && Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 34 && Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] != 8 ) {
 					
 					playersetting();
 				}
