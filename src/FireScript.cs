@@ -9,17 +9,17 @@ using System.Collections.Generic;
 public class FireScript : MonoBehaviour {
 
 	public AllRefrence Allref;
-	int a;
-	int b;
-	int c;
-	int plno;
+	int row;
+	int column;
+	int direction;
+	int owner;
 	public GameObject Fire_Child;
-	int f;
-	int g;
-	float u;
-	float v;
-	float p;
-	float r;
+	int cellRow;
+	int cellColumn;
+	float rowPosition;
+	float columnPosition;
+	float rowStep;
+	float columnStep;
 	bool hardwall;
 	public List<int> blastmatriX;
 	public List<int> blastmatriY;
@@ -35,179 +35,179 @@ public class FireScript : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Direction 0..3 sets the unit step (p, r) on the grid. Any other value starts no blast, so
-	/// this object is never destroyed.
+	/// Direction 0..3 sets the unit step (rowStep, columnStep) on the grid. Any other value starts no
+	/// blast, so this object is never destroyed.
 	/// </summary>
 	public void FireFire(int i,int j,int dirction,int playernumber){
-		a=i;
-		b=j;
-		c=dirction;
-		plno=playernumber;
-		switch(c)
+		row=i;
+		column=j;
+		direction=dirction;
+		owner=playernumber;
+		switch(direction)
 		{	case 0: 
-				p=1f;
-				r=0;
-				StartCoroutine(showblast(a,b,p,r));
+				rowStep=1f;
+				columnStep=0;
+				StartCoroutine(showblast(row,column,rowStep,columnStep));
 				break;
 			case 1:
-				r=1;
-				p=0f;
-				StartCoroutine(showblast(a,b,p,r));
+				columnStep=1;
+				rowStep=0f;
+				StartCoroutine(showblast(row,column,rowStep,columnStep));
 				break;
 			case 2:
-				p=-1f;
-				r=0f;
-				StartCoroutine(showblast(a,b,p,r));
+				rowStep=-1f;
+				columnStep=0f;
+				StartCoroutine(showblast(row,column,rowStep,columnStep));
 				break;
 			case 3:
-				p=0f;	
-				r=-1f;
-				StartCoroutine(showblast(a,b,p,r));
+				rowStep=0f;	
+				columnStep=-1f;
+				StartCoroutine(showblast(row,column,rowStep,columnStep));
 				break;
 		}
 	}
 
 	void Start(){
 	}
-	IEnumerator showblast(int a, int b,float p,float r){
-		u=a;
-		v=b;
+	IEnumerator showblast(int row, int column,float rowStep,float columnStep){
+		rowPosition=row;
+		columnPosition=column;
 		// Each step waits 0.1s, so the blast reaches its full three cells over about 0.3s; the
 		// loop ends early once the blast leaves the grid or a hard wall was hit.
 		for(int k = 1; k<= 3; k++)
 		{
 			yield return new WaitForSeconds(0.1f);
-			u = u + p;
-			v = v + r;
-			f=(int)u;
-			g=(int)v;
-			// The bounds are 0..14 for f and 0..15 for g. Once hardwall is set it stays set until
+			rowPosition = rowPosition + rowStep;
+			columnPosition = columnPosition + columnStep;
+			cellRow=(int)rowPosition;
+			cellColumn=(int)columnPosition;
+			// The bounds are 0..14 for cellRow and 0..15 for cellColumn. Once hardwall is set it stays set until
 			// OnEnable runs again, so every later step breaks out of the loop.
-			if(f>-1 && f<15 && g>-1 && g<16 && !hardwall)
+			if(cellRow>-1 && cellRow<15 && cellColumn>-1 && cellColumn<16 && !hardwall)
 			{
 				
 				// The checks for 9000, 900, 9 and 90 are separate ifs rather than an else chain,
 				// and each one overwrites the cell with 41..44, so a cell can match at most one of
 				// them.
-				if(Allref.ScriptOfRandomLevel.matrix[f,g] == 9000)
+				if(Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn] == 9000)
 				{
-					Allref.ScriptOfPlayer4.PlayerHit(plno);
+					Allref.ScriptOfPlayer4.PlayerHit(owner);
 					blastint++;
-					blastmatriX.Add(f);
-					blastmatriY.Add(g);
-					if(plno==1)
-					{Allref.ScriptOfRandomLevel.matrix[f,g]=41;}
-					else if(plno==2)
-					{Allref.ScriptOfRandomLevel.matrix[f,g]=42;}
-					else if(plno==3)
-					{Allref.ScriptOfRandomLevel.matrix[f,g]=43;}
-					else if(plno==4)
-					{Allref.ScriptOfRandomLevel.matrix[f,g]=44;}
+					blastmatriX.Add(cellRow);
+					blastmatriY.Add(cellColumn);
+					if(owner==1)
+					{Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]=41;}
+					else if(owner==2)
+					{Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]=42;}
+					else if(owner==3)
+					{Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]=43;}
+					else if(owner==4)
+					{Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]=44;}
 				}
-				if(Allref.ScriptOfRandomLevel.matrix[f,g] == 900)
+				if(Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn] == 900)
 				{
 					
-					Allref.ScriptOfPlayer3.PlayerHit(plno);
+					Allref.ScriptOfPlayer3.PlayerHit(owner);
 					blastint++;
-					blastmatriX.Add(f);
-					blastmatriY.Add(g);
-					if(plno==1)
-					{Allref.ScriptOfRandomLevel.matrix[f,g]=41;}
-					else if(plno==2)
-					{Allref.ScriptOfRandomLevel.matrix[f,g]=42;}
-					else if(plno==3)
-					{Allref.ScriptOfRandomLevel.matrix[f,g]=43;}
-					else if(plno==4)
-					{Allref.ScriptOfRandomLevel.matrix[f,g]=44;}
+					blastmatriX.Add(cellRow);
+					blastmatriY.Add(cellColumn);
+					if(owner==1)
+					{Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]=41;}
+					else if(owner==2)
+					{Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]=42;}
+					else if(owner==3)
+					{Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]=43;}
+					else if(owner==4)
+					{Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]=44;}
 				}
-				if(Allref.ScriptOfRandomLevel.matrix[f,g] == 9)
+				if(Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn] == 9)
 				{
 					
-					Allref.ScriptOfPlayer.PlayerHit(plno);
+					Allref.ScriptOfPlayer.PlayerHit(owner);
 					blastint++;
-					blastmatriX.Add(f);
-					blastmatriY.Add(g);
-					if(plno==1)
-					{Allref.ScriptOfRandomLevel.matrix[f,g]=41;}
-					else if(plno==2)
-					{Allref.ScriptOfRandomLevel.matrix[f,g]=42;}
-					else if(plno==3)
-					{Allref.ScriptOfRandomLevel.matrix[f,g]=43;}
-					else if(plno==4)
-					{Allref.ScriptOfRandomLevel.matrix[f,g]=44;}
+					blastmatriX.Add(cellRow);
+					blastmatriY.Add(cellColumn);
+					if(owner==1)
+					{Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]=41;}
+					else if(owner==2)
+					{Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]=42;}
+					else if(owner==3)
+					{Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]=43;}
+					else if(owner==4)
+					{Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]=44;}
 				}
-				if(Allref.ScriptOfRandomLevel.matrix[f,g] == 90)
+				if(Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn] == 90)
 				{
-					Allref.ScriptOfPlayer2.PlayerHit(plno);
+					Allref.ScriptOfPlayer2.PlayerHit(owner);
 					blastint++;
-					blastmatriX.Add(f);
-					blastmatriY.Add(g);
-					if(plno==1)
-					{Allref.ScriptOfRandomLevel.matrix[f,g]=41;}
-					else if(plno==2)
-					{Allref.ScriptOfRandomLevel.matrix[f,g]=42;}
-					else if(plno==3)
-					{Allref.ScriptOfRandomLevel.matrix[f,g]=43;}
-					else if(plno==4)
-					{Allref.ScriptOfRandomLevel.matrix[f,g]=44;}
+					blastmatriX.Add(cellRow);
+					blastmatriY.Add(cellColumn);
+					if(owner==1)
+					{Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]=41;}
+					else if(owner==2)
+					{Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]=42;}
+					else if(owner==3)
+					{Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]=43;}
+					else if(owner==4)
+					{Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]=44;}
 				}
 				// This if begins the only else chain. A cell that matched a player code above now
 				// holds 41..44, so it drops into the final else and also gets a flame sprite.
-				if(Allref.ScriptOfRandomLevel.matrix[f,g] == 2 || Allref.ScriptOfRandomLevel.matrix[f,g] == 3 || Allref.ScriptOfRandomLevel.matrix[f,g] == 5 || Allref.ScriptOfRandomLevel.matrix[f,g] == 30 || Allref.ScriptOfRandomLevel.matrix[f,g] == 34){
-					Allref.ScriptOfRandomLevel.matrixGO[f,g].SetActive(false);
+				if(Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn] == 2 || Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn] == 3 || Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn] == 5 || Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn] == 30 || Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn] == 34){
+					Allref.ScriptOfRandomLevel.matrixGO[cellRow,cellColumn].SetActive(false);
 					// This 7 is overwritten right away by the 41..44 mark below. The cell only
 					// returns to 7 when BlastFire clears the marks.
-					Allref.ScriptOfRandomLevel.matrix[f,g]=7;
+					Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]=7;
 					blastint++;
-					blastmatriX.Add(f);
-					blastmatriY.Add(g);
-					if(plno==1)
-					{Allref.ScriptOfRandomLevel.matrix[f,g]=41;}
-					else if(plno==2)
-					{Allref.ScriptOfRandomLevel.matrix[f,g]=42;}
-					else if(plno==3)
-					{Allref.ScriptOfRandomLevel.matrix[f,g]=43;}
-					else if(plno==4)
-					{Allref.ScriptOfRandomLevel.matrix[f,g]=44;}
-					GameObject sb1 = Instantiate(Fire_Child,Allref.ScriptOfRandomLevel.matrixposition[f,g],Quaternion.identity) as GameObject;
+					blastmatriX.Add(cellRow);
+					blastmatriY.Add(cellColumn);
+					if(owner==1)
+					{Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]=41;}
+					else if(owner==2)
+					{Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]=42;}
+					else if(owner==3)
+					{Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]=43;}
+					else if(owner==4)
+					{Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]=44;}
+					GameObject sb1 = Instantiate(Fire_Child,Allref.ScriptOfRandomLevel.matrixposition[cellRow,cellColumn],Quaternion.identity) as GameObject;
 					StartCoroutine(BlastFire(sb1));
 					Transform gg = sb1.transform;
 					gg.parent = transform;
 					// The name joins the two indices with no separator, so it is not unique. For
 					// example, cell (1,12) and cell (11,2) both become "112fireblasts".
-					sb1.name = f.ToString()+g.ToString()+"fireblasts";
+					sb1.name = cellRow.ToString()+cellColumn.ToString()+"fireblasts";
 					sb1.SetActive(true);
 				}
-				else if(Allref.ScriptOfRandomLevel.matrix[f,g] == 1 || Allref.ScriptOfRandomLevel.matrix[f,g] == 4 || Allref.ScriptOfRandomLevel.matrix[f,g] == 6|| Allref.ScriptOfRandomLevel.matrix[f,g] == 8){
+				else if(Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn] == 1 || Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn] == 4 || Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn] == 6|| Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn] == 8){
 					hardwall=true;
 				}
 				
-				else if(Allref.ScriptOfRandomLevel.matrix[f,g] == 10 || Allref.ScriptOfRandomLevel.matrix[f,g] == 11 || Allref.ScriptOfRandomLevel.matrix[f,g] == 12 || Allref.ScriptOfRandomLevel.matrix[f,g] == 13 || Allref.ScriptOfRandomLevel.matrix[f,g] == 14 || Allref.ScriptOfRandomLevel.matrix[f,g] == 15 || Allref.ScriptOfRandomLevel.matrix[f,g] == 16 || Allref.ScriptOfRandomLevel.matrix[f,g] == 17 || Allref.ScriptOfRandomLevel.matrix[f,g] == 18 || Allref.ScriptOfRandomLevel.matrix[f,g] == 19 || Allref.ScriptOfRandomLevel.matrix[f,g] == 20 || Allref.ScriptOfRandomLevel.matrix[f,g] == 21){
-					GameObject sb2 = Instantiate(Fire_Child,Allref.ScriptOfRandomLevel.matrixposition[f,g],Quaternion.identity) as GameObject;
+				else if(Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn] == 10 || Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn] == 11 || Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn] == 12 || Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn] == 13 || Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn] == 14 || Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn] == 15 || Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn] == 16 || Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn] == 17 || Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn] == 18 || Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn] == 19 || Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn] == 20 || Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn] == 21){
+					GameObject sb2 = Instantiate(Fire_Child,Allref.ScriptOfRandomLevel.matrixposition[cellRow,cellColumn],Quaternion.identity) as GameObject;
 					StartCoroutine(BlastFire(sb2));
 					Transform gh = sb2.transform;
 					gh.parent = transform;
-					sb2.name = f.ToString()+g.ToString()+"fireblasts";
+					sb2.name = cellRow.ToString()+cellColumn.ToString()+"fireblasts";
 					sb2.SetActive(true);
 				}
 				else
 				{
 					blastint++;
-					blastmatriX.Add(f);
-					blastmatriY.Add(g);
-					if(plno==1)
-					{Allref.ScriptOfRandomLevel.matrix[f,g]=41;}
-					else if(plno==2)
-					{Allref.ScriptOfRandomLevel.matrix[f,g]=42;}
-					else if(plno==3)
-					{Allref.ScriptOfRandomLevel.matrix[f,g]=43;}
-					else if(plno==4)
-					{Allref.ScriptOfRandomLevel.matrix[f,g]=44;}
-					GameObject sb2 = Instantiate(Fire_Child,Allref.ScriptOfRandomLevel.matrixposition[f,g],Quaternion.identity) as GameObject;
+					blastmatriX.Add(cellRow);
+					blastmatriY.Add(cellColumn);
+					if(owner==1)
+					{Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]=41;}
+					else if(owner==2)
+					{Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]=42;}
+					else if(owner==3)
+					{Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]=43;}
+					else if(owner==4)
+					{Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]=44;}
+					GameObject sb2 = Instantiate(Fire_Child,Allref.ScriptOfRandomLevel.matrixposition[cellRow,cellColumn],Quaternion.identity) as GameObject;
 					StartCoroutine(BlastFire(sb2));
 					Transform gj = sb2.transform;
 					gj.parent = transform;
-					sb2.name = f.ToString()+g.ToString()+"fireblasts";
+					sb2.name = cellRow.ToString()+cellColumn.ToString()+"fireblasts";
 					sb2.SetActive(true);
 				}
 			}

@@ -4,10 +4,10 @@ using UnityEngine.SocialPlatforms.GameCenter;
 
 public class IceScript:MonoBehaviour {
 	public AllRefrence Allref;
-	int a,b,c;
+	int row,column,direction;
 	public GameObject Ice_Child;
-	int f,g;
-	float u, v, p, r;
+	int cellRow,cellColumn;
+	float rowPosition, columnPosition, rowStep, columnStep;
 	bool hardwall;
 
 	void OnEnable(){
@@ -26,30 +26,30 @@ public class IceScript:MonoBehaviour {
 	/// </summary>
 	public void FireFire(int i,int j,int dirction)
 	{
-		a = i;
-		b = j;
-		c = dirction;
-		switch(c)
+		row = i;
+		column = j;
+		direction = dirction;
+		switch(direction)
 		{
 		case 0:
-			p=1;
-			r=0;
-			StartCoroutine(showblast(a,b,p,r));
+			rowStep=1;
+			columnStep=0;
+			StartCoroutine(showblast(row,column,rowStep,columnStep));
 			break;
 		case 1:
-			r=1;
-			p=0;
-			StartCoroutine(showblast(a,b,p,r));
+			columnStep=1;
+			rowStep=0;
+			StartCoroutine(showblast(row,column,rowStep,columnStep));
 			break;
 		case 2:
-			p=-1;
-			r=0;
-			StartCoroutine(showblast(a,b,p,r));
+			rowStep=-1;
+			columnStep=0;
+			StartCoroutine(showblast(row,column,rowStep,columnStep));
 			break;
 		case 3:
-			p=0;
-			r=-1;
-			StartCoroutine(showblast(a,b,p,r));
+			rowStep=0;
+			columnStep=-1;
+			StartCoroutine(showblast(row,column,rowStep,columnStep));
 			break;
 		}
 	}
@@ -58,31 +58,31 @@ public class IceScript:MonoBehaviour {
 	
 	}
 
-	IEnumerator showblast(int a,int b,float p,float r)
+	IEnumerator showblast(int row,int column,float rowStep,float columnStep)
 	{
-		u = (float)a;
-		v = (float)b;
+		rowPosition = (float)row;
+		columnPosition = (float)column;
 		for(int k=1;k<=3;k++)
 		{
 			yield return new WaitForSeconds(0.1f);
-			u =u+p;
-			v =v+r;
-			// p and r are always -1, 0 or 1, so u and v stay whole numbers and the cast does not
-			// drop anything.
-			f = ((int)u);
-			g = ((int)v);
-			// The grid is 15 by 16, so f is 0 to 14 and g is 0 to 15. Once the blast leaves the
+			rowPosition =rowPosition+rowStep;
+			columnPosition =columnPosition+columnStep;
+			// rowStep and columnStep are always -1, 0 or 1, so the positions stay whole numbers and
+			// the cast does not drop anything.
+			cellRow = ((int)rowPosition);
+			cellColumn = ((int)columnPosition);
+			// The grid is 15 by 16, so cellRow is 0 to 14 and cellColumn is 0 to 15. Once the blast leaves the
 			// grid or hits a wall, the loop ends and does not test the remaining steps.
-			if(f>=0&&f<15&&g>=0&&g<16&&!hardwall)
+			if(cellRow>=0&&cellRow<15&&cellColumn>=0&&cellColumn<16&&!hardwall)
 			{
 			
-					if(Allref.ScriptOfRandomLevel.matrix[f,g]==9)
+					if(Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]==9)
 					{
-						GameObject sb1 =  (GameObject)Instantiate(Ice_Child,Allref.ScriptOfRandomLevel.matrixposition[f,g],Quaternion.identity);
+						GameObject sb1 =  (GameObject)Instantiate(Ice_Child,Allref.ScriptOfRandomLevel.matrixposition[cellRow,cellColumn],Quaternion.identity);
 						StartCoroutine(BlastFire(sb1));
 						Transform gh1 = sb1.transform;
 						gh1.parent = gameObject.transform;
-						sb1.name = f.ToString()+g.ToString()+"Iceblasts";
+						sb1.name = cellRow.ToString()+cellColumn.ToString()+"Iceblasts";
 						sb1.SetActive(true);
 						// StopCoroutine with a name only stops coroutines started by that same
 						// name, so Freez must keep being started with the string overload.
@@ -91,35 +91,35 @@ public class IceScript:MonoBehaviour {
 						StopCoroutine("Freez");
 						StartCoroutine("Freez",1);
 					}
-					else if(Allref.ScriptOfRandomLevel.matrix[f,g]==90)
+					else if(Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]==90)
 					{
-						GameObject sb2 =  (GameObject)Instantiate(Ice_Child,Allref.ScriptOfRandomLevel.matrixposition[f,g],Quaternion.identity);
+						GameObject sb2 =  (GameObject)Instantiate(Ice_Child,Allref.ScriptOfRandomLevel.matrixposition[cellRow,cellColumn],Quaternion.identity);
 						StartCoroutine(BlastFire(sb2));
 						Transform gh2 = sb2.transform;
 						gh2.parent = gameObject.transform;
-						sb2.name = f.ToString()+g.ToString()+"Iceblasts";
+						sb2.name = cellRow.ToString()+cellColumn.ToString()+"Iceblasts";
 						sb2.SetActive(true);
 						StopCoroutine("Freez");
 						StartCoroutine("Freez",2);
 					}
-					else if(Allref.ScriptOfRandomLevel.matrix[f,g]==900)
+					else if(Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]==900)
 					{
-						GameObject sb3 =  (GameObject)Instantiate(Ice_Child,Allref.ScriptOfRandomLevel.matrixposition[f,g],Quaternion.identity);
+						GameObject sb3 =  (GameObject)Instantiate(Ice_Child,Allref.ScriptOfRandomLevel.matrixposition[cellRow,cellColumn],Quaternion.identity);
 						StartCoroutine(BlastFire(sb3));
 						Transform gh3 = sb3.transform;
 						gh3.parent = gameObject.transform;
-						sb3.name = f.ToString()+g.ToString()+"Iceblasts";
+						sb3.name = cellRow.ToString()+cellColumn.ToString()+"Iceblasts";
 						sb3.SetActive(true);
 						StopCoroutine("Freez");
 						StartCoroutine("Freez",3);
 					}
-					else if(Allref.ScriptOfRandomLevel.matrix[f,g]==9000)
+					else if(Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]==9000)
 					{
-						GameObject sb4 =  (GameObject)Instantiate(Ice_Child,Allref.ScriptOfRandomLevel.matrixposition[f,g],Quaternion.identity);
+						GameObject sb4 =  (GameObject)Instantiate(Ice_Child,Allref.ScriptOfRandomLevel.matrixposition[cellRow,cellColumn],Quaternion.identity);
 						StartCoroutine(BlastFire(sb4));
 						Transform gh4 = sb4.transform;
 						gh4.parent = gameObject.transform;
-						sb4.name = f.ToString()+g.ToString()+"Iceblasts";
+						sb4.name = cellRow.ToString()+cellColumn.ToString()+"Iceblasts";
 						sb4.SetActive(true);
 						StopCoroutine("Freez");
 						StartCoroutine("Freez",4);
@@ -127,22 +127,22 @@ public class IceScript:MonoBehaviour {
 					// This chain is separate from the player checks above. Player codes 9, 90, 900
 					// and 9000 are not listed here, so they fall to the else, which means a struck
 					// player also stops the blast.
-					if(Allref.ScriptOfRandomLevel.matrix[f,g]==7||Allref.ScriptOfRandomLevel.matrix[f,g]==30||Allref.ScriptOfRandomLevel.matrix[f,g]==34)
+					if(Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]==7||Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]==30||Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]==34)
 					{
-						GameObject sb5 =  (GameObject)Instantiate(Ice_Child,Allref.ScriptOfRandomLevel.matrixposition[f,g],Quaternion.identity);
+						GameObject sb5 =  (GameObject)Instantiate(Ice_Child,Allref.ScriptOfRandomLevel.matrixposition[cellRow,cellColumn],Quaternion.identity);
 						StartCoroutine(BlastFire(sb5));
 						Transform gh5 = sb5.transform;
 						gh5.parent = gameObject.transform;
-						sb5.name = f.ToString()+g.ToString()+"Iceblasts";
+						sb5.name = cellRow.ToString()+cellColumn.ToString()+"Iceblasts";
 						sb5.SetActive(true);
 					}
-					else if(Allref.ScriptOfRandomLevel.matrix[f,g]==10||Allref.ScriptOfRandomLevel.matrix[f,g]==11||Allref.ScriptOfRandomLevel.matrix[f,g]==12||Allref.ScriptOfRandomLevel.matrix[f,g]==13||Allref.ScriptOfRandomLevel.matrix[f,g]==14||Allref.ScriptOfRandomLevel.matrix[f,g]==15||Allref.ScriptOfRandomLevel.matrix[f,g]==16||Allref.ScriptOfRandomLevel.matrix[f,g]==17||Allref.ScriptOfRandomLevel.matrix[f,g]==18||Allref.ScriptOfRandomLevel.matrix[f,g]==19||Allref.ScriptOfRandomLevel.matrix[f,g]==20||Allref.ScriptOfRandomLevel.matrix[f,g]==21)
+					else if(Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]==10||Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]==11||Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]==12||Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]==13||Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]==14||Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]==15||Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]==16||Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]==17||Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]==18||Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]==19||Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]==20||Allref.ScriptOfRandomLevel.matrix[cellRow,cellColumn]==21)
 					{
-						GameObject sb6 =  (GameObject)Instantiate(Ice_Child,Allref.ScriptOfRandomLevel.matrixposition[f,g],Quaternion.identity);
+						GameObject sb6 =  (GameObject)Instantiate(Ice_Child,Allref.ScriptOfRandomLevel.matrixposition[cellRow,cellColumn],Quaternion.identity);
 						StartCoroutine(BlastFire(sb6));
 						Transform gh6 = sb6.transform;
 						gh6.parent = gameObject.transform;
-						sb6.name = f.ToString()+g.ToString()+"Iceblasts";
+						sb6.name = cellRow.ToString()+cellColumn.ToString()+"Iceblasts";
 						sb6.SetActive(true);
 					}
 					else
@@ -169,11 +169,11 @@ public class IceScript:MonoBehaviour {
 		Invoke("deletion",8f);
 	}
 	/// <summary>
-	/// njk 1 to 4 selects which player to pause. The object deletes itself after the unpause.
+	/// playerNumber 1 to 4 selects which player to pause. The object deletes itself after the unpause.
 	/// </summary>
-	IEnumerator Freez(int njk)
+	IEnumerator Freez(int playerNumber)
 	{
-		switch(njk)
+		switch(playerNumber)
 		{
 		case 1:
 			Allref.ScriptOfPlayer.PlayerPause=true;
@@ -190,7 +190,7 @@ public class IceScript:MonoBehaviour {
 			
 		}
 		yield return new WaitForSeconds(8);
-		switch(njk)
+		switch(playerNumber)
 		{
 		case 1:
 			Allref.ScriptOfPlayer.PlayerPause=false;

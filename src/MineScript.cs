@@ -4,9 +4,9 @@ using System.Collections.Generic;
 
 public class MineScript : MonoBehaviour {
 	public AllRefrence Allref;
-	int a;
-	int b;
-	int plno;
+	int row;
+	int column;
+	int owner;
 	public AudioClip BombBlastSound;
 	void OnEnable () {
 		if(Allref==null)
@@ -16,9 +16,9 @@ public class MineScript : MonoBehaviour {
 	}
 
 	public void BombPlanted(int i, int j,int playernum){
-		a=i;
-		b=j;
-		plno=playernum;
+		row=i;
+		column=j;
+		owner=playernum;
 		StartCoroutine(hidemine());
 	}
 	/// <summary>
@@ -45,37 +45,37 @@ public class MineScript : MonoBehaviour {
 	}
 	
 	public void Blast(){
-		Allref.ScriptOfRandomLevel.matrix[a,b]=7;
-		StartCoroutine(Effect(a,b));
+		Allref.ScriptOfRandomLevel.matrix[row,column]=7;
+		StartCoroutine(Effect(row,column));
 	}
 	/// <summary>
 	/// Player 1 is hit without the PlayerHitBool check that players 2..4 get. The else chain means
 	/// at most one player is hit.
 	/// </summary>
 	IEnumerator Effect(int x,int y ){
-		if(a==Allref.ScriptOfPlayer.playerI && b==Allref.ScriptOfPlayer.playerJ)
+		if(row==Allref.ScriptOfPlayer.playerI && column==Allref.ScriptOfPlayer.playerJ)
 		{
-			Allref.ScriptOfPlayer.PlayerHit(plno);
+			Allref.ScriptOfPlayer.PlayerHit(owner);
 		}
-		else if(a==Allref.ScriptOfPlayer2.playerI2 && b==Allref.ScriptOfPlayer2.playerJ2)
+		else if(row==Allref.ScriptOfPlayer2.playerI2 && column==Allref.ScriptOfPlayer2.playerJ2)
 		{
 			if(!Allref.ScriptOfPlayer2.PlayerHitBool)
 			{
-				Allref.ScriptOfPlayer2.PlayerHit(plno);
+				Allref.ScriptOfPlayer2.PlayerHit(owner);
 			}
 		}
-		else if(a==Allref.ScriptOfPlayer3.playerI3 && b==Allref.ScriptOfPlayer3.playerJ3)
+		else if(row==Allref.ScriptOfPlayer3.playerI3 && column==Allref.ScriptOfPlayer3.playerJ3)
 		{
 			if(!Allref.ScriptOfPlayer3.PlayerHitBool)
 			{
-				Allref.ScriptOfPlayer3.PlayerHit(plno);
+				Allref.ScriptOfPlayer3.PlayerHit(owner);
 			}
 		}
-		else if(a==Allref.ScriptOfPlayer4.playerI4 && b==Allref.ScriptOfPlayer4.playerJ4)
+		else if(row==Allref.ScriptOfPlayer4.playerI4 && column==Allref.ScriptOfPlayer4.playerJ4)
 		{
 			if(!Allref.ScriptOfPlayer4.PlayerHitBool)
 			{
-				Allref.ScriptOfPlayer4.PlayerHit(plno);
+				Allref.ScriptOfPlayer4.PlayerHit(owner);
 			}
 		}
 		// HomeScript.SoundCount acts as the global sound switch. When it is false the blast is
@@ -95,7 +95,7 @@ public class MineScript : MonoBehaviour {
 		yield return new WaitForSeconds(0.1f);
 		Allref.ScriptOfRandomLevel.matrixGO[x,y].renderer.material.mainTexture=Resources.Load("Power/Use/Bomb blast Images/4")as Texture2D;
 		yield return new WaitForSeconds(0.1f);
-		Allref.ScriptOfRandomLevel.matrixGO[a,b].SetActive(false); 
+		Allref.ScriptOfRandomLevel.matrixGO[row,column].SetActive(false); 
 		Destroy(gameObject);
 	}
 }

@@ -3,7 +3,7 @@ using System.Collections;
 using AIS;
 
 /// <summary>
-/// Moves a rocket one grid cell at a time in direction c from cell [a,b] and reacts to the code
+/// Moves a rocket one grid cell at a time in the given direction from cell [row,column] and reacts to the code
 /// stored in the next cell of the level matrix. The rocket is removed by BlastRocket once it hits
 /// something or cannot go on.
 /// </summary>
@@ -30,10 +30,10 @@ public class RocketScript : MonoBehaviour
 	public AudioClip blastsound;
 	
 	/// <summary>
-	/// a and b are the rocket's current cell in the level matrix, c is the direction (0 to 3) and
-	/// plno is the number of the player who fired it. All stay 0 until RocketFire is called.
+	/// row and column are the rocket's current cell in the level matrix, direction is 0 to 3 and
+	/// owner is the number of the player who fired it. All stay 0 until RocketFire is called.
 	/// </summary>
-	private int a =0,b =0,c=0,plno = 0;
+	private int row =0,column =0,direction=0,owner = 0;
 
 	/// <summary>
 	/// Resets per-launch state so a re-enabled object starts clean. The three position vectors are
@@ -54,15 +54,15 @@ public class RocketScript : MonoBehaviour
 
 
 	/// <summary>
-	/// Must be called right after enabling. Update reads a, b and c every frame and indexes the
+	/// Must be called right after enabling. Update reads row, column and direction every frame and indexes the
 	/// matrix from them.
 	/// </summary>
 	public void RocketFire(int i,int j,int dirction,int playernum)
 	{
-		a = i;
-		b = j;
-		c = dirction;
-		plno = playernum;
+		row = i;
+		column = j;
+		direction = dirction;
+		owner = playernum;
 	}
 	
 	/// <summary>
@@ -70,53 +70,53 @@ public class RocketScript : MonoBehaviour
 	/// Codes other than 9, 90, 900 and 9000 do nothing. The shooter's number is passed along with
 	/// the hit.
 	/// </summary>
-	void playerhitandscore(int ppp)
+	void playerhitandscore(int cellCode)
 	{
-		switch(ppp)
+		switch(cellCode)
 		{
 		
 		case 9:
 		
-			Allref.ScriptOfPlayer.PlayerHit(plno);
+			Allref.ScriptOfPlayer.PlayerHit(owner);
 			break;
 			
 		case 90:
 			
-			Allref.ScriptOfPlayer2.PlayerHit(plno);
+			Allref.ScriptOfPlayer2.PlayerHit(owner);
 			break;
 			
 		case 900:
 			
-			Allref.ScriptOfPlayer3.PlayerHit(plno);
+			Allref.ScriptOfPlayer3.PlayerHit(owner);
 			break;
 			
 		case 9000:
 			
-			Allref.ScriptOfPlayer4.PlayerHit(plno);
+			Allref.ScriptOfPlayer4.PlayerHit(owner);
 			break;
 				
 		
 		}
 	}
 	/// <summary>
-	/// Each frame, looks at the neighbouring cell in direction c. The rocket starts a new step only
-	/// when mytransform equals TargetLocation. While a step is animating, mytransform is just
-	/// refreshed from the transform.
+	/// Each frame, looks at the neighbouring cell in the rocket's direction. The rocket starts a new
+	/// step only when mytransform equals TargetLocation. While a step is animating, mytransform is
+	/// just refreshed from the transform.
 	/// </summary>
 	void Update()
 	{
-		switch(c)
+		switch(direction)
 		{
-		// Direction 0 points the sprite down (270 degrees). The matrix row a grows as local y
+		// Direction 0 points the sprite down (270 degrees). The matrix row grows as local y
 		// falls.
 		case 0:
 			
-			// Rotation is set every frame, so the direction can be changed through c alone.
+			// Rotation is set every frame, so the direction field alone can change it.
 			transform.localEulerAngles = new Vector3(0f,0f,270f);
 			
 			/// Player Hit from First Side :
 			
-			if(Allref.ScriptOfRandomLevel.matrix[a+1,b]==9 ||Allref.ScriptOfRandomLevel.matrix[a+1,b]==90 ||Allref.ScriptOfRandomLevel.matrix[a+1,b]==900 ||Allref.ScriptOfRandomLevel.matrix[a+1,b]==9000 )
+			if(Allref.ScriptOfRandomLevel.matrix[row+1,column]==9 ||Allref.ScriptOfRandomLevel.matrix[row+1,column]==90 ||Allref.ScriptOfRandomLevel.matrix[row+1,column]==900 ||Allref.ScriptOfRandomLevel.matrix[row+1,column]==9000 )
 			{
 				
 				// mytransform is copied from transform.localPosition until it lands exactly on
@@ -146,9 +146,9 @@ public class RocketScript : MonoBehaviour
 					
 					// Hitting a player ends the flight. distroy stops every branch, this one too,
 					// from starting new steps while the blast coroutine runs.
-					playerhitandscore(Allref.ScriptOfRandomLevel.matrix[a+1,b]);
+					playerhitandscore(Allref.ScriptOfRandomLevel.matrix[row+1,column]);
 					
-					a =a+1;
+					row =row+1;
 					distroy = true;
 					StartCoroutine(BlastRocket());
 				}
@@ -158,7 +158,7 @@ public class RocketScript : MonoBehaviour
 			if player not hit but yet animating
 			======*/
 			
-			else if(Allref.ScriptOfRandomLevel.matrix[a+1,b]==7 || Allref.ScriptOfRandomLevel.matrix[a+1,b]==10 || Allref.ScriptOfRandomLevel.matrix[a+1,b]==11 ||Allref.ScriptOfRandomLevel.matrix[a+1,b]==12 ||Allref.ScriptOfRandomLevel.matrix[a+1,b]== 13 ||Allref.ScriptOfRandomLevel.matrix[a+1,b]==14 ||Allref.ScriptOfRandomLevel.matrix[a+1,b]==15 || Allref.ScriptOfRandomLevel.matrix[a+1,b]==16 || Allref.ScriptOfRandomLevel.matrix[a+1,b]==17 || Allref.ScriptOfRandomLevel.matrix[a+1,b]==18 || Allref.ScriptOfRandomLevel.matrix[a+1,b]==19 || Allref.ScriptOfRandomLevel.matrix[a+1,b]==20 || Allref.ScriptOfRandomLevel.matrix[a+1,b]==21 || Allref.ScriptOfRandomLevel.matrix[a+1,b]==30|| Allref.ScriptOfRandomLevel.matrix[a+1,b]==34 )
+			else if(Allref.ScriptOfRandomLevel.matrix[row+1,column]==7 || Allref.ScriptOfRandomLevel.matrix[row+1,column]==10 || Allref.ScriptOfRandomLevel.matrix[row+1,column]==11 ||Allref.ScriptOfRandomLevel.matrix[row+1,column]==12 ||Allref.ScriptOfRandomLevel.matrix[row+1,column]== 13 ||Allref.ScriptOfRandomLevel.matrix[row+1,column]==14 ||Allref.ScriptOfRandomLevel.matrix[row+1,column]==15 || Allref.ScriptOfRandomLevel.matrix[row+1,column]==16 || Allref.ScriptOfRandomLevel.matrix[row+1,column]==17 || Allref.ScriptOfRandomLevel.matrix[row+1,column]==18 || Allref.ScriptOfRandomLevel.matrix[row+1,column]==19 || Allref.ScriptOfRandomLevel.matrix[row+1,column]==20 || Allref.ScriptOfRandomLevel.matrix[row+1,column]==21 || Allref.ScriptOfRandomLevel.matrix[row+1,column]==30|| Allref.ScriptOfRandomLevel.matrix[row+1,column]==34 )
 			{
 				// Codes 7, 10 to 21, 30 and 34 let the rocket pass through. The rocket takes one
 				// more step and its cell index follows it.
@@ -187,7 +187,7 @@ public class RocketScript : MonoBehaviour
 						
 						
 
-						a =a+1;
+						row =row+1;
 						
 					}
 				
@@ -198,7 +198,7 @@ public class RocketScript : MonoBehaviour
 			// Destroy Box and Loops
 			
 			
-			else if(Allref.ScriptOfRandomLevel.matrix[a+1,b]==2 || Allref.ScriptOfRandomLevel.matrix[a+1,b]==3 || Allref.ScriptOfRandomLevel.matrix[a+1,b]==5 )
+			else if(Allref.ScriptOfRandomLevel.matrix[row+1,column]==2 || Allref.ScriptOfRandomLevel.matrix[row+1,column]==3 || Allref.ScriptOfRandomLevel.matrix[row+1,column]==5 )
 			{
 				// Codes 2, 3 and 5 are destructible. The rocket moves into that cell, hides its
 				// object, sets the cell to 7 so later checks treat it as passable, then blows up.
@@ -229,11 +229,11 @@ public class RocketScript : MonoBehaviour
 						
 						// The index is advanced first so that matrixGO and matrix below refer to
 						// the destroyed cell, not the rocket's previous one.
-						a =a+1;
+						row =row+1;
 						
-						Allref.ScriptOfRandomLevel.matrixGO[a,b].SetActive(false);
+						Allref.ScriptOfRandomLevel.matrixGO[row,column].SetActive(false);
 						
-						Allref.ScriptOfRandomLevel.matrix[a,b] = 7;
+						Allref.ScriptOfRandomLevel.matrix[row,column] = 7;
 						
 						distroy = true;
 						
@@ -249,9 +249,9 @@ public class RocketScript : MonoBehaviour
 			else 
 			{
 				// Any other code stops the rocket. Code 8 holds a bomb, which is set off at once.
-				if(Allref.ScriptOfRandomLevel.matrix[a+1,b]==8 )
+				if(Allref.ScriptOfRandomLevel.matrix[row+1,column]==8 )
 				{
-					StartCoroutine(BombInway(a+1,b));
+					StartCoroutine(BombInway(row+1,column));
 				}
 				
 				// This branch runs every frame until the object is destroyed, so BlastRocket and
@@ -262,13 +262,13 @@ public class RocketScript : MonoBehaviour
 				
 			break;
 				
-		// Direction 1 moves toward a higher column b, which is +x in local space. The sprite keeps
+		// Direction 1 moves toward a higher column, which is +x in local space. The sprite keeps
 		// its default rotation.
 		case 1:
 			
 			transform.localEulerAngles = new Vector3(0f,0f,0f);
 			
-			if(Allref.ScriptOfRandomLevel.matrix[a,b+1]==9 ||Allref.ScriptOfRandomLevel.matrix[a,b+1]==90 ||Allref.ScriptOfRandomLevel.matrix[a,b+1]==900 ||Allref.ScriptOfRandomLevel.matrix[a,b+1]==9000 )
+			if(Allref.ScriptOfRandomLevel.matrix[row,column+1]==9 ||Allref.ScriptOfRandomLevel.matrix[row,column+1]==90 ||Allref.ScriptOfRandomLevel.matrix[row,column+1]==900 ||Allref.ScriptOfRandomLevel.matrix[row,column+1]==9000 )
 			{
 				if(mytransform != TargetLocation)
 				{
@@ -288,15 +288,15 @@ public class RocketScript : MonoBehaviour
 					
 				
 					AIS.Animation2D.DoAnimate(transform, TargetLocation,  Animation2D.AnimationMode.PingPong ,false, 0 , ac , 0.1f ,new Vector3(1f,1f,1f) );
-					playerhitandscore(Allref.ScriptOfRandomLevel.matrix[a,b+1]);
+					playerhitandscore(Allref.ScriptOfRandomLevel.matrix[row,column+1]);
 					
-					b =b+1;
+					column =column+1;
 					distroy = true;
 					StartCoroutine(BlastRocket());
 				}
 			}
 			
-			else if(Allref.ScriptOfRandomLevel.matrix[a,b+1]==7 || Allref.ScriptOfRandomLevel.matrix[a,b+1]==10 || Allref.ScriptOfRandomLevel.matrix[a,b+1]==11 ||Allref.ScriptOfRandomLevel.matrix[a,b+1]==12 ||Allref.ScriptOfRandomLevel.matrix[a,b+1]== 13 ||Allref.ScriptOfRandomLevel.matrix[a,b+1]==14 ||Allref.ScriptOfRandomLevel.matrix[a,b+1]==15 || Allref.ScriptOfRandomLevel.matrix[a,b+1]==16 || Allref.ScriptOfRandomLevel.matrix[a,b+1]==17 || Allref.ScriptOfRandomLevel.matrix[a,b+1]==18 || Allref.ScriptOfRandomLevel.matrix[a,b+1]==19 || Allref.ScriptOfRandomLevel.matrix[a,b+1]==20 || Allref.ScriptOfRandomLevel.matrix[a,b+1]==21 || Allref.ScriptOfRandomLevel.matrix[a,b+1]==30|| Allref.ScriptOfRandomLevel.matrix[a,b+1]==34 )
+			else if(Allref.ScriptOfRandomLevel.matrix[row,column+1]==7 || Allref.ScriptOfRandomLevel.matrix[row,column+1]==10 || Allref.ScriptOfRandomLevel.matrix[row,column+1]==11 ||Allref.ScriptOfRandomLevel.matrix[row,column+1]==12 ||Allref.ScriptOfRandomLevel.matrix[row,column+1]== 13 ||Allref.ScriptOfRandomLevel.matrix[row,column+1]==14 ||Allref.ScriptOfRandomLevel.matrix[row,column+1]==15 || Allref.ScriptOfRandomLevel.matrix[row,column+1]==16 || Allref.ScriptOfRandomLevel.matrix[row,column+1]==17 || Allref.ScriptOfRandomLevel.matrix[row,column+1]==18 || Allref.ScriptOfRandomLevel.matrix[row,column+1]==19 || Allref.ScriptOfRandomLevel.matrix[row,column+1]==20 || Allref.ScriptOfRandomLevel.matrix[row,column+1]==21 || Allref.ScriptOfRandomLevel.matrix[row,column+1]==30|| Allref.ScriptOfRandomLevel.matrix[row,column+1]==34 )
 			{
 				if(mytransform != TargetLocation)
 				{
@@ -314,7 +314,7 @@ public class RocketScript : MonoBehaviour
 						TargetLocation = new Vector3(mytransform.x+(0.4f+0.2f),mytransform.y,mytransform.z);
 						OldTarget = TargetLocation;
 						AIS.Animation2D.DoAnimate(transform, TargetLocation,  Animation2D.AnimationMode.PingPong ,false, 0 , ac , 0.1f ,new Vector3(1f,1f,1f) );
-						b =b+1;
+						column =column+1;
 					}
 					
 				}
@@ -323,7 +323,7 @@ public class RocketScript : MonoBehaviour
 			// Destroy Box and Loops
 			
 			
-			else if(Allref.ScriptOfRandomLevel.matrix[a,b+1]==2 || Allref.ScriptOfRandomLevel.matrix[a,b+1]==3 || Allref.ScriptOfRandomLevel.matrix[a,b+1]==5 )
+			else if(Allref.ScriptOfRandomLevel.matrix[row,column+1]==2 || Allref.ScriptOfRandomLevel.matrix[row,column+1]==3 || Allref.ScriptOfRandomLevel.matrix[row,column+1]==5 )
 			{
 				if(mytransform != TargetLocation)
 				{
@@ -341,12 +341,12 @@ public class RocketScript : MonoBehaviour
 						TargetLocation = new Vector3(mytransform.x+(0.4f+0.2f),mytransform.y,mytransform.z);
 						OldTarget = TargetLocation;
 						AIS.Animation2D.DoAnimate(transform, TargetLocation,  Animation2D.AnimationMode.PingPong ,false, 0 , ac , 0.1f  ,new Vector3(1f,1f,1f) );
-						b =b+1;
+						column =column+1;
 						
-						// b has already been advanced, so this targets the box cell.
-						Allref.ScriptOfRandomLevel.matrixGO[a,b].SetActive(false);
+						// column has already been advanced, so this targets the box cell.
+						Allref.ScriptOfRandomLevel.matrixGO[row,column].SetActive(false);
 						
-						Allref.ScriptOfRandomLevel.matrix[a,b] = 7;
+						Allref.ScriptOfRandomLevel.matrix[row,column] = 7;
 						
 						distroy = true;
 						
@@ -360,9 +360,9 @@ public class RocketScript : MonoBehaviour
 			
 			else 
 			{
-				if(Allref.ScriptOfRandomLevel.matrix[a,b+1]==8 )
+				if(Allref.ScriptOfRandomLevel.matrix[row,column+1]==8 )
 				{
-					StartCoroutine(BombInway(a,b+1));
+					StartCoroutine(BombInway(row,column+1));
 				}
 				
 				StartCoroutine(BlastRocket());
@@ -377,7 +377,7 @@ public class RocketScript : MonoBehaviour
 			
 			/// Player Hit from First Side :
 			
-			if(Allref.ScriptOfRandomLevel.matrix[a-1,b]==9 || Allref.ScriptOfRandomLevel.matrix[a-1,b]==90 ||Allref.ScriptOfRandomLevel.matrix[a-1,b]==900 ||Allref.ScriptOfRandomLevel.matrix[a-1,b]==9000 )
+			if(Allref.ScriptOfRandomLevel.matrix[row-1,column]==9 || Allref.ScriptOfRandomLevel.matrix[row-1,column]==90 ||Allref.ScriptOfRandomLevel.matrix[row-1,column]==900 ||Allref.ScriptOfRandomLevel.matrix[row-1,column]==9000 )
 			{
 				
 				if(mytransform != TargetLocation)
@@ -391,15 +391,15 @@ public class RocketScript : MonoBehaviour
 					transform.localPosition = new Vector3(OldTarget.x,OldTarget.y,transform.localPosition.z);
 					mytransform = transform.localPosition;
 					
-					// Moving up 0.6 units means row a decreases by one.
+					// Moving up 0.6 units means row decreases by one.
 					TargetLocation = new Vector3(mytransform.x,mytransform.y+(0.4f+0.2f),mytransform.z);
 					OldTarget = TargetLocation;
 					
 					AIS.Animation2D.DoAnimate(transform, TargetLocation,  Animation2D.AnimationMode.PingPong ,false, 0 , ac , 0.1f ,new Vector3(1f,1f,1f) );
 					
-					playerhitandscore(Allref.ScriptOfRandomLevel.matrix[a-1,b]);
+					playerhitandscore(Allref.ScriptOfRandomLevel.matrix[row-1,column]);
 					
-					a =a-1;
+					row =row-1;
 					distroy = true;
 					StartCoroutine(BlastRocket());
 				}
@@ -409,7 +409,7 @@ public class RocketScript : MonoBehaviour
 			if player not hit but yet animating
 			======*/
 			
-			else if(Allref.ScriptOfRandomLevel.matrix[a-1,b]==7 || Allref.ScriptOfRandomLevel.matrix[a-1,b]==10 || Allref.ScriptOfRandomLevel.matrix[a-1,b]==11 ||Allref.ScriptOfRandomLevel.matrix[a-1,b]==12 ||Allref.ScriptOfRandomLevel.matrix[a-1,b]== 13 ||Allref.ScriptOfRandomLevel.matrix[a-1,b]==14 ||Allref.ScriptOfRandomLevel.matrix[a-1,b]==15 || Allref.ScriptOfRandomLevel.matrix[a-1,b]==16 || Allref.ScriptOfRandomLevel.matrix[a-1,b]==17 || Allref.ScriptOfRandomLevel.matrix[a-1,b]==18 || Allref.ScriptOfRandomLevel.matrix[a-1,b]==19 || Allref.ScriptOfRandomLevel.matrix[a-1,b]==20 || Allref.ScriptOfRandomLevel.matrix[a-1,b]==21 || Allref.ScriptOfRandomLevel.matrix[a-1,b]==30|| Allref.ScriptOfRandomLevel.matrix[a-1,b]==34 )
+			else if(Allref.ScriptOfRandomLevel.matrix[row-1,column]==7 || Allref.ScriptOfRandomLevel.matrix[row-1,column]==10 || Allref.ScriptOfRandomLevel.matrix[row-1,column]==11 ||Allref.ScriptOfRandomLevel.matrix[row-1,column]==12 ||Allref.ScriptOfRandomLevel.matrix[row-1,column]== 13 ||Allref.ScriptOfRandomLevel.matrix[row-1,column]==14 ||Allref.ScriptOfRandomLevel.matrix[row-1,column]==15 || Allref.ScriptOfRandomLevel.matrix[row-1,column]==16 || Allref.ScriptOfRandomLevel.matrix[row-1,column]==17 || Allref.ScriptOfRandomLevel.matrix[row-1,column]==18 || Allref.ScriptOfRandomLevel.matrix[row-1,column]==19 || Allref.ScriptOfRandomLevel.matrix[row-1,column]==20 || Allref.ScriptOfRandomLevel.matrix[row-1,column]==21 || Allref.ScriptOfRandomLevel.matrix[row-1,column]==30|| Allref.ScriptOfRandomLevel.matrix[row-1,column]==34 )
 			{
 				if(mytransform != TargetLocation)
 				{
@@ -431,7 +431,7 @@ public class RocketScript : MonoBehaviour
 						
 						AIS.Animation2D.DoAnimate(transform, TargetLocation,  Animation2D.AnimationMode.PingPong ,false, 0 , ac , 0.1f ,new Vector3(1f,1f,1f) );
 						
-						a =a-1;
+						row =row-1;
 						
 					}
 				
@@ -442,7 +442,7 @@ public class RocketScript : MonoBehaviour
 			// Destroy Box and Loops
 			
 			
-			else if(Allref.ScriptOfRandomLevel.matrix[a-1,b]==2 || Allref.ScriptOfRandomLevel.matrix[a-1,b]==3 || Allref.ScriptOfRandomLevel.matrix[a-1,b]==5 )
+			else if(Allref.ScriptOfRandomLevel.matrix[row-1,column]==2 || Allref.ScriptOfRandomLevel.matrix[row-1,column]==3 || Allref.ScriptOfRandomLevel.matrix[row-1,column]==5 )
 			{
 				if(mytransform != TargetLocation)
 				{
@@ -467,11 +467,11 @@ public class RocketScript : MonoBehaviour
 						
 						AIS.Animation2D.DoAnimate(transform, TargetLocation,  Animation2D.AnimationMode.PingPong ,false, 0 , ac , 0.1f ,new Vector3(1f,1f,1f) );
 						
-						a =a-1;
+						row =row-1;
 						
-						Allref.ScriptOfRandomLevel.matrixGO[a,b].SetActive(false);
+						Allref.ScriptOfRandomLevel.matrixGO[row,column].SetActive(false);
 						
-						Allref.ScriptOfRandomLevel.matrix[a,b] = 7;
+						Allref.ScriptOfRandomLevel.matrix[row,column] = 7;
 						
 						distroy = true;
 						
@@ -486,9 +486,9 @@ public class RocketScript : MonoBehaviour
 			
 			else 
 			{
-				if(Allref.ScriptOfRandomLevel.matrix[a-1,b]==8 )
+				if(Allref.ScriptOfRandomLevel.matrix[row-1,column]==8 )
 				{
-					StartCoroutine(BombInway(a-1,b));
+					StartCoroutine(BombInway(row-1,column));
 				}
 				
 				StartCoroutine(BlastRocket());
@@ -502,7 +502,7 @@ public class RocketScript : MonoBehaviour
 		case 3:
 			transform.localEulerAngles = new Vector3(0f,0f,180f);
 			
-			if(Allref.ScriptOfRandomLevel.matrix[a,b-1]==9 || Allref.ScriptOfRandomLevel.matrix[a,b-1]==90 ||Allref.ScriptOfRandomLevel.matrix[a,b-1]==900 ||Allref.ScriptOfRandomLevel.matrix[a,b-1]==9000 )
+			if(Allref.ScriptOfRandomLevel.matrix[row,column-1]==9 || Allref.ScriptOfRandomLevel.matrix[row,column-1]==90 ||Allref.ScriptOfRandomLevel.matrix[row,column-1]==900 ||Allref.ScriptOfRandomLevel.matrix[row,column-1]==9000 )
 			{
 				if(mytransform != TargetLocation)
 				{
@@ -515,7 +515,7 @@ public class RocketScript : MonoBehaviour
 					transform.localPosition = new Vector3(OldTarget.x,OldTarget.y,transform.localPosition.z);
 					mytransform = transform.localPosition;
 					
-					// Moving left 0.6 units means column b decreases by one.
+					// Moving left 0.6 units means column decreases by one.
 					TargetLocation = new Vector3(mytransform.x-(0.4f+0.2f),mytransform.y,mytransform.z);
 					
 					OldTarget = TargetLocation;
@@ -524,9 +524,9 @@ public class RocketScript : MonoBehaviour
 					
 					AIS.Animation2D.DoAnimate(transform, TargetLocation,  Animation2D.AnimationMode.PingPong ,false, 0 , ac , 0.1f ,new Vector3(1f,1f,1f) );
 					
-					playerhitandscore(Allref.ScriptOfRandomLevel.matrix[a,b-1]);
+					playerhitandscore(Allref.ScriptOfRandomLevel.matrix[row,column-1]);
 					
-					b =b-1;
+					column =column-1;
 					distroy = true;
 					
 					StartCoroutine(BlastRocket());
@@ -537,7 +537,7 @@ public class RocketScript : MonoBehaviour
 			if player not hit but yet animating
 			======*/
 			
-			else if(Allref.ScriptOfRandomLevel.matrix[a,b-1]==7 || Allref.ScriptOfRandomLevel.matrix[a,b-1]==10 || Allref.ScriptOfRandomLevel.matrix[a,b-1]==11 ||Allref.ScriptOfRandomLevel.matrix[a,b-1]==12 ||Allref.ScriptOfRandomLevel.matrix[a,b-1]== 13 ||Allref.ScriptOfRandomLevel.matrix[a,b-1]==14 ||Allref.ScriptOfRandomLevel.matrix[a,b-1]==15 || Allref.ScriptOfRandomLevel.matrix[a,b-1]==16 || Allref.ScriptOfRandomLevel.matrix[a,b-1]==17 || Allref.ScriptOfRandomLevel.matrix[a,b-1]==18 || Allref.ScriptOfRandomLevel.matrix[a,b-1]==19 || Allref.ScriptOfRandomLevel.matrix[a,b-1]==20 || Allref.ScriptOfRandomLevel.matrix[a,b-1]==21 || Allref.ScriptOfRandomLevel.matrix[a,b-1]==30|| Allref.ScriptOfRandomLevel.matrix[a,b-1]==34 )
+			else if(Allref.ScriptOfRandomLevel.matrix[row,column-1]==7 || Allref.ScriptOfRandomLevel.matrix[row,column-1]==10 || Allref.ScriptOfRandomLevel.matrix[row,column-1]==11 ||Allref.ScriptOfRandomLevel.matrix[row,column-1]==12 ||Allref.ScriptOfRandomLevel.matrix[row,column-1]== 13 ||Allref.ScriptOfRandomLevel.matrix[row,column-1]==14 ||Allref.ScriptOfRandomLevel.matrix[row,column-1]==15 || Allref.ScriptOfRandomLevel.matrix[row,column-1]==16 || Allref.ScriptOfRandomLevel.matrix[row,column-1]==17 || Allref.ScriptOfRandomLevel.matrix[row,column-1]==18 || Allref.ScriptOfRandomLevel.matrix[row,column-1]==19 || Allref.ScriptOfRandomLevel.matrix[row,column-1]==20 || Allref.ScriptOfRandomLevel.matrix[row,column-1]==21 || Allref.ScriptOfRandomLevel.matrix[row,column-1]==30|| Allref.ScriptOfRandomLevel.matrix[row,column-1]==34 )
 			{
 				if(mytransform != TargetLocation)
 				{
@@ -559,7 +559,7 @@ public class RocketScript : MonoBehaviour
 						
 						
 						AIS.Animation2D.DoAnimate(transform, TargetLocation,  Animation2D.AnimationMode.PingPong ,false, 0 , ac , 0.1f ,new Vector3(1f,1f,1f) );
-						b =b-1;
+						column =column-1;
 					}
 					
 					
@@ -570,7 +570,7 @@ public class RocketScript : MonoBehaviour
 			// Destroy Box and Loops
 			
 			
-			else if(Allref.ScriptOfRandomLevel.matrix[a,b-1]==2 || Allref.ScriptOfRandomLevel.matrix[a,b-1]==3 || Allref.ScriptOfRandomLevel.matrix[a,b-1]==5 )
+			else if(Allref.ScriptOfRandomLevel.matrix[row,column-1]==2 || Allref.ScriptOfRandomLevel.matrix[row,column-1]==3 || Allref.ScriptOfRandomLevel.matrix[row,column-1]==5 )
 			{
 				if(mytransform != TargetLocation)
 				{
@@ -598,11 +598,11 @@ public class RocketScript : MonoBehaviour
 						AIS.Animation2D.DoAnimate(transform, TargetLocation,  Animation2D.AnimationMode.PingPong ,false, 0 , ac , 0.1f ,new Vector3(1f,1f,1f) );
 						
 						
-						b =b-1;
+						column =column-1;
 						
-						Allref.ScriptOfRandomLevel.matrixGO[a,b].SetActive(false);
+						Allref.ScriptOfRandomLevel.matrixGO[row,column].SetActive(false);
 						
-						Allref.ScriptOfRandomLevel.matrix[a,b] = 7;
+						Allref.ScriptOfRandomLevel.matrix[row,column] = 7;
 						
 						distroy = true;
 						
@@ -616,9 +616,9 @@ public class RocketScript : MonoBehaviour
 			
 			else 
 			{
-				if(Allref.ScriptOfRandomLevel.matrix[a,b-1]==8 )
+				if(Allref.ScriptOfRandomLevel.matrix[row,column-1]==8 )
 				{
-					StartCoroutine(BombInway(a,b-1));
+					StartCoroutine(BombInway(row,column-1));
 				}
 				
 				StartCoroutine(BlastRocket());

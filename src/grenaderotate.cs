@@ -13,9 +13,9 @@ public class grenaderotate : MonoBehaviour
 	public AllRefrence Allref;
 	public Vector3 target;
 	public AISAnimationCurve ac;
-	int a, b, c, plno;
+	int row, column, direction, owner;
 	public GameObject blast, grenadeob;
-	int f, g;
+	int cellRow, cellColumn;
 	/// <summary>
 	/// These are parallel lists: entry t in both holds the row and the column of one burnt cell.
 	/// They are always added to together.
@@ -41,48 +41,48 @@ public class grenaderotate : MonoBehaviour
 	/// </summary>
 	public void GrenadeFire (int i, int j, int dirction, int playernum)
 	{
-		a = i;
-		b = j;
-		c = dirction;
-		plno = playernum;
-		switch (c) {
+		row = i;
+		column = j;
+		direction = dirction;
+		owner = playernum;
+		switch (direction) {
 		
 				
 		case 0:		//up
 
-				Animation2D.DoAnimate (transform, Allref.ScriptOfRandomLevel.matrixposition [a + 2, b], Animation2D.AnimationMode.MoveToRelative, false, 0.0f, ac, 0.1f, new Vector3 (1, 1, 1)); 
-				// a and b now hold the landing cell, so the blast centres there and not on the
+				Animation2D.DoAnimate (transform, Allref.ScriptOfRandomLevel.matrixposition [row + 2, column], Animation2D.AnimationMode.MoveToRelative, false, 0.0f, ac, 0.1f, new Vector3 (1, 1, 1)); 
+				// row and column now hold the landing cell, so the blast centres there and not on the
 				// thrower.
-				a = a + 2;
+				row = row + 2;
 				
-				StartCoroutine (showblast (a, b));
+				StartCoroutine (showblast (row, column));
 				break;
 				
 		
 		case 1:		//right
 
-				Animation2D.DoAnimate (transform, Allref.ScriptOfRandomLevel.matrixposition [a, b + 2], Animation2D.AnimationMode.MoveToRelative, false, 0.0f, ac, 0.1f, new Vector3 (1, 1, 1));
-				b = b + 2;
+				Animation2D.DoAnimate (transform, Allref.ScriptOfRandomLevel.matrixposition [row, column + 2], Animation2D.AnimationMode.MoveToRelative, false, 0.0f, ac, 0.1f, new Vector3 (1, 1, 1));
+				column = column + 2;
 				
-				StartCoroutine (showblast (a, b));
+				StartCoroutine (showblast (row, column));
 						break;
 						
 				
 		case 2:		//bottom
 
-				Animation2D.DoAnimate (transform, Allref.ScriptOfRandomLevel.matrixposition [a - 2, b], Animation2D.AnimationMode.MoveToRelative, false, 0.0f, ac, 0.1f, new Vector3 (1, 1, 1));
-				a = a - 2;
+				Animation2D.DoAnimate (transform, Allref.ScriptOfRandomLevel.matrixposition [row - 2, column], Animation2D.AnimationMode.MoveToRelative, false, 0.0f, ac, 0.1f, new Vector3 (1, 1, 1));
+				row = row - 2;
 				
-				StartCoroutine (showblast (a, b));
+				StartCoroutine (showblast (row, column));
 						break;
 						
 				
 		case 3:		//left
 
-				Animation2D.DoAnimate (transform, Allref.ScriptOfRandomLevel.matrixposition [a, b - 2], Animation2D.AnimationMode.MoveToRelative, false, 0.0f, ac, 0.1f, new Vector3 (1, 1, 1));
-				b = b - 2;
+				Animation2D.DoAnimate (transform, Allref.ScriptOfRandomLevel.matrixposition [row, column - 2], Animation2D.AnimationMode.MoveToRelative, false, 0.0f, ac, 0.1f, new Vector3 (1, 1, 1));
+				column = column - 2;
 				
-				StartCoroutine (showblast (a, b));
+				StartCoroutine (showblast (row, column));
 				break;
 		
 		
@@ -94,7 +94,7 @@ public class grenaderotate : MonoBehaviour
 		transform.eulerAngles = new Vector3 (0, 0, transform.eulerAngles.z + 10);
 	}
 	
-	IEnumerator showblast (int a, int b)
+	IEnumerator showblast (int row, int column)
 	{
 		// This delay lets the flight finish before the blast is applied.
 		yield return new WaitForSeconds (0.3f);
@@ -104,196 +104,196 @@ public class grenaderotate : MonoBehaviour
 			switch (k) {
 			case 0://up
 				
-				f = a + 1;
-				g = b;
+				cellRow = row + 1;
+				cellColumn = column;
 				break;
 				
 							
 			case 1://right	
-				f = a;
-				g = b + 1;
+				cellRow = row;
+				cellColumn = column + 1;
 				break;
 			
 			case 2://bottom
 				
-				f = a - 1;
-				g = b;
+				cellRow = row - 1;
+				cellColumn = column;
 				break;
 				
 							
 			case 3://left	
-				f = a;
-				g = b - 1;
+				cellRow = row;
+				cellColumn = column - 1;
 				break;
 				
 			
 			case 4:
-				f = a;
-				g = b;
+				cellRow = row;
+				cellColumn = column;
 				break;
 				
 			}
 			// Row 14 and column 15 are always border boxes (code 1), so excluding them loses
 			// nothing. Negative indices are dropped when the landing cell is on an edge.
-			if (f >= 0 && f < 14 && g >= 0 && g < 15) {
+			if (cellRow >= 0 && cellRow < 14 && cellColumn >= 0 && cellColumn < 15) {
 					// Codes 9, 90, 900 and 9000 are players 1-4. A hit reports the thrower to that
 					// player's script and marks the cell 41-44.
-					if (Allref.ScriptOfRandomLevel.matrix [f, g] == 9) {
+					if (Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] == 9) {
 
-							Allref.ScriptOfPlayer.PlayerHit (plno);
+							Allref.ScriptOfPlayer.PlayerHit (owner);
 							blastint += 1;
-							blastmatriX.Add (f);
-							blastmatriY.Add (g);
-							switch (plno) {
+							blastmatriX.Add (cellRow);
+							blastmatriY.Add (cellColumn);
+							switch (owner) {
 							case 1:
-									Allref.ScriptOfRandomLevel.matrix [f, g] = 41;
+									Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] = 41;
 									break;
 							case 2:
-									Allref.ScriptOfRandomLevel.matrix [f, g] = 42;
+									Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] = 42;
 									break;
 							case 3:
-									Allref.ScriptOfRandomLevel.matrix [f, g] = 43;
+									Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] = 43;
 									break;
 							case 4:
-									Allref.ScriptOfRandomLevel.matrix [f, g] = 44;
+									Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] = 44;
 									break;
 							}
 						}
-						if (Allref.ScriptOfRandomLevel.matrix [f, g] == 90) {
-							Allref.ScriptOfPlayer2.PlayerHit (plno);
+						if (Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] == 90) {
+							Allref.ScriptOfPlayer2.PlayerHit (owner);
 							blastint += 1;
-							blastmatriX.Add (f);
-							blastmatriY.Add (g);
-							switch (plno) {
+							blastmatriX.Add (cellRow);
+							blastmatriY.Add (cellColumn);
+							switch (owner) {
 							case 1:
-									Allref.ScriptOfRandomLevel.matrix [f, g] = 41;
+									Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] = 41;
 									break;
 							case 2:
-									Allref.ScriptOfRandomLevel.matrix [f, g] = 42;
+									Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] = 42;
 									break;
 							case 3:
-									Allref.ScriptOfRandomLevel.matrix [f, g] = 43;
+									Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] = 43;
 									break;
 							case 4:
-									Allref.ScriptOfRandomLevel.matrix [f, g] = 44;
+									Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] = 44;
 									break;
 							}
 						}
-						if (Allref.ScriptOfRandomLevel.matrix [f, g] == 900) {
-							Allref.ScriptOfPlayer3.PlayerHit (plno);
+						if (Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] == 900) {
+							Allref.ScriptOfPlayer3.PlayerHit (owner);
 							blastint += 1;
-							blastmatriX.Add (f);
-							blastmatriY.Add (g);
-							switch (plno) {
+							blastmatriX.Add (cellRow);
+							blastmatriY.Add (cellColumn);
+							switch (owner) {
 							case 1:
-									Allref.ScriptOfRandomLevel.matrix [f, g] = 41;
+									Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] = 41;
 									break;
 							case 2:
-									Allref.ScriptOfRandomLevel.matrix [f, g] = 42;
+									Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] = 42;
 									break;
 							case 3:
-									Allref.ScriptOfRandomLevel.matrix [f, g] = 43;
+									Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] = 43;
 									break;
 							case 4:
-									Allref.ScriptOfRandomLevel.matrix [f, g] = 44;
+									Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] = 44;
 									break;
 							}
 						}
-						if (Allref.ScriptOfRandomLevel.matrix [f, g] == 9000) {
-							Allref.ScriptOfPlayer4.PlayerHit (plno);
+						if (Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] == 9000) {
+							Allref.ScriptOfPlayer4.PlayerHit (owner);
 							blastint += 1;
-							blastmatriX.Add (f);
-							blastmatriY.Add (g);
-							switch (plno) {
+							blastmatriX.Add (cellRow);
+							blastmatriY.Add (cellColumn);
+							switch (owner) {
 							case 1:
-									Allref.ScriptOfRandomLevel.matrix [f, g] = 41;
+									Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] = 41;
 									break;
 							case 2:
-									Allref.ScriptOfRandomLevel.matrix [f, g] = 42;
+									Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] = 42;
 									break;
 							case 3:
-									Allref.ScriptOfRandomLevel.matrix [f, g] = 43;
+									Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] = 43;
 									break;
 							case 4:
-									Allref.ScriptOfRandomLevel.matrix [f, g] = 44;
+									Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] = 44;
 									break;
 							}
 						}
 						// A player's cell, now marked 41-44, falls through to the last else below
 						// and gets a blast sprite like any burnt cell.
-						if (Allref.ScriptOfRandomLevel.matrix [f, g] == 2 || Allref.ScriptOfRandomLevel.matrix [f, g] == 3 || Allref.ScriptOfRandomLevel.matrix [f, g] == 5 || Allref.ScriptOfRandomLevel.matrix [f, g] == 30 || Allref.ScriptOfRandomLevel.matrix [f, g] == 34) {
+						if (Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] == 2 || Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] == 3 || Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] == 5 || Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] == 30 || Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] == 34) {
 
 							// Codes 2, 3, 5, 30 and 34 are breakable. The block object is hidden
 							// for good, while the cell keeps its burn mark only until the reset
 							// below.
-							Allref.ScriptOfRandomLevel.matrixGO [f, g].SetActive (false);
-							Allref.ScriptOfRandomLevel.matrix [f, g] = 7;
+							Allref.ScriptOfRandomLevel.matrixGO [cellRow, cellColumn].SetActive (false);
+							Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] = 7;
 
 							blastint += 1;
-							blastmatriX.Add (f);
-							blastmatriY.Add (g);
-							switch (plno) {
+							blastmatriX.Add (cellRow);
+							blastmatriY.Add (cellColumn);
+							switch (owner) {
 							case 1:
-									Allref.ScriptOfRandomLevel.matrix [f, g] = 41;
+									Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] = 41;
 									break;
 							case 2:
-									Allref.ScriptOfRandomLevel.matrix [f, g] = 42;
+									Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] = 42;
 									break;
 							case 3:
-									Allref.ScriptOfRandomLevel.matrix [f, g] = 43;
+									Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] = 43;
 									break;
 							case 4:
-									Allref.ScriptOfRandomLevel.matrix [f, g] = 44;
+									Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] = 44;
 									break;
 							}
 
-							GameObject sb1 = Instantiate (blast, Allref.ScriptOfRandomLevel.matrixposition [f, g], Quaternion.identity)as GameObject;
+							GameObject sb1 = Instantiate (blast, Allref.ScriptOfRandomLevel.matrixposition [cellRow, cellColumn], Quaternion.identity)as GameObject;
 							StartCoroutine (BlastRocket (sb1)); 
 							Transform im = sb1.transform;
 							
-							sb1.name = f.ToString () + g.ToString () + "blasts";
+							sb1.name = cellRow.ToString () + cellColumn.ToString () + "blasts";
 							sb1.SetActive (true);
 						} else {
 							// Codes 1, 4, 6 and 8 absorb the blast: the matrix is unchanged and no
 							// sprite appears.
-							if (Allref.ScriptOfRandomLevel.matrix [f, g] == 1 || Allref.ScriptOfRandomLevel.matrix [f, g] == 4 || Allref.ScriptOfRandomLevel.matrix [f, g] == 6 || Allref.ScriptOfRandomLevel.matrix [f, g] == 8) {
+							if (Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] == 1 || Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] == 4 || Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] == 6 || Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] == 8) {
 								continue;
 							} else {
 								// Codes 10-21 show a blast sprite but keep their value in the
 								// matrix.
-								if (Allref.ScriptOfRandomLevel.matrix [f, g] == 10 || Allref.ScriptOfRandomLevel.matrix [f, g] == 11 || Allref.ScriptOfRandomLevel.matrix [f, g] == 12 || Allref.ScriptOfRandomLevel.matrix [f, g] == 13 || Allref.ScriptOfRandomLevel.matrix [f, g] == 14 || Allref.ScriptOfRandomLevel.matrix [f, g] == 15 || Allref.ScriptOfRandomLevel.matrix [f, g] == 16 || Allref.ScriptOfRandomLevel.matrix [f, g] == 17 || Allref.ScriptOfRandomLevel.matrix [f, g] == 18 || Allref.ScriptOfRandomLevel.matrix [f, g] == 19 || Allref.ScriptOfRandomLevel.matrix [f, g] == 20 || Allref.ScriptOfRandomLevel.matrix [f, g] == 21) {
-									GameObject sb = Instantiate (blast, Allref.ScriptOfRandomLevel.matrixposition [f, g], Quaternion.identity)as GameObject;
+								if (Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] == 10 || Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] == 11 || Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] == 12 || Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] == 13 || Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] == 14 || Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] == 15 || Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] == 16 || Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] == 17 || Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] == 18 || Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] == 19 || Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] == 20 || Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] == 21) {
+									GameObject sb = Instantiate (blast, Allref.ScriptOfRandomLevel.matrixposition [cellRow, cellColumn], Quaternion.identity)as GameObject;
 									StartCoroutine (BlastRocket (sb)); 
 									Transform im = sb.transform;
 									
-									sb.name = f.ToString () + g.ToString () + "blasts";
+									sb.name = cellRow.ToString () + cellColumn.ToString () + "blasts";
 									sb.SetActive (true);	
 								} else {
 									// Any other code, such as open ground 7, is burnt and gets a
 									// sprite.
 									blastint += 1;
-									blastmatriX.Add (f);
-									blastmatriY.Add (g);
+									blastmatriX.Add (cellRow);
+									blastmatriY.Add (cellColumn);
 							
-									switch (plno) {
+									switch (owner) {
 									case 1:
-											Allref.ScriptOfRandomLevel.matrix [f, g] = 41;
+											Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] = 41;
 											break;
 									case 2:
-											Allref.ScriptOfRandomLevel.matrix [f, g] = 42;
+											Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] = 42;
 											break;
 									case 3:
-											Allref.ScriptOfRandomLevel.matrix [f, g] = 43;
+											Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] = 43;
 											break;
 									case 4:
-											Allref.ScriptOfRandomLevel.matrix [f, g] = 44;
+											Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] = 44;
 											break;
 									}
-									GameObject sb = Instantiate (blast, Allref.ScriptOfRandomLevel.matrixposition [f, g], Quaternion.identity)as GameObject;
+									GameObject sb = Instantiate (blast, Allref.ScriptOfRandomLevel.matrixposition [cellRow, cellColumn], Quaternion.identity)as GameObject;
 									StartCoroutine (BlastRocket (sb)); 
 									Transform im = sb.transform;
 							
-									sb.name = f.ToString () + g.ToString () + "blasts";
+									sb.name = cellRow.ToString () + cellColumn.ToString () + "blasts";
 									sb.SetActive (true);
 								}
 						}
