@@ -23,9 +23,9 @@ public class BombScript : MonoBehaviour {
 	private bool rightC = false;
 	private bool upC = false;
 	private bool downC = false;
-	private int a;
-	private int b;
-	private int c;
+	private int row;
+	private int column;
+	private int owner;
 	private int v;
 	public int power;
 	public bool homeclicked;
@@ -40,15 +40,14 @@ public class BombScript : MonoBehaviour {
 	
 	public AudioClip BombBlastSound;
 
-	int temp = 0,temp1 = 0;
+	int childIndex = 0;
 	public bool Effectbool = false;
 
 	void OnEnable()
 	{
 		// Slots 0 and 1 of bombchildarray hold the bomb and center sprites, so the arm index walk
 		// in Blast starts at 2.
-		temp1 = 2;
-		temp = temp1;
+		childIndex = 2;
 		blastint = 0;
 		blastintinpower = 0;
 		AIS.Animation2D.CacheAnimation2D(100);
@@ -80,9 +79,9 @@ public class BombScript : MonoBehaviour {
 	
 	public void BombPlanted(int XposOfBomb,int YposOfBomb,int PlayerNo)
 	{
-		a = XposOfBomb;
-		b = YposOfBomb;
-		c = PlayerNo;
+		row = XposOfBomb;
+		column = YposOfBomb;
+		owner = PlayerNo;
 
 		// Detonates after a 2-second fuse. It is started by name so another bomb can stop it and
 		// restart it with no delay.
@@ -196,14 +195,14 @@ public class BombScript : MonoBehaviour {
 					if(x == Allref.ScriptOfPlayer.playerI && y == Allref.ScriptOfPlayer.playerJ)
 					{
 						Allref.ScriptOfRandomLevel.matrix[x,y] = 9;
-						Allref.ScriptOfPlayer.PlayerHit(c);
+						Allref.ScriptOfPlayer.PlayerHit(owner);
 					}
 					else if(x == Allref.ScriptOfPlayer2.playerI2 && y == Allref.ScriptOfPlayer2.playerJ2 && gameObject.tag != "player2_bomb")
 					{
 						if(!Allref.ScriptOfPlayer2.PlayerHitBool)
 						{
 						Allref.ScriptOfRandomLevel.matrix[x,y] = 90;
-						Allref.ScriptOfPlayer2.PlayerHit(c);
+						Allref.ScriptOfPlayer2.PlayerHit(owner);
 						}
 						else
 						{
@@ -215,7 +214,7 @@ public class BombScript : MonoBehaviour {
 						if(!Allref.ScriptOfPlayer3.PlayerHitBool)
 						{
 						Allref.ScriptOfRandomLevel.matrix[x,y] = 900;
-						Allref.ScriptOfPlayer3.PlayerHit(c);
+						Allref.ScriptOfPlayer3.PlayerHit(owner);
 						}
 						else
 						{
@@ -227,7 +226,7 @@ public class BombScript : MonoBehaviour {
 						if(!Allref.ScriptOfPlayer4.PlayerHitBool)
 						{
 						Allref.ScriptOfRandomLevel.matrix[x,y] = 9000;
-						Allref.ScriptOfPlayer4.PlayerHit(c);
+						Allref.ScriptOfPlayer4.PlayerHit(owner);
 						}
 						else
 						{
@@ -243,7 +242,7 @@ public class BombScript : MonoBehaviour {
 				case 30:
 					if(Allref.ScriptOfPlayer.playerI == x && Allref.ScriptOfPlayer.playerJ == y)
 					{
-						Allref.ScriptOfPlayer.PlayerHit(c);
+						Allref.ScriptOfPlayer.PlayerHit(owner);
 					}
 					Allref.ScriptOfRandomLevel.matrix[x,y]=7;
 					Allref.ScriptOfRandomLevel.matrixGO[x,y].SetActive(false);
@@ -257,7 +256,7 @@ public class BombScript : MonoBehaviour {
 				case 34:
 					if(Allref.ScriptOfPlayer.playerI == x && Allref.ScriptOfPlayer.playerJ == y)
 					{
-						Allref.ScriptOfPlayer.PlayerHit(c);
+						Allref.ScriptOfPlayer.PlayerHit(owner);
 					}
 					Allref.ScriptOfRandomLevel.matrix[x,y]=7;
 					Destroy(Allref.ScriptOfRandomLevel.matrixGO[x,y]);
@@ -274,13 +273,13 @@ public class BombScript : MonoBehaviour {
 				// left there is not taken a second time.
 				if(Allref.ScriptOfRandomLevel.matrix[x,y] == 9 && !powercell)
 				{
-					Allref.ScriptOfPlayer.PlayerHit(c);
+					Allref.ScriptOfPlayer.PlayerHit(owner);
 				}
 				else if(Allref.ScriptOfRandomLevel.matrix[x,y] == 90 && gameObject.tag != "player2_bomb" && !powercell)
 				{
 					if(!Allref.ScriptOfPlayer2.PlayerHitBool)
 					{
-					Allref.ScriptOfPlayer2.PlayerHit(c);
+					Allref.ScriptOfPlayer2.PlayerHit(owner);
 					}
 					else
 					{
@@ -291,7 +290,7 @@ public class BombScript : MonoBehaviour {
 				{
 					if(!Allref.ScriptOfPlayer3.PlayerHitBool)
 					{
-					Allref.ScriptOfPlayer3.PlayerHit(c);
+					Allref.ScriptOfPlayer3.PlayerHit(owner);
 					}
 					else
 					{
@@ -302,7 +301,7 @@ public class BombScript : MonoBehaviour {
 				{
 					if(!Allref.ScriptOfPlayer4.PlayerHitBool)
 					{
-					Allref.ScriptOfPlayer4.PlayerHit(c);
+					Allref.ScriptOfPlayer4.PlayerHit(owner);
 					}
 					else
 					{
@@ -320,19 +319,19 @@ public class BombScript : MonoBehaviour {
 
 			else if(Allref.ScriptOfRandomLevel.matrix[x,y]== 2 || Allref.ScriptOfRandomLevel.matrix[x,y]== 3 || Allref.ScriptOfRandomLevel.matrix[x,y]== 5)
 			{
-				if(c == 1)
+				if(owner == 1)
 				{
 					Allref.ScriptOfPlayer.LevelDistruction_Score = Allref.ScriptOfPlayer.LevelDistruction_Score + 15; 
 					Allref.ScriptOfPlayer.ScoreCalculator() ;
 				}
 				bombchildarray[childno].SetActive(true);
-				int num; 
+				int roll; 
 				int numpower = 0;
 				// Range(0,4) gives 0 to 3, so each block has a one in four chance of dropping a
 				// power-up. Only case 1 leaves the cell unlogged, so the power-up value stays once
 				// the blast clears.
-				num=UnityEngine.Random.Range(0,4);
-				switch(num)
+				roll=UnityEngine.Random.Range(0,4);
+				switch(roll)
 				{
 				case 0:
 					Allref.ScriptOfRandomLevel.matrix[x,y]=7;
@@ -381,14 +380,14 @@ public class BombScript : MonoBehaviour {
 				if(x == Allref.ScriptOfPlayer.playerI && y == Allref.ScriptOfPlayer.playerJ)
 				{
 					Allref.ScriptOfRandomLevel.matrix[x,y] = 9;
-					Allref.ScriptOfPlayer.PlayerHit(c);
+					Allref.ScriptOfPlayer.PlayerHit(owner);
 				}
 				else if(x == Allref.ScriptOfPlayer2.playerI2 && y == Allref.ScriptOfPlayer2.playerJ2 && gameObject.tag != "player2_bomb")
 				{
 					if(!Allref.ScriptOfPlayer2.PlayerHitBool)
 					{
 					Allref.ScriptOfRandomLevel.matrix[x,y] = 90;
-					Allref.ScriptOfPlayer2.PlayerHit(c);
+					Allref.ScriptOfPlayer2.PlayerHit(owner);
 					}
 					else
 					{
@@ -400,7 +399,7 @@ public class BombScript : MonoBehaviour {
 					if(!Allref.ScriptOfPlayer3.PlayerHitBool)
 					{
 					Allref.ScriptOfRandomLevel.matrix[x,y] = 900;
-					Allref.ScriptOfPlayer3.PlayerHit(c);
+					Allref.ScriptOfPlayer3.PlayerHit(owner);
 					}
 					else
 					{
@@ -412,7 +411,7 @@ public class BombScript : MonoBehaviour {
 					if(!Allref.ScriptOfPlayer4.PlayerHitBool)
 					{
 					Allref.ScriptOfRandomLevel.matrix[x,y] = 9000;
-					Allref.ScriptOfPlayer4.PlayerHit(c);
+					Allref.ScriptOfPlayer4.PlayerHit(owner);
 					}
 					else
 					{
@@ -436,37 +435,37 @@ public class BombScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Stamps the cell with 40 plus the owner number (41 to 44). Any other value of c leaves the
+	/// Stamps the cell with 40 plus the owner number (41 to 44). Any other value of owner leaves the
 	/// cell unchanged.
 	/// </summary>
-	void AssignValue(int vvv,int uuu)
+	void AssignValue(int x,int y)
 	{
-		switch(c)
+		switch(owner)
 		{
 		case 1:
-			Allref.ScriptOfRandomLevel.matrix[vvv,uuu]=41;
+			Allref.ScriptOfRandomLevel.matrix[x,y]=41;
 			break;
 
 		case 2:
-			Allref.ScriptOfRandomLevel.matrix[vvv,uuu]=42;
+			Allref.ScriptOfRandomLevel.matrix[x,y]=42;
 			break;
 
 		case 3:
-			Allref.ScriptOfRandomLevel.matrix[vvv,uuu]=43;
+			Allref.ScriptOfRandomLevel.matrix[x,y]=43;
 			break;
 
 		case 4:
-			Allref.ScriptOfRandomLevel.matrix[vvv,uuu]=44;
+			Allref.ScriptOfRandomLevel.matrix[x,y]=44;
 			break;
 		}
 	}
 
 
 	/// <summary>
-	/// Plays four frames 0.1 s apart, then waits 0.1 s more. If z is 1 the block becomes the
-	/// power-up texture "Power/&lt;s&gt;" and bobs. Otherwise it is hidden.
+	/// Plays four frames 0.1 s apart, then waits 0.1 s more. If roll is 1 the block becomes the
+	/// power-up texture "Power/&lt;powerUp&gt;" and bobs. Otherwise it is hidden.
 	/// </summary>
-	public IEnumerator Effect(int x ,int y,int z,int s)
+	public IEnumerator Effect(int x ,int y,int roll,int powerUp)
 	{
         Allref.ScriptOfRandomLevel.matrixGO[x, y].renderer.material.mainTexture = Resources.Load("Power/Use/Bomb blast Images/1")as Texture2D;
 		yield return new WaitForSeconds(0.1f);
@@ -477,9 +476,9 @@ public class BombScript : MonoBehaviour {
         Allref.ScriptOfRandomLevel.matrixGO[x, y].renderer.material.mainTexture = Resources.Load("Power/Use/Bomb blast Images/4")as Texture2D;
 		yield return new WaitForSeconds(0.1f);	
 		yield return new WaitForSeconds(0.1f);
-		if(z == 1)
+		if(roll == 1)
 		{
-			Allref.ScriptOfRandomLevel.matrixGO[x, y].renderer.material.mainTexture = Resources.Load("Power/" + s)as Texture2D ;
+			Allref.ScriptOfRandomLevel.matrixGO[x, y].renderer.material.mainTexture = Resources.Load("Power/" + powerUp)as Texture2D ;
 			Animation2D.DoAnimate(Allref.ScriptOfRandomLevel.matrixGO[x,y].transform, new Vector3(Allref.ScriptOfRandomLevel.matrixGO[x,y].transform.localPosition.x, Allref.ScriptOfRandomLevel.matrixGO[x,y].transform.localPosition.y+0.2f, Allref.ScriptOfRandomLevel.matrixGO[x,y].transform.localPosition.z - 0.1f), Animation2D.AnimationMode.GoUpDown, true, 0.00f, ac, 1.0f, new Vector3(1f, 1f, 1f));
 		}
 		else
@@ -499,14 +498,14 @@ public class BombScript : MonoBehaviour {
 		Effectbool = true;
 		// A power-up under the bomb is checked and logged here. The same check runs again after
 		// the arms, and by then AssignValue has already changed the cell.
-		if(Allref.ScriptOfRandomLevel.matrix[a,b]==10 || Allref.ScriptOfRandomLevel.matrix[a,b]==11
-		   || Allref.ScriptOfRandomLevel.matrix[a,b]==12 || Allref.ScriptOfRandomLevel.matrix[a,b]==13 || Allref.ScriptOfRandomLevel.matrix[a,b]==14 ||  Allref.ScriptOfRandomLevel.matrix[a,b]==15 || Allref.ScriptOfRandomLevel.matrix[a,b]==16 || Allref.ScriptOfRandomLevel.matrix[a,b]==17 || Allref.ScriptOfRandomLevel.matrix[a,b]==18|| Allref.ScriptOfRandomLevel.matrix[a,b]==19 || Allref.ScriptOfRandomLevel.matrix[a,b]==20 || Allref.ScriptOfRandomLevel.matrix[a,b]==21)
+		if(Allref.ScriptOfRandomLevel.matrix[row,column]==10 || Allref.ScriptOfRandomLevel.matrix[row,column]==11
+		   || Allref.ScriptOfRandomLevel.matrix[row,column]==12 || Allref.ScriptOfRandomLevel.matrix[row,column]==13 || Allref.ScriptOfRandomLevel.matrix[row,column]==14 ||  Allref.ScriptOfRandomLevel.matrix[row,column]==15 || Allref.ScriptOfRandomLevel.matrix[row,column]==16 || Allref.ScriptOfRandomLevel.matrix[row,column]==17 || Allref.ScriptOfRandomLevel.matrix[row,column]==18|| Allref.ScriptOfRandomLevel.matrix[row,column]==19 || Allref.ScriptOfRandomLevel.matrix[row,column]==20 || Allref.ScriptOfRandomLevel.matrix[row,column]==21)
 		{
 			blastintinpower ++;
-			blastintinpowerX.Add(a);
-			blastintinpowerY.Add(b);
-			blastintinpowerValue.Add(Allref.ScriptOfRandomLevel.matrix[a,b]);
-			AssignValue(a,b);
+			blastintinpowerX.Add(row);
+			blastintinpowerY.Add(column);
+			blastintinpowerValue.Add(Allref.ScriptOfRandomLevel.matrix[row,column]);
+			AssignValue(row,column);
 
 		}
 
@@ -522,94 +521,94 @@ public class BombScript : MonoBehaviour {
 		{
 			if(!down)
 			{
-				down = checkneighbour(temp,a+v,b,down);
+				down = checkneighbour(childIndex,row+v,column,down);
 			}
-			temp++;
+			childIndex++;
 
 			
 			if(!left)
 			{
-				left = checkneighbour(temp,a,b-v,left);	
+				left = checkneighbour(childIndex,row,column-v,left);	
 			}
-			temp++;
+			childIndex++;
 			
 			
 			if(!right)
 			{
-				right = checkneighbour(temp,a,b+v,right);
+				right = checkneighbour(childIndex,row,column+v,right);
 			}
-			temp++;
+			childIndex++;
 
 			if(!up)
 			{
-				up = checkneighbour(temp,a-v,b,up);
+				up = checkneighbour(childIndex,row-v,column,up);
 			}
-			temp++;
+			childIndex++;
 		}
 
 		// Hits on the bomb's own cell do not skip the owner, unlike the arm checks.
-		if((a == Allref.ScriptOfPlayer.playerI && b == Allref.ScriptOfPlayer.playerJ) || (a == Allref.ScriptOfPlayer2.playerI2 && b == Allref.ScriptOfPlayer2.playerJ2) || (a == Allref.ScriptOfPlayer3.playerI3 && b == Allref.ScriptOfPlayer3.playerJ3) || (a == Allref.ScriptOfPlayer4.playerI4 && b == Allref.ScriptOfPlayer4.playerJ4))
+		if((row == Allref.ScriptOfPlayer.playerI && column == Allref.ScriptOfPlayer.playerJ) || (row == Allref.ScriptOfPlayer2.playerI2 && column == Allref.ScriptOfPlayer2.playerJ2) || (row == Allref.ScriptOfPlayer3.playerI3 && column == Allref.ScriptOfPlayer3.playerJ3) || (row == Allref.ScriptOfPlayer4.playerI4 && column == Allref.ScriptOfPlayer4.playerJ4))
 		{
-			if(a == Allref.ScriptOfPlayer.playerI && b == Allref.ScriptOfPlayer.playerJ)
+			if(row == Allref.ScriptOfPlayer.playerI && column == Allref.ScriptOfPlayer.playerJ)
 			{
-				Allref.ScriptOfRandomLevel.matrix[a,b] = 9;
-				Allref.ScriptOfPlayer.PlayerHit(c);
+				Allref.ScriptOfRandomLevel.matrix[row,column] = 9;
+				Allref.ScriptOfPlayer.PlayerHit(owner);
 			}
-			else if(a == Allref.ScriptOfPlayer2.playerI2 && b == Allref.ScriptOfPlayer2.playerJ2)
+			else if(row == Allref.ScriptOfPlayer2.playerI2 && column == Allref.ScriptOfPlayer2.playerJ2)
 			{
 				if(!Allref.ScriptOfPlayer2.PlayerHitBool)
 				{
-				Allref.ScriptOfRandomLevel.matrix[a,b] = 90;
-				Allref.ScriptOfPlayer2.PlayerHit(c);
+				Allref.ScriptOfRandomLevel.matrix[row,column] = 90;
+				Allref.ScriptOfPlayer2.PlayerHit(owner);
 				}
 				else
 				{
-					Allref.ScriptOfRandomLevel.matrix[a,b] = 7;
+					Allref.ScriptOfRandomLevel.matrix[row,column] = 7;
 				}
 			}
-			else if(a == Allref.ScriptOfPlayer3.playerI3 && b == Allref.ScriptOfPlayer3.playerJ3)
+			else if(row == Allref.ScriptOfPlayer3.playerI3 && column == Allref.ScriptOfPlayer3.playerJ3)
 			{
 				if(!Allref.ScriptOfPlayer3.PlayerHitBool)
 				{
-				Allref.ScriptOfRandomLevel.matrix[a,b] = 900;
-				Allref.ScriptOfPlayer3.PlayerHit(c);
+				Allref.ScriptOfRandomLevel.matrix[row,column] = 900;
+				Allref.ScriptOfPlayer3.PlayerHit(owner);
 				}
 				else
 				{
-					Allref.ScriptOfRandomLevel.matrix[a,b] = 7;
+					Allref.ScriptOfRandomLevel.matrix[row,column] = 7;
 				}					
 			}
-			else if(a == Allref.ScriptOfPlayer4.playerI4 && b == Allref.ScriptOfPlayer4.playerJ4)
+			else if(row == Allref.ScriptOfPlayer4.playerI4 && column == Allref.ScriptOfPlayer4.playerJ4)
 			{
 				if(!Allref.ScriptOfPlayer4.PlayerHitBool)
 				{
-				Allref.ScriptOfRandomLevel.matrix[a,b] = 9000;
-				Allref.ScriptOfPlayer4.PlayerHit(c);
+				Allref.ScriptOfRandomLevel.matrix[row,column] = 9000;
+				Allref.ScriptOfPlayer4.PlayerHit(owner);
 				}
 				else
 				{
-					Allref.ScriptOfRandomLevel.matrix[a,b] = 7;
+					Allref.ScriptOfRandomLevel.matrix[row,column] = 7;
 				}			
 			}
 			
 		}
 
-		else if(Allref.ScriptOfRandomLevel.matrix[a,b]==10 || Allref.ScriptOfRandomLevel.matrix[a,b]==11
-		        || Allref.ScriptOfRandomLevel.matrix[a,b]==12 || Allref.ScriptOfRandomLevel.matrix[a,b]==13 || Allref.ScriptOfRandomLevel.matrix[a,b]==14 || Allref.ScriptOfRandomLevel.matrix[a,b]==15 || Allref.ScriptOfRandomLevel.matrix[a,b]==16 || Allref.ScriptOfRandomLevel.matrix[a,b]==17 || Allref.ScriptOfRandomLevel.matrix[a,b]==18|| Allref.ScriptOfRandomLevel.matrix[a,b]==19 || Allref.ScriptOfRandomLevel.matrix[a,b]==20 || Allref.ScriptOfRandomLevel.matrix[a,b]==21)
+		else if(Allref.ScriptOfRandomLevel.matrix[row,column]==10 || Allref.ScriptOfRandomLevel.matrix[row,column]==11
+		        || Allref.ScriptOfRandomLevel.matrix[row,column]==12 || Allref.ScriptOfRandomLevel.matrix[row,column]==13 || Allref.ScriptOfRandomLevel.matrix[row,column]==14 || Allref.ScriptOfRandomLevel.matrix[row,column]==15 || Allref.ScriptOfRandomLevel.matrix[row,column]==16 || Allref.ScriptOfRandomLevel.matrix[row,column]==17 || Allref.ScriptOfRandomLevel.matrix[row,column]==18|| Allref.ScriptOfRandomLevel.matrix[row,column]==19 || Allref.ScriptOfRandomLevel.matrix[row,column]==20 || Allref.ScriptOfRandomLevel.matrix[row,column]==21)
 		{
 			blastintinpower ++;
-			blastintinpowerX.Add(a);
-			blastintinpowerY.Add(b);
-			blastintinpowerValue.Add(Allref.ScriptOfRandomLevel.matrix[a,b]);
-			AssignValue(a,b);
+			blastintinpowerX.Add(row);
+			blastintinpowerY.Add(column);
+			blastintinpowerValue.Add(Allref.ScriptOfRandomLevel.matrix[row,column]);
+			AssignValue(row,column);
 		}
 		
 		else
 		{
 			blastint++;
-			blastmatriX.Add(a);
-			blastmatriY.Add(b);
-			AssignValue(a,b);
+			blastmatriX.Add(row);
+			blastmatriY.Add(column);
+			AssignValue(row,column);
 		}
 
 		bom.SetActive(false);
@@ -625,7 +624,7 @@ public class BombScript : MonoBehaviour {
 		// Destroy takes effect at the end of the frame, so the bomb count below still runs.
 		Destroy(gameObject);
 		
-		switch(c)
+		switch(owner)
 		{
 		case 1:
 			Allref.ScriptOfPlayer.NumberOfBomb++;
