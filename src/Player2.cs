@@ -108,16 +108,16 @@ public class Player2 : MonoBehaviour
         // Local x rotation above 180 is brought back into -180..180 and then offset by 90. The y
         // scale is 0.7/sin of that angle, which makes up for the tilt. For example, 330 becomes
         // -30, then 60, and the scale is 0.7/0.866, about 0.81.
-        float anglezx = transform.localEulerAngles.x;
-        if (anglezx > 180)
+        float angle = transform.localEulerAngles.x;
+        if (angle > 180)
         {
-            anglezx = anglezx - 360;
-            anglezx = 90 + anglezx;
+            angle = angle - 360;
+            angle = 90 + angle;
         }
 
         // An angle of 0 or 180 makes the sine 0 and the scale infinite.
-        float value = 0.7f / Mathf.Sin((anglezx) * Mathf.Deg2Rad);
-        transform.localScale = new Vector3(1, value, 1.024107f);
+        float scaleY = 0.7f / Mathf.Sin((angle) * Mathf.Deg2Rad);
+        transform.localScale = new Vector3(1, scaleY, 1.024107f);
         
         NumberOfBomb = 1; PushBomb = false; Bombpower = 1;
 

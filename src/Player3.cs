@@ -164,17 +164,17 @@ public class Player3 : MonoBehaviour
 		moves = 1;
 		// Angles above 180 are folded back so the tilt becomes signed. For example 350 becomes
 		// -10, and then 90 + (-10) = 80 degrees is used for the sine.
-		float num = base.transform.localEulerAngles.x;
-		if (num > 180f)
+		float angle = base.transform.localEulerAngles.x;
+		if (angle > 180f)
 		{
-			num -= 360f;
-			num = 90f + num;
+			angle -= 360f;
+			angle = 90f + angle;
 		}
 		// Stretches the Y scale by 0.7 / sin(tilt) so the sprite keeps its height under the camera
 		// tilt. At a tilt of 90 degrees sin is 1 and the scale is 0.7; at 30 degrees sin is 0.5
 		// and the scale is 1.4. A tilt of 0 would divide by zero.
-		float num2 = 7f / 10f / Mathf.Sin(num * Mathf.Deg2Rad);
-		base.transform.localScale = new Vector3(1f, num2, 1.024107f);
+		float scaleY = 0.7f / Mathf.Sin(angle * Mathf.Deg2Rad);
+		base.transform.localScale = new Vector3(1f, scaleY, 1.024107f);
 		NumberOfBomb = 1;
 		PushBomb = false;
 		Bombpower = 1;

@@ -180,16 +180,16 @@ public class Player4 : MonoBehaviour {
 		moves = 1;
 		// localEulerAngles.x is reported in 0..360. Angles above 180 are made negative and then
 		// offset by 90, for example 330 becomes -30 and then 60.
-		float  anglex3=transform.localEulerAngles.x;
+		float  angle=transform.localEulerAngles.x;
 		
-		if(anglex3>180) {
-			anglex3-=360;
-			anglex3=90+anglex3;      	
+		if(angle>180) {
+			angle-=360;
+			angle=90+angle;      	
 		}
 		// Stretches the sprite vertically by 0.7 / sin(angle). At 60 degrees that is 0.7 / 0.866 ≈
 		// 0.808, at 90 degrees exactly 0.7.
-		float  yy3=0.7f/Mathf.Sin(anglex3*Mathf.Deg2Rad);
-		transform.localScale=new Vector3(1,yy3,1.024107f);
+		float  scaleY=0.7f/Mathf.Sin(angle*Mathf.Deg2Rad);
+		transform.localScale=new Vector3(1,scaleY,1.024107f);
 		
 		
 		// Reset every power-up on each enable, so a re-enabled opponent starts with one bomb,

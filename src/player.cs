@@ -130,8 +130,8 @@ public class Player : MonoBehaviour
 		// Stretches the sprite's height by 1 / sin(tilt) so a tilted sprite still looks 0.7 tall
 		// on screen. At 90 degrees the scale is 0.7. At 30 degrees it is 1.4. A tilt of 0 divides
 		// by zero.
-		float x = (.7f / Mathf.Sin((angle) * Mathf.Deg2Rad));
-		transform.localScale = new Vector3(1, x, 1.024107f);
+		float scaleY = (.7f / Mathf.Sin((angle) * Mathf.Deg2Rad));
+		transform.localScale = new Vector3(1, scaleY, 1.024107f);
 		GamePause = false;
 		PlayerPause = false;
 		PauseButton.renderer.material.mainTexture = Resources.Load("UI/pause") as Texture2D;
