@@ -60,8 +60,8 @@ public class IceScript:MonoBehaviour {
 
 	IEnumerator showblast(int row,int column,float rowStep,float columnStep)
 	{
-		rowPosition = (float)row;
-		columnPosition = (float)column;
+		rowPosition = row;
+		columnPosition = column;
 		for(int k=1;k<=3;k++)
 		{
 			yield return new WaitForSeconds(0.1f);

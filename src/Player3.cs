@@ -155,16 +155,16 @@ public class Player3 : MonoBehaviour
 	{
 		Player3Live = true;
 		PlayerPause3 = false;
-		base.gameObject.renderer.enabled = true;
+		gameObject.renderer.enabled = true;
 		player.sprite = idelimg[0];
-		base.transform.position = new Vector3(-3.953187f, -1.291829f, -1.1f);
+		transform.position = new Vector3(-3.953187f, -1.291829f, -1.1f);
 		playerI3 = 10;
 		playerJ3 = 4;
 		Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] = 900;
 		moves = 1;
 		// Angles above 180 are folded back so the tilt becomes signed. For example 350 becomes
 		// -10, and then 90 + (-10) = 80 degrees is used for the sine.
-		float angle = base.transform.localEulerAngles.x;
+		float angle = transform.localEulerAngles.x;
 		if (angle > 180f)
 		{
 			angle -= 360f;
@@ -174,7 +174,7 @@ public class Player3 : MonoBehaviour
 		// tilt. At a tilt of 90 degrees sin is 1 and the scale is 0.7; at 30 degrees sin is 0.5
 		// and the scale is 1.4. A tilt of 0 would divide by zero.
 		float scaleY = 0.7f / Mathf.Sin(angle * Mathf.Deg2Rad);
-		base.transform.localScale = new Vector3(1f, scaleY, 1.024107f);
+		transform.localScale = new Vector3(1f, scaleY, 1.024107f);
 		NumberOfBomb = 1;
 		PushBomb = false;
 		Bombpower = 1;
@@ -186,7 +186,7 @@ public class Player3 : MonoBehaviour
 		HasPower = false;
 		animator = GetComponent<Animator>();
 		animator.enabled = false;
-		mytransform = base.transform.localPosition;
+		mytransform = transform.localPosition;
 		TargetLocation = mytransform;
 		OldTarget = mytransform;
 		movedown = false;
@@ -548,7 +548,7 @@ public class Player3 : MonoBehaviour
 			// Until then the position is sampled each frame and the walk animation is kept on.
 			if (mytransform != TargetLocation)
 			{
-				mytransform = base.transform.localPosition;
+				mytransform = transform.localPosition;
 				animator.SetInteger("Direction", 2);
 				animator.enabled = true;
 				return;
@@ -563,15 +563,15 @@ public class Player3 : MonoBehaviour
 			case 9:
 			case 90:
 			case 9000:
-				Animation2D.StopAndRemoveAllAnimations(base.transform);
+				Animation2D.StopAndRemoveAllAnimations(transform);
 				// Snapping to OldTarget before starting the next tween stops small tween errors
 				// from adding up. Every step then starts exactly one cell of 0.6 units from the
 				// last one.
-				base.transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, base.transform.localPosition.z);
-				mytransform = base.transform.localPosition;
+				transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, transform.localPosition.z);
+				mytransform = transform.localPosition;
 				TargetLocation = new Vector3(mytransform.x, mytransform.y + 0.6f, mytransform.z);
 				OldTarget = TargetLocation;
-				Animation2D.DoAnimate(base.transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
+				Animation2D.DoAnimate(transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
 				playerI3--;
 				moveup = true;
 				break;
@@ -740,12 +740,12 @@ public class Player3 : MonoBehaviour
 				break;
 			case 30:
 			{
-				Animation2D.StopAndRemoveAllAnimations(base.transform);
-				base.transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, base.transform.localPosition.z);
-				mytransform = base.transform.localPosition;
+				Animation2D.StopAndRemoveAllAnimations(transform);
+				transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, transform.localPosition.z);
+				mytransform = transform.localPosition;
 				TargetLocation = new Vector3(mytransform.x, mytransform.y + 0.6f, mytransform.z);
 				OldTarget = TargetLocation;
-				Animation2D.DoAnimate(base.transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
+				Animation2D.DoAnimate(transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
 				playerI3--;
 				// Stepping onto someone else's mine blasts it. The player's own mine, marked by
 				// its tag, is left alone.
@@ -759,12 +759,12 @@ public class Player3 : MonoBehaviour
 			}
 			case 34:
 			{
-				Animation2D.StopAndRemoveAllAnimations(base.transform);
-				base.transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, base.transform.localPosition.z);
-				mytransform = base.transform.localPosition;
+				Animation2D.StopAndRemoveAllAnimations(transform);
+				transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, transform.localPosition.z);
+				mytransform = transform.localPosition;
 				TargetLocation = new Vector3(mytransform.x, mytransform.y + 0.6f, mytransform.z);
 				OldTarget = TargetLocation;
-				Animation2D.DoAnimate(base.transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
+				Animation2D.DoAnimate(transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
 				playerI3--;
 				// Stepping onto someone else's gum makes it stick. The player's own gum is passed
 				// over.
@@ -777,12 +777,12 @@ public class Player3 : MonoBehaviour
 				break;
 			}
 			case 41:
-				Animation2D.StopAndRemoveAllAnimations(base.transform);
-				base.transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, base.transform.localPosition.z);
-				mytransform = base.transform.localPosition;
+				Animation2D.StopAndRemoveAllAnimations(transform);
+				transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, transform.localPosition.z);
+				mytransform = transform.localPosition;
 				TargetLocation = new Vector3(mytransform.x, mytransform.y + 0.6f, mytransform.z);
 				OldTarget = TargetLocation;
-				Animation2D.DoAnimate(base.transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
+				Animation2D.DoAnimate(transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
 				playerI3--;
 				moveup = true;
 				// Values 41, 42 and 44 hit the player and report hitter 1, 2 or 4. Value 43 is
@@ -790,34 +790,34 @@ public class Player3 : MonoBehaviour
 				PlayerHit(1);
 				break;
 			case 42:
-				Animation2D.StopAndRemoveAllAnimations(base.transform);
-				base.transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, base.transform.localPosition.z);
-				mytransform = base.transform.localPosition;
+				Animation2D.StopAndRemoveAllAnimations(transform);
+				transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, transform.localPosition.z);
+				mytransform = transform.localPosition;
 				TargetLocation = new Vector3(mytransform.x, mytransform.y + 0.6f, mytransform.z);
 				OldTarget = TargetLocation;
-				Animation2D.DoAnimate(base.transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
+				Animation2D.DoAnimate(transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
 				playerI3--;
 				moveup = true;
 				PlayerHit(2);
 				break;
 			case 44:
-				Animation2D.StopAndRemoveAllAnimations(base.transform);
-				base.transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, base.transform.localPosition.z);
-				mytransform = base.transform.localPosition;
+				Animation2D.StopAndRemoveAllAnimations(transform);
+				transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, transform.localPosition.z);
+				mytransform = transform.localPosition;
 				TargetLocation = new Vector3(mytransform.x, mytransform.y + 0.6f, mytransform.z);
 				OldTarget = TargetLocation;
-				Animation2D.DoAnimate(base.transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
+				Animation2D.DoAnimate(transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
 				playerI3--;
 				moveup = true;
 				PlayerHit(4);
 				break;
 			case 43:
-				Animation2D.StopAndRemoveAllAnimations(base.transform);
-				base.transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, base.transform.localPosition.z);
-				mytransform = base.transform.localPosition;
+				Animation2D.StopAndRemoveAllAnimations(transform);
+				transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, transform.localPosition.z);
+				mytransform = transform.localPosition;
 				TargetLocation = new Vector3(mytransform.x, mytransform.y + 0.6f, mytransform.z);
 				OldTarget = TargetLocation;
-				Animation2D.DoAnimate(base.transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
+				Animation2D.DoAnimate(transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
 				playerI3--;
 				moveup = true;
 				break;
@@ -839,7 +839,7 @@ public class Player3 : MonoBehaviour
 		{
 			if (mytransform != TargetLocation)
 			{
-				mytransform = base.transform.localPosition;
+				mytransform = transform.localPosition;
 				animator.SetInteger("Direction", 0);
 				animator.enabled = true;
 				return;
@@ -852,12 +852,12 @@ public class Player3 : MonoBehaviour
 			case 9:
 			case 90:
 			case 9000:
-				Animation2D.StopAndRemoveAllAnimations(base.transform);
-				base.transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, base.transform.localPosition.z);
-				mytransform = base.transform.localPosition;
+				Animation2D.StopAndRemoveAllAnimations(transform);
+				transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, transform.localPosition.z);
+				mytransform = transform.localPosition;
 				TargetLocation = new Vector3(mytransform.x, mytransform.y - 0.6f, mytransform.z);
 				OldTarget = TargetLocation;
-				Animation2D.DoAnimate(base.transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
+				Animation2D.DoAnimate(transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
 				playerI3++;
 				movedown = true;
 				break;
@@ -1020,78 +1020,78 @@ public class Player3 : MonoBehaviour
 				break;
 			case 30:
 			{
-				Animation2D.StopAndRemoveAllAnimations(base.transform);
-				base.transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, base.transform.localPosition.z);
-				mytransform = base.transform.localPosition;
+				Animation2D.StopAndRemoveAllAnimations(transform);
+				transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, transform.localPosition.z);
+				mytransform = transform.localPosition;
 				TargetLocation = new Vector3(mytransform.x, mytransform.y - 0.6f, mytransform.z);
 				OldTarget = TargetLocation;
-				Animation2D.DoAnimate(base.transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
+				Animation2D.DoAnimate(transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
 				playerI3++;
 				if (Allref.ScriptOfRandomLevel.matrixGO[playerI3, playerJ3].tag != "Player3Mine")
 				{
-					MineScript mineScript2 = Allref.ScriptOfRandomLevel.matrixGO[playerI3, playerJ3].GetComponent<MineScript>();
-					mineScript2.Blast();
+					MineScript mineScript = Allref.ScriptOfRandomLevel.matrixGO[playerI3, playerJ3].GetComponent<MineScript>();
+					mineScript.Blast();
 				}
 				movedown = true;
 				break;
 			}
 			case 34:
 			{
-				Animation2D.StopAndRemoveAllAnimations(base.transform);
-				base.transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, base.transform.localPosition.z);
-				mytransform = base.transform.localPosition;
+				Animation2D.StopAndRemoveAllAnimations(transform);
+				transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, transform.localPosition.z);
+				mytransform = transform.localPosition;
 				TargetLocation = new Vector3(mytransform.x, mytransform.y - 0.6f, mytransform.z);
 				OldTarget = TargetLocation;
-				Animation2D.DoAnimate(base.transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
+				Animation2D.DoAnimate(transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
 				playerI3++;
 				if (Allref.ScriptOfRandomLevel.matrixGO[playerI3, playerJ3].tag != "player3_gum")
 				{
-					GumScript gumScript2 = Allref.ScriptOfRandomLevel.matrixGO[playerI3, playerJ3].GetComponent<GumScript>();
-					gumScript2.GumStick();
+					GumScript gumScript = Allref.ScriptOfRandomLevel.matrixGO[playerI3, playerJ3].GetComponent<GumScript>();
+					gumScript.GumStick();
 				}
 				movedown = true;
 				break;
 			}
 			case 41:
-				Animation2D.StopAndRemoveAllAnimations(base.transform);
-				base.transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, base.transform.localPosition.z);
-				mytransform = base.transform.localPosition;
+				Animation2D.StopAndRemoveAllAnimations(transform);
+				transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, transform.localPosition.z);
+				mytransform = transform.localPosition;
 				TargetLocation = new Vector3(mytransform.x, mytransform.y - 0.6f, mytransform.z);
 				OldTarget = TargetLocation;
-				Animation2D.DoAnimate(base.transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
+				Animation2D.DoAnimate(transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
 				playerI3++;
 				movedown = true;
 				PlayerHit(1);
 				break;
 			case 42:
-				Animation2D.StopAndRemoveAllAnimations(base.transform);
-				base.transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, base.transform.localPosition.z);
-				mytransform = base.transform.localPosition;
+				Animation2D.StopAndRemoveAllAnimations(transform);
+				transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, transform.localPosition.z);
+				mytransform = transform.localPosition;
 				TargetLocation = new Vector3(mytransform.x, mytransform.y - 0.6f, mytransform.z);
 				OldTarget = TargetLocation;
-				Animation2D.DoAnimate(base.transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
+				Animation2D.DoAnimate(transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
 				playerI3++;
 				movedown = true;
 				PlayerHit(2);
 				break;
 			case 44:
-				Animation2D.StopAndRemoveAllAnimations(base.transform);
-				base.transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, base.transform.localPosition.z);
-				mytransform = base.transform.localPosition;
+				Animation2D.StopAndRemoveAllAnimations(transform);
+				transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, transform.localPosition.z);
+				mytransform = transform.localPosition;
 				TargetLocation = new Vector3(mytransform.x, mytransform.y - 0.6f, mytransform.z);
 				OldTarget = TargetLocation;
-				Animation2D.DoAnimate(base.transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
+				Animation2D.DoAnimate(transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
 				playerI3++;
 				movedown = true;
 				PlayerHit(4);
 				break;
 			case 43:
-				Animation2D.StopAndRemoveAllAnimations(base.transform);
-				base.transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, base.transform.localPosition.z);
-				mytransform = base.transform.localPosition;
+				Animation2D.StopAndRemoveAllAnimations(transform);
+				transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, transform.localPosition.z);
+				mytransform = transform.localPosition;
 				TargetLocation = new Vector3(mytransform.x, mytransform.y - 0.6f, mytransform.z);
 				OldTarget = TargetLocation;
-				Animation2D.DoAnimate(base.transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
+				Animation2D.DoAnimate(transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
 				playerI3++;
 				movedown = true;
 				break;
@@ -1109,7 +1109,7 @@ public class Player3 : MonoBehaviour
 		{
 			if (mytransform != TargetLocation)
 			{
-				mytransform = base.transform.localPosition;
+				mytransform = transform.localPosition;
 				animator.SetInteger("Direction", 3);
 				animator.enabled = true;
 				return;
@@ -1122,12 +1122,12 @@ public class Player3 : MonoBehaviour
 			case 9:
 			case 90:
 			case 9000:
-				Animation2D.StopAndRemoveAllAnimations(base.transform);
-				base.transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, base.transform.localPosition.z);
-				mytransform = base.transform.localPosition;
+				Animation2D.StopAndRemoveAllAnimations(transform);
+				transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, transform.localPosition.z);
+				mytransform = transform.localPosition;
 				TargetLocation = new Vector3(mytransform.x - 0.6f, mytransform.y, mytransform.z);
 				OldTarget = TargetLocation;
-				Animation2D.DoAnimate(base.transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
+				Animation2D.DoAnimate(transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
 				playerJ3--;
 				moveleft = true;
 				break;
@@ -1289,78 +1289,78 @@ public class Player3 : MonoBehaviour
 				break;
 			case 30:
 			{
-				Animation2D.StopAndRemoveAllAnimations(base.transform);
-				base.transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, base.transform.localPosition.z);
-				mytransform = base.transform.localPosition;
+				Animation2D.StopAndRemoveAllAnimations(transform);
+				transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, transform.localPosition.z);
+				mytransform = transform.localPosition;
 				TargetLocation = new Vector3(mytransform.x - 0.6f, mytransform.y, mytransform.z);
 				OldTarget = TargetLocation;
-				Animation2D.DoAnimate(base.transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
+				Animation2D.DoAnimate(transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
 				playerJ3--;
 				if (Allref.ScriptOfRandomLevel.matrixGO[playerI3, playerJ3].tag != "Player3Mine")
 				{
-					MineScript mineScript3 = Allref.ScriptOfRandomLevel.matrixGO[playerI3, playerJ3].GetComponent<MineScript>();
-					mineScript3.Blast();
+					MineScript mineScript = Allref.ScriptOfRandomLevel.matrixGO[playerI3, playerJ3].GetComponent<MineScript>();
+					mineScript.Blast();
 				}
 				moveleft = true;
 				break;
 			}
 			case 34:
 			{
-				Animation2D.StopAndRemoveAllAnimations(base.transform);
-				base.transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, base.transform.localPosition.z);
-				mytransform = base.transform.localPosition;
+				Animation2D.StopAndRemoveAllAnimations(transform);
+				transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, transform.localPosition.z);
+				mytransform = transform.localPosition;
 				TargetLocation = new Vector3(mytransform.x - 0.6f, mytransform.y, mytransform.z);
 				OldTarget = TargetLocation;
-				Animation2D.DoAnimate(base.transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
+				Animation2D.DoAnimate(transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
 				playerJ3--;
 				if (Allref.ScriptOfRandomLevel.matrixGO[playerI3, playerJ3].tag != "player3_gum")
 				{
-					GumScript gumScript3 = Allref.ScriptOfRandomLevel.matrixGO[playerI3, playerJ3].GetComponent<GumScript>();
-					gumScript3.GumStick();
+					GumScript gumScript = Allref.ScriptOfRandomLevel.matrixGO[playerI3, playerJ3].GetComponent<GumScript>();
+					gumScript.GumStick();
 				}
 				moveleft = true;
 				break;
 			}
 			case 41:
-				Animation2D.StopAndRemoveAllAnimations(base.transform);
-				base.transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, base.transform.localPosition.z);
-				mytransform = base.transform.localPosition;
+				Animation2D.StopAndRemoveAllAnimations(transform);
+				transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, transform.localPosition.z);
+				mytransform = transform.localPosition;
 				TargetLocation = new Vector3(mytransform.x - 0.6f, mytransform.y, mytransform.z);
 				OldTarget = TargetLocation;
-				Animation2D.DoAnimate(base.transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
+				Animation2D.DoAnimate(transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
 				playerJ3--;
 				moveleft = true;
 				PlayerHit(1);
 				break;
 			case 42:
-				Animation2D.StopAndRemoveAllAnimations(base.transform);
-				base.transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, base.transform.localPosition.z);
-				mytransform = base.transform.localPosition;
+				Animation2D.StopAndRemoveAllAnimations(transform);
+				transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, transform.localPosition.z);
+				mytransform = transform.localPosition;
 				TargetLocation = new Vector3(mytransform.x - 0.6f, mytransform.y, mytransform.z);
 				OldTarget = TargetLocation;
-				Animation2D.DoAnimate(base.transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
+				Animation2D.DoAnimate(transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
 				playerJ3--;
 				moveleft = true;
 				PlayerHit(2);
 				break;
 			case 44:
-				Animation2D.StopAndRemoveAllAnimations(base.transform);
-				base.transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, base.transform.localPosition.z);
-				mytransform = base.transform.localPosition;
+				Animation2D.StopAndRemoveAllAnimations(transform);
+				transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, transform.localPosition.z);
+				mytransform = transform.localPosition;
 				TargetLocation = new Vector3(mytransform.x - 0.6f, mytransform.y, mytransform.z);
 				OldTarget = TargetLocation;
-				Animation2D.DoAnimate(base.transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
+				Animation2D.DoAnimate(transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
 				playerJ3--;
 				moveleft = true;
 				PlayerHit(4);
 				break;
 			case 43:
-				Animation2D.StopAndRemoveAllAnimations(base.transform);
-				base.transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, base.transform.localPosition.z);
-				mytransform = base.transform.localPosition;
+				Animation2D.StopAndRemoveAllAnimations(transform);
+				transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, transform.localPosition.z);
+				mytransform = transform.localPosition;
 				TargetLocation = new Vector3(mytransform.x - 0.6f, mytransform.y, mytransform.z);
 				OldTarget = TargetLocation;
-				Animation2D.DoAnimate(base.transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
+				Animation2D.DoAnimate(transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
 				playerJ3--;
 				moveleft = true;
 				break;
@@ -1382,7 +1382,7 @@ public class Player3 : MonoBehaviour
 			}
 			if (mytransform != TargetLocation)
 			{
-				mytransform = base.transform.localPosition;
+				mytransform = transform.localPosition;
 				animator.SetInteger("Direction", 1);
 				animator.enabled = true;
 				return;
@@ -1395,12 +1395,12 @@ public class Player3 : MonoBehaviour
 			case 9:
 			case 90:
 			case 9000:
-				Animation2D.StopAndRemoveAllAnimations(base.transform);
-				base.transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, base.transform.localPosition.z);
-				mytransform = base.transform.localPosition;
+				Animation2D.StopAndRemoveAllAnimations(transform);
+				transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, transform.localPosition.z);
+				mytransform = transform.localPosition;
 				TargetLocation = new Vector3(mytransform.x + 0.6f, mytransform.y, mytransform.z);
 				OldTarget = TargetLocation;
-				Animation2D.DoAnimate(base.transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
+				Animation2D.DoAnimate(transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
 				playerJ3++;
 				moveright = true;
 				break;
@@ -1564,78 +1564,78 @@ public class Player3 : MonoBehaviour
 				break;
 			case 30:
 			{
-				Animation2D.StopAndRemoveAllAnimations(base.transform);
-				base.transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, base.transform.localPosition.z);
-				mytransform = base.transform.localPosition;
+				Animation2D.StopAndRemoveAllAnimations(transform);
+				transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, transform.localPosition.z);
+				mytransform = transform.localPosition;
 				TargetLocation = new Vector3(mytransform.x + 0.6f, mytransform.y, mytransform.z);
 				OldTarget = TargetLocation;
-				Animation2D.DoAnimate(base.transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
+				Animation2D.DoAnimate(transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
 				playerJ3++;
 				if (Allref.ScriptOfRandomLevel.matrixGO[playerI3, playerJ3].tag != "Player3Mine")
 				{
-					MineScript mineScript4 = Allref.ScriptOfRandomLevel.matrixGO[playerI3, playerJ3].GetComponent<MineScript>();
-					mineScript4.Blast();
+					MineScript mineScript = Allref.ScriptOfRandomLevel.matrixGO[playerI3, playerJ3].GetComponent<MineScript>();
+					mineScript.Blast();
 				}
 				moveright = true;
 				break;
 			}
 			case 34:
 			{
-				Animation2D.StopAndRemoveAllAnimations(base.transform);
-				base.transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, base.transform.localPosition.z);
-				mytransform = base.transform.localPosition;
+				Animation2D.StopAndRemoveAllAnimations(transform);
+				transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, transform.localPosition.z);
+				mytransform = transform.localPosition;
 				TargetLocation = new Vector3(mytransform.x + 0.6f, mytransform.y, mytransform.z);
 				OldTarget = TargetLocation;
-				Animation2D.DoAnimate(base.transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
+				Animation2D.DoAnimate(transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
 				playerJ3++;
 				if (Allref.ScriptOfRandomLevel.matrixGO[playerI3, playerJ3].tag != "player3_gum")
 				{
-					GumScript gumScript4 = Allref.ScriptOfRandomLevel.matrixGO[playerI3, playerJ3].GetComponent<GumScript>();
-					gumScript4.GumStick();
+					GumScript gumScript = Allref.ScriptOfRandomLevel.matrixGO[playerI3, playerJ3].GetComponent<GumScript>();
+					gumScript.GumStick();
 				}
 				moveright = true;
 				break;
 			}
 			case 41:
-				Animation2D.StopAndRemoveAllAnimations(base.transform);
-				base.transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, base.transform.localPosition.z);
-				mytransform = base.transform.localPosition;
+				Animation2D.StopAndRemoveAllAnimations(transform);
+				transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, transform.localPosition.z);
+				mytransform = transform.localPosition;
 				TargetLocation = new Vector3(mytransform.x + 0.6f, mytransform.y, mytransform.z);
 				OldTarget = TargetLocation;
-				Animation2D.DoAnimate(base.transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
+				Animation2D.DoAnimate(transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
 				playerJ3++;
 				moveright = true;
 				PlayerHit(1);
 				break;
 			case 42:
-				Animation2D.StopAndRemoveAllAnimations(base.transform);
-				base.transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, base.transform.localPosition.z);
-				mytransform = base.transform.localPosition;
+				Animation2D.StopAndRemoveAllAnimations(transform);
+				transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, transform.localPosition.z);
+				mytransform = transform.localPosition;
 				TargetLocation = new Vector3(mytransform.x + 0.6f, mytransform.y, mytransform.z);
 				OldTarget = TargetLocation;
-				Animation2D.DoAnimate(base.transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
+				Animation2D.DoAnimate(transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
 				playerJ3++;
 				moveright = true;
 				PlayerHit(2);
 				break;
 			case 44:
-				Animation2D.StopAndRemoveAllAnimations(base.transform);
-				base.transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, base.transform.localPosition.z);
-				mytransform = base.transform.localPosition;
+				Animation2D.StopAndRemoveAllAnimations(transform);
+				transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, transform.localPosition.z);
+				mytransform = transform.localPosition;
 				TargetLocation = new Vector3(mytransform.x + 0.6f, mytransform.y, mytransform.z);
 				OldTarget = TargetLocation;
-				Animation2D.DoAnimate(base.transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
+				Animation2D.DoAnimate(transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
 				playerJ3++;
 				moveright = true;
 				PlayerHit(4);
 				break;
 			case 43:
-				Animation2D.StopAndRemoveAllAnimations(base.transform);
-				base.transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, base.transform.localPosition.z);
-				mytransform = base.transform.localPosition;
+				Animation2D.StopAndRemoveAllAnimations(transform);
+				transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, transform.localPosition.z);
+				mytransform = transform.localPosition;
 				TargetLocation = new Vector3(mytransform.x + 0.6f, mytransform.y, mytransform.z);
 				OldTarget = TargetLocation;
-				Animation2D.DoAnimate(base.transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
+				Animation2D.DoAnimate(transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
 				playerJ3++;
 				moveright = true;
 				break;
@@ -1710,13 +1710,13 @@ public class Player3 : MonoBehaviour
 							{
 								// The grenade starts on the player's cell and is given the facing
 								// direction and owner number 3.
-								GameObject gameObject = (GameObject)Object.Instantiate(GrenadeOrg, Allref.ScriptOfRandomLevel.matrixposition[playerI3, playerJ3], Quaternion.identity);
-								Transform grenadeTransform = gameObject.transform;
-								gameObject.name = playerI3.ToString() + playerJ3 + "gbomb";
-								gameObject.SetActive(true);
+								GameObject grenade = (GameObject)Instantiate(GrenadeOrg, Allref.ScriptOfRandomLevel.matrixposition[playerI3, playerJ3], Quaternion.identity);
+								Transform grenadeTransform = grenade.transform;
+								grenade.name = playerI3.ToString() + playerJ3 + "gbomb";
+								grenade.SetActive(true);
 								grenadeTransform.parent = BombOrgT.transform;
-								grenaderotate grenaderotate2 = gameObject.GetComponent<grenaderotate>();
-								grenaderotate2.GrenadeFire(playerI3, playerJ3, DirectionOfRocket, 3);
+								grenaderotate grenadeScript = grenade.GetComponent<grenaderotate>();
+								grenadeScript.GrenadeFire(playerI3, playerJ3, DirectionOfRocket, 3);
 								if (HomeScript.SoundCount)
 								{
 									audio.PlayOneShot(RocketGrenateSound);
@@ -1732,18 +1732,18 @@ public class Player3 : MonoBehaviour
 						break;
 					case 15:
 					{
-						GameObject gameObject2 = (GameObject)Object.Instantiate(MineBombOrg, Allref.ScriptOfRandomLevel.matrixposition[playerI3, playerJ3], Quaternion.identity);
-						Transform mineTransform = gameObject2.transform;
-						gameObject2.name = playerI3.ToString() + playerJ3 + "mbomb";
-						gameObject2.SetActive(true);
+						GameObject mine = (GameObject)Instantiate(MineBombOrg, Allref.ScriptOfRandomLevel.matrixposition[playerI3, playerJ3], Quaternion.identity);
+						Transform mineTransform = mine.transform;
+						mine.name = playerI3.ToString() + playerJ3 + "mbomb";
+						mine.SetActive(true);
 						mineTransform.parent = BombOrgT.transform;
 						// The cell becomes 30 (mine). The tag marks the owner, so stepping onto it
 						// later blasts it only when it belongs to someone else.
 						Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] = 30;
-						Allref.ScriptOfRandomLevel.matrixGO[playerI3, playerJ3] = gameObject2;
+						Allref.ScriptOfRandomLevel.matrixGO[playerI3, playerJ3] = mine;
 						Allref.ScriptOfRandomLevel.matrixGO[playerI3, playerJ3].tag = "Player3Mine";
-						MineScript mineScript2 = gameObject2.GetComponent<MineScript>();
-						mineScript2.BombPlanted(playerI3, playerJ3, 3);
+						MineScript mineScript = mine.GetComponent<MineScript>();
+						mineScript.BombPlanted(playerI3, playerJ3, 3);
 						if (HomeScript.SoundCount)
 						{
 							audio.PlayOneShot(GumMineSound);
@@ -1752,13 +1752,13 @@ public class Player3 : MonoBehaviour
 					}
 					case 16:
 					{
-						GameObject gameObject3 = (GameObject)Object.Instantiate(RocketOrg, Allref.ScriptOfRandomLevel.matrixposition[playerI3, playerJ3], Quaternion.identity);
-						Transform rocketTransform = gameObject3.transform;
-						gameObject3.name = playerI3.ToString() + playerJ3 + "rbomb";
-						gameObject3.SetActive(true);
+						GameObject rocket = (GameObject)Instantiate(RocketOrg, Allref.ScriptOfRandomLevel.matrixposition[playerI3, playerJ3], Quaternion.identity);
+						Transform rocketTransform = rocket.transform;
+						rocket.name = playerI3.ToString() + playerJ3 + "rbomb";
+						rocket.SetActive(true);
 						rocketTransform.parent = BombOrgT.transform;
-						RocketScript rocketScript2 = gameObject3.GetComponent<RocketScript>();
-						rocketScript2.RocketFire(playerI3, playerJ3, DirectionOfRocket, 3);
+						RocketScript rocketScript = rocket.GetComponent<RocketScript>();
+						rocketScript.RocketFire(playerI3, playerJ3, DirectionOfRocket, 3);
 						if (HomeScript.SoundCount)
 						{
 							audio.PlayOneShot(RocketGrenateSound);
@@ -1767,18 +1767,18 @@ public class Player3 : MonoBehaviour
 					}
 					case 17:
 					{
-						GameObject gameObject4 = (GameObject)Object.Instantiate(GumOrg, Allref.ScriptOfRandomLevel.matrixposition[playerI3, playerJ3], Quaternion.identity);
-						Transform gumTransform = gameObject4.transform;
-						gameObject4.name = playerI3.ToString() + playerJ3 + "gum";
-						gameObject4.SetActive(true);
+						GameObject gum = (GameObject)Instantiate(GumOrg, Allref.ScriptOfRandomLevel.matrixposition[playerI3, playerJ3], Quaternion.identity);
+						Transform gumTransform = gum.transform;
+						gum.name = playerI3.ToString() + playerJ3 + "gum";
+						gum.SetActive(true);
 						gumTransform.parent = BombOrgT.transform;
 						// The cell becomes 34 (gum). Its tag lets the owner pass over its own gum
 						// without setting it off.
 						Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] = 34;
-						Allref.ScriptOfRandomLevel.matrixGO[playerI3, playerJ3] = gameObject4;
+						Allref.ScriptOfRandomLevel.matrixGO[playerI3, playerJ3] = gum;
 						Allref.ScriptOfRandomLevel.matrixGO[playerI3, playerJ3].tag = "player3_gum";
-						GumScript gumScript2 = gameObject4.GetComponent<GumScript>();
-						gumScript2.GumPlanted(playerI3, playerJ3);
+						GumScript gumScript = gum.GetComponent<GumScript>();
+						gumScript.GumPlanted(playerI3, playerJ3);
 						if (HomeScript.SoundCount)
 						{
 							audio.PlayOneShot(GumMineSound);
@@ -1815,13 +1815,13 @@ public class Player3 : MonoBehaviour
 						{
 							// Ice and fire are created on the neighbouring cell, but they are
 							// started from the player's own cell and direction.
-							GameObject gameObject5 = (GameObject)Object.Instantiate(IceOrg, Allref.ScriptOfRandomLevel.matrixposition[playerii, playerjj], Quaternion.identity);
-							Transform iceTransform = gameObject5.transform;
-							gameObject5.name = playerI3.ToString() + playerJ3 + "ices";
-							gameObject5.SetActive(true);
+							GameObject ice = (GameObject)Instantiate(IceOrg, Allref.ScriptOfRandomLevel.matrixposition[playerii, playerjj], Quaternion.identity);
+							Transform iceTransform = ice.transform;
+							ice.name = playerI3.ToString() + playerJ3 + "ices";
+							ice.SetActive(true);
 							iceTransform.parent = BombOrgT.transform;
-							IceScript iceScript2 = gameObject5.GetComponent<IceScript>();
-							iceScript2.FireFire(playerI3, playerJ3, DirectionOfRocket);
+							IceScript iceScript = ice.GetComponent<IceScript>();
+							iceScript.FireFire(playerI3, playerJ3, DirectionOfRocket);
 							if (HomeScript.SoundCount)
 							{
 								audio.PlayOneShot(FireIceSound);
@@ -1856,13 +1856,13 @@ public class Player3 : MonoBehaviour
 						}
 						else
 						{
-							GameObject gameObject6 = (GameObject)Object.Instantiate(FireOrg, Allref.ScriptOfRandomLevel.matrixposition[playerii, playerjj], Quaternion.identity);
-							Transform fireTransform = gameObject6.transform;
-							gameObject6.name = playerI3.ToString() + playerJ3 + "fir";
-							gameObject6.SetActive(true);
+							GameObject fire = (GameObject)Instantiate(FireOrg, Allref.ScriptOfRandomLevel.matrixposition[playerii, playerjj], Quaternion.identity);
+							Transform fireTransform = fire.transform;
+							fire.name = playerI3.ToString() + playerJ3 + "fir";
+							fire.SetActive(true);
 							fireTransform.parent = BombOrgT.transform;
-							FireScript fireScript2 = gameObject6.GetComponent<FireScript>();
-							fireScript2.FireFire(playerI3, playerJ3, DirectionOfRocket, 3);
+							FireScript fireScript = fire.GetComponent<FireScript>();
+							fireScript.FireFire(playerI3, playerJ3, DirectionOfRocket, 3);
 							if (HomeScript.SoundCount)
 							{
 								audio.PlayOneShot(FireIceSound);
@@ -1885,26 +1885,26 @@ public class Player3 : MonoBehaviour
 					return;
 				}
 				NumberOfBomb--;
-				GameObject gameObject7 = (GameObject)Object.Instantiate(BombOrg, Allref.ScriptOfRandomLevel.matrixposition[playerI3, playerJ3], Quaternion.identity);
-				gameObject7.tag = "player3_bomb";
-				Transform bombTransform = gameObject7.transform;
-				Vector3 position = gameObject7.transform.position;
+				GameObject bomb = (GameObject)Instantiate(BombOrg, Allref.ScriptOfRandomLevel.matrixposition[playerI3, playerJ3], Quaternion.identity);
+				bomb.tag = "player3_bomb";
+				Transform bombTransform = bomb.transform;
+				Vector3 position = bomb.transform.position;
 				// The bomb is moved 0.1 along Z so it sorts differently from the player sprite
 				// standing on the same cell.
 				position.z += 0.1f;
-				gameObject7.transform.position = position;
-				gameObject7.name = playerI3.ToString() + playerJ3 + "bomb";
-				gameObject7.SetActive(true);
+				bomb.transform.position = position;
+				bomb.name = playerI3.ToString() + playerJ3 + "bomb";
+				bomb.SetActive(true);
 				bombTransform.parent = BombOrgT.transform;
 				// Setting the cell to 8 makes every mover treat it as a bomb: Playermoves steps
 				// off it and Update tries to push it.
 				Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] = 8;
-				Allref.ScriptOfRandomLevel.matrixGO[playerI3, playerJ3] = gameObject7;
-				BombScript bombScript2 = gameObject7.GetComponent<BombScript>();
+				Allref.ScriptOfRandomLevel.matrixGO[playerI3, playerJ3] = bomb;
+				BombScript bombScript = bomb.GetComponent<BombScript>();
 				// Bomb powers are applied before BombPlanted so the blast size is fixed when the
 				// bomb starts its timer.
-				bombScript2.CheckBombPowers();
-				bombScript2.BombPlanted(playerI3, playerJ3, 3);
+				bombScript.CheckBombPowers();
+				bombScript.BombPlanted(playerI3, playerJ3, 3);
 				if (HomeScript.SoundCount)
 				{
 					audio.PlayOneShot(GumMineSound);
@@ -2002,12 +2002,12 @@ public class Player3 : MonoBehaviour
 
 	private void RightCommonMethod()
 	{
-		Animation2D.StopAndRemoveAllAnimations(base.transform);
-		base.transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, base.transform.localPosition.z);
-		mytransform = base.transform.localPosition;
+		Animation2D.StopAndRemoveAllAnimations(transform);
+		transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, transform.localPosition.z);
+		mytransform = transform.localPosition;
 		TargetLocation = new Vector3(mytransform.x + 0.6f, mytransform.y, mytransform.z);
 		OldTarget = TargetLocation;
-		Animation2D.DoAnimate(base.transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
+		Animation2D.DoAnimate(transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
 		// Pickups are taken off the board only in categories where they count. Category 2 removes
 		// only the values it honours (12, 13, 18, 19), and category 3 removes them all. In
 		// category 1 a pickup stays on the board and is simply walked over.
@@ -2040,12 +2040,12 @@ public class Player3 : MonoBehaviour
 
 	private void LeftCommonMethod()
 	{
-		Animation2D.StopAndRemoveAllAnimations(base.transform);
-		base.transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, base.transform.localPosition.z);
-		mytransform = base.transform.localPosition;
+		Animation2D.StopAndRemoveAllAnimations(transform);
+		transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, transform.localPosition.z);
+		mytransform = transform.localPosition;
 		TargetLocation = new Vector3(mytransform.x - 0.6f, mytransform.y, mytransform.z);
 		OldTarget = TargetLocation;
-		Animation2D.DoAnimate(base.transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
+		Animation2D.DoAnimate(transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
 		switch (Category.LevelCategory)
 		{
 		case 2:
@@ -2071,12 +2071,12 @@ public class Player3 : MonoBehaviour
 
 	private void DownCommonMethod()
 	{
-		Animation2D.StopAndRemoveAllAnimations(base.transform);
-		base.transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, base.transform.localPosition.z);
-		mytransform = base.transform.localPosition;
+		Animation2D.StopAndRemoveAllAnimations(transform);
+		transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, transform.localPosition.z);
+		mytransform = transform.localPosition;
 		TargetLocation = new Vector3(mytransform.x, mytransform.y - 0.6f, mytransform.z);
 		OldTarget = TargetLocation;
-		Animation2D.DoAnimate(base.transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
+		Animation2D.DoAnimate(transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
 		switch (Category.LevelCategory)
 		{
 		case 2:
@@ -2102,12 +2102,12 @@ public class Player3 : MonoBehaviour
 
 	private void UpCommonMethod()
 	{
-		Animation2D.StopAndRemoveAllAnimations(base.transform);
-		base.transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, base.transform.localPosition.z);
-		mytransform = base.transform.localPosition;
+		Animation2D.StopAndRemoveAllAnimations(transform);
+		transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, transform.localPosition.z);
+		mytransform = transform.localPosition;
 		TargetLocation = new Vector3(mytransform.x, mytransform.y + 0.6f, mytransform.z);
 		OldTarget = TargetLocation;
-		Animation2D.DoAnimate(base.transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
+		Animation2D.DoAnimate(transform, TargetLocation, Animation2D.AnimationMode.XY, false, 0f, ac, speedconstant, new Vector3(1f, 1f, 1f));
 		switch (Category.LevelCategory)
 		{
 		case 2:
@@ -2192,33 +2192,33 @@ public class Player3 : MonoBehaviour
 	/// </summary>
 	private IEnumerator playerHitAnimation()
 	{
-		base.gameObject.renderer.enabled = false;
+		gameObject.renderer.enabled = false;
 		yield return new WaitForSeconds(0.1f);
-		base.gameObject.renderer.enabled = true;
+		gameObject.renderer.enabled = true;
 		yield return new WaitForSeconds(0.1f);
-		base.gameObject.renderer.enabled = false;
+		gameObject.renderer.enabled = false;
 		yield return new WaitForSeconds(0.1f);
-		base.gameObject.renderer.enabled = true;
+		gameObject.renderer.enabled = true;
 		yield return new WaitForSeconds(0.1f);
-		base.gameObject.renderer.enabled = false;
+		gameObject.renderer.enabled = false;
 		yield return new WaitForSeconds(0.1f);
-		base.gameObject.renderer.enabled = true;
+		gameObject.renderer.enabled = true;
 		yield return new WaitForSeconds(0.1f);
-		base.gameObject.renderer.enabled = false;
+		gameObject.renderer.enabled = false;
 		yield return new WaitForSeconds(0.1f);
-		base.gameObject.renderer.enabled = true;
+		gameObject.renderer.enabled = true;
 		yield return new WaitForSeconds(0.1f);
-		base.gameObject.renderer.enabled = false;
+		gameObject.renderer.enabled = false;
 		yield return new WaitForSeconds(0.1f);
-		base.gameObject.renderer.enabled = true;
+		gameObject.renderer.enabled = true;
 		yield return new WaitForSeconds(0.1f);
-		base.gameObject.renderer.enabled = false;
+		gameObject.renderer.enabled = false;
 		yield return new WaitForSeconds(0.1f);
-		base.gameObject.renderer.enabled = true;
+		gameObject.renderer.enabled = true;
 		yield return new WaitForSeconds(0.1f);
-		base.gameObject.renderer.enabled = false;
+		gameObject.renderer.enabled = false;
 		yield return new WaitForSeconds(0.1f);
-		base.gameObject.renderer.enabled = true;
+		gameObject.renderer.enabled = true;
 	}
 
 	private IEnumerator playerDeadAnimation()
@@ -2261,7 +2261,7 @@ public class Player3 : MonoBehaviour
 		yield return new WaitForSeconds(0.1f);
 		// The component disables itself at the end. Its OnEnable later resets all state and the
 		// spawn cell, so it can be reused.
-		base.gameObject.renderer.enabled = false;
-		base.enabled = false;
+		gameObject.renderer.enabled = false;
+		enabled = false;
 	}
 }
