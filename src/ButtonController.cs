@@ -45,22 +45,22 @@ public class ButtonController : MonoBehaviour
     }
 
     /// <summary>
-    /// Blocks replay for 1.5 seconds. method2 clears the flag again at 1 second, so a call to
-    /// method3 that was already pending cannot reopen input early.
+    /// Blocks replay for 1.5 seconds. LockInput clears the flag again at 1 second, so a call to
+    /// UnlockInput that was already pending cannot reopen input early.
     /// </summary>
     public void waitmethod()
     {
         InputIsActive = false;
-        Invoke("method2", 1f);
-        Invoke("method3", 1.5f);
+        Invoke("LockInput", 1f);
+        Invoke("UnlockInput", 1.5f);
     }
 
-    void method2()
+    void LockInput()
     {
         InputIsActive = false;
     }
 
-    void method3()
+    void UnlockInput()
     {
         InputIsActive = true;
     }
@@ -391,13 +391,13 @@ void Update()
     /// </summary>
     void Action_MultipleShare()
     {
-        string linkk = link_share();
+        string link = link_share();
 
         if (HomeScript.SoundCount)
         {
             audio.PlayOneShot(BlastSound, 0.3f);
         }
-        AISAndroidNativeBridge.Instance.ShareIntentImage(AISLocalizationExtended.TranslateIfAvailable("Crazy Bomb Attack") + "\n" + AISLocalizationExtended.TranslateIfAvailable("my score:") + Player.scoretoshare + AISLocalizationExtended.TranslateIfAvailable("follow me for the adventurous crazy bomb attack.")+"\n"+linkk);
+        AISAndroidNativeBridge.Instance.ShareIntentImage(AISLocalizationExtended.TranslateIfAvailable("Crazy Bomb Attack") + "\n" + AISLocalizationExtended.TranslateIfAvailable("my score:") + Player.scoretoshare + AISLocalizationExtended.TranslateIfAvailable("follow me for the adventurous crazy bomb attack.")+"\n"+link);
 
     }
 
@@ -427,8 +427,7 @@ void Update()
 
     string link_share()
     {
-        string tex = "https://play.google.com/store/apps/details?id=com.bralator.android.CrazyBombAttack";
-        return tex;
+        return "https://play.google.com/store/apps/details?id=com.bralator.android.CrazyBombAttack";
     }
 
 	
@@ -448,8 +447,7 @@ void Update()
 	     
 		Debug.Log("jk_if");
 		
-        string linkk = link_share();
-        string url = linkk;
+        string url = link_share();
 
         FB.Feed(
         "",
@@ -487,8 +485,7 @@ void Update()
 		
 		  if(FB.IsLoggedIn)
         {
-		string linkk = link_share();
-        string url = linkk;
+		string url = link_share();
 
         FB.Feed(
         "",

@@ -41,19 +41,19 @@ public class HomeScript : MonoBehaviour {
         AISPromotionV2.Instance.MoreAction();
     }
 
-    int sc;
+    int started;
     /// <summary>
     /// On first run SoundStatus is saved as 1 (sound on). After that the saved value decides.
     /// </summary>
     void Awake()
     {
-        sc = 0;
+        started = 0;
         if (PlayerPrefs.HasKey("SoundStatus"))
         {
-            int a;
-            PlayerPrefsX.GetInt("SoundStatus", out a);
+            int status;
+            PlayerPrefsX.GetInt("SoundStatus", out status);
 			
-            if (a == 1)
+            if (status == 1)
             {
                 SoundCount = true;
                 CheckSound();
@@ -89,7 +89,7 @@ public class HomeScript : MonoBehaviour {
 		// Swaps the title image whenever the language changes while the game is running.
 		AISLocalizationController.Instance.languageChanged += () =>
 		{
-			TitleFun();
+			ShowTitle();
 		};
 		
     }
@@ -108,10 +108,8 @@ public class HomeScript : MonoBehaviour {
 			audio.clip = BgSound;
 			audio.Stop();
 				
-			SoundBtnGO.renderer.material.mainTexture =(Texture)SoundImg[0];
-            SoundButtonPanel.renderer.material.mainTexture = (Texture)SoundImg[2];
-                int a;
-                PlayerPrefsX.GetInt("SoundStatus", out a);
+			SoundBtnGO.renderer.material.mainTexture = SoundImg[0];
+            SoundButtonPanel.renderer.material.mainTexture = SoundImg[2];
 			
 				AISExtraBtns.isBtnSoundOn = false;
 		}
@@ -120,8 +118,6 @@ public class HomeScript : MonoBehaviour {
 			PlayerPrefsX.SetInt("SoundStatus", 1 );
 			PlayerPrefsX.Save();
 			
-			int a;
-			PlayerPrefsX.GetInt("SoundStatus", out a);  
 			
 			
 			audio.clip = BgSound;
@@ -133,8 +129,8 @@ public class HomeScript : MonoBehaviour {
                 audio.loop = true;
                 audio.volume = 1.0f;
 
-                        SoundBtnGO.renderer.material.mainTexture =(Texture)SoundImg[1];
-                        SoundButtonPanel.renderer.material.mainTexture = (Texture)SoundImg[3];
+                        SoundBtnGO.renderer.material.mainTexture = SoundImg[1];
+                        SoundButtonPanel.renderer.material.mainTexture = SoundImg[3];
             }
 			AISExtraBtns.isBtnSoundOn = true;
 		}
@@ -146,9 +142,9 @@ public class HomeScript : MonoBehaviour {
 	{
 		AISAndroidNativeBridge.Instance.SetGameNotification (AISLocalizationExtended.TranslateIfAvailable("Crazy Bomb Attack"), AISLocalizationExtended.TranslateIfAvailable("enemies are invading,help me..!!"));
 		
-        // sc becomes 1 only after Start, so OnEnable shows the home alert only on later returns.
-        // Start shows it the first time.
-        sc = 1;
+        // started becomes 1 only after Start, so OnEnable shows the home alert only on later
+        // returns. Start shows it the first time.
+        started = 1;
         AISPromotionV2.SetMoreBtn(morebtn);        
         ShowHomeAlert();
         AISExtraBtns.SetBtnAudioClip(BtnSound);
@@ -158,16 +154,16 @@ public class HomeScript : MonoBehaviour {
 	
 
 	
-	string SysLang;
+	string selectedLanguage;
 
     public Texture2D[] TitleArray;
     public GameObject TitleGo;
-    void TitleFun()
+    void ShowTitle()
 	{
-	    SysLang = AISLocalizationController.GetSelectedLanguage.ToString();
+	    selectedLanguage = AISLocalizationController.GetSelectedLanguage.ToString();
 	    // Picks TitleArray by language name. The array needs at least 10 entries, and index 3
 	    // (English) is also used for any language not listed.
-	    switch (SysLang)
+	    switch (selectedLanguage)
 	    {
 			
 	    case "Arabic":TitleGo.renderer.sharedMaterial.mainTexture = TitleArray[0];
@@ -221,12 +217,12 @@ public class HomeScript : MonoBehaviour {
 		character.SetActive(true);
 
 		ScriptOfRotation.enabled = true;
-		if (sc == 1)
+		if (started == 1)
         {
            
             ShowHomeAlert();
         }
-		TitleFun();
+		ShowTitle();
 	}
 
     public void ShowHomeAlert()
