@@ -483,7 +483,7 @@ public class Player2 : MonoBehaviour
                             AIS.Animation2D.DoAnimate(transform, TargetLocation, AIS.Animation2D.AnimationMode.Local, false, 0, ac, speedconstant, new Vector3(1, 1, 1)); playerI2--; moveup = true;
                             break;
                         case 8:
-                            int temp1 = 0; int temp2 = 0;
+                            int finaltarget = 0; int bombtarget = 0;
                             // A bomb is pushed only when the rival holds PushBomb and the cell
                             // right past the bomb is open (7). Otherwise the rival stands still
                             // this frame.
@@ -498,16 +498,16 @@ public class Player2 : MonoBehaviour
                                 {
                                     if (Allref.ScriptOfRandomLevel.matrix[i, playerJ2] == 7 || Allref.ScriptOfRandomLevel.matrix[i, playerJ2] == 10 || Allref.ScriptOfRandomLevel.matrix[i, playerJ2] == 11 || Allref.ScriptOfRandomLevel.matrix[i, playerJ2] == 12 || Allref.ScriptOfRandomLevel.matrix[i, playerJ2] == 13 || Allref.ScriptOfRandomLevel.matrix[i, playerJ2] == 14 || Allref.ScriptOfRandomLevel.matrix[i, playerJ2] == 15 || Allref.ScriptOfRandomLevel.matrix[i, playerJ2] == 16 || Allref.ScriptOfRandomLevel.matrix[i, playerJ2] == 17 || Allref.ScriptOfRandomLevel.matrix[i, playerJ2] == 18 || Allref.ScriptOfRandomLevel.matrix[i, playerJ2] == 19 || Allref.ScriptOfRandomLevel.matrix[i, playerJ2] == 20 || Allref.ScriptOfRandomLevel.matrix[i, playerJ2] == 21 || Allref.ScriptOfRandomLevel.matrix[i, playerJ2] == 30 || Allref.ScriptOfRandomLevel.matrix[i, playerJ2] == 34)
                                     {
-                                        temp1 = i;
+                                        finaltarget = i;
                                     }
                                     else
                                     {
-                                        temp2 = temp1;
+                                        bombtarget = finaltarget;
                                         // A push already in flight in the same direction is
                                         // cancelled first, so two coroutines can't move bombs at
                                         // once.
                                         StopCoroutine("throwingbombup");
-                                        StartCoroutine("throwingbombup", temp2);
+                                        StartCoroutine("throwingbombup", bombtarget);
                                         break;
                                     }
                                 }
@@ -711,7 +711,7 @@ public class Player2 : MonoBehaviour
                             AIS.Animation2D.DoAnimate(transform, TargetLocation, AIS.Animation2D.AnimationMode.Local, false, 0, ac, speedconstant, new Vector3(1, 1, 1)); playerI2++; movedown = true;
                             break;
                         case 8:
-                            int temp1 = 0; int temp2 = 0;
+                            int finaltarget = 0; int bombtarget = 0;
                             if (Allref.ScriptOfRandomLevel.matrix[playerI2 + 2, playerJ2] == 7 && PushBomb == true)
                             {
                                 // The downward scan stops at row 14 and the rightward scan at
@@ -721,13 +721,13 @@ public class Player2 : MonoBehaviour
                                 {
                                     if (Allref.ScriptOfRandomLevel.matrix[i, playerJ2] == 7 || Allref.ScriptOfRandomLevel.matrix[i, playerJ2] == 10 || Allref.ScriptOfRandomLevel.matrix[i, playerJ2] == 11 || Allref.ScriptOfRandomLevel.matrix[i, playerJ2] == 12 || Allref.ScriptOfRandomLevel.matrix[i, playerJ2] == 13 || Allref.ScriptOfRandomLevel.matrix[i, playerJ2] == 14 || Allref.ScriptOfRandomLevel.matrix[i, playerJ2] == 15 || Allref.ScriptOfRandomLevel.matrix[i, playerJ2] == 16 || Allref.ScriptOfRandomLevel.matrix[i, playerJ2] == 17 || Allref.ScriptOfRandomLevel.matrix[i, playerJ2] == 18 || Allref.ScriptOfRandomLevel.matrix[i, playerJ2] == 19 || Allref.ScriptOfRandomLevel.matrix[i, playerJ2] == 20 || Allref.ScriptOfRandomLevel.matrix[i, playerJ2] == 21 || Allref.ScriptOfRandomLevel.matrix[i, playerJ2] == 30 || Allref.ScriptOfRandomLevel.matrix[i, playerJ2] == 34)
                                     {
-                                        temp1 = i;
+                                        finaltarget = i;
                                     }
                                     else
                                     {
-                                        temp2 = temp1;
+                                        bombtarget = finaltarget;
                                         StopCoroutine("throwingbombdown");
-                                        StartCoroutine("throwingbombdown", temp2);
+                                        StartCoroutine("throwingbombdown", bombtarget);
                                         break;
                                     }
                                 }
@@ -908,20 +908,20 @@ public class Player2 : MonoBehaviour
                             AIS.Animation2D.DoAnimate(transform, TargetLocation, AIS.Animation2D.AnimationMode.Local, false, 0, ac, speedconstant, new Vector3(1, 1, 1)); playerJ2--; moveleft = true;
                             break;
                         case 8:
-                            int temp1 = 0; int temp2 = 0;
+                            int finaltarget = 0; int bombtarget = 0;
                             if (Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2 - 2] == 7 && PushBomb == true)
                             {
                                 for (int i = playerJ2 - 2; i >= 0; i--)
                                 {
                                     if (Allref.ScriptOfRandomLevel.matrix[playerI2, i] == 7 || Allref.ScriptOfRandomLevel.matrix[playerI2, i] == 10 || Allref.ScriptOfRandomLevel.matrix[playerI2, i] == 11 || Allref.ScriptOfRandomLevel.matrix[playerI2, i] == 12 || Allref.ScriptOfRandomLevel.matrix[playerI2, i] == 13 || Allref.ScriptOfRandomLevel.matrix[playerI2, i] == 14 || Allref.ScriptOfRandomLevel.matrix[playerI2, i] == 15 || Allref.ScriptOfRandomLevel.matrix[playerI2, i] == 16 || Allref.ScriptOfRandomLevel.matrix[playerI2, i] == 17 || Allref.ScriptOfRandomLevel.matrix[playerI2, i] == 18 || Allref.ScriptOfRandomLevel.matrix[playerI2, i] == 19 || Allref.ScriptOfRandomLevel.matrix[playerI2, i] == 20 || Allref.ScriptOfRandomLevel.matrix[playerI2, i] == 21 || Allref.ScriptOfRandomLevel.matrix[playerI2, i] == 30 || Allref.ScriptOfRandomLevel.matrix[playerI2, i] == 34)
                                     {
-                                        temp1 = i;
+                                        finaltarget = i;
                                     }
                                     else
                                     {
-                                        temp2 = temp1;
+                                        bombtarget = finaltarget;
                                         StopCoroutine("throwingbombleft");
-                                        StartCoroutine("throwingbombleft", temp2);
+                                        StartCoroutine("throwingbombleft", bombtarget);
                                         break;
                                     }
                                 }
@@ -1102,7 +1102,7 @@ public class Player2 : MonoBehaviour
                         AIS.Animation2D.DoAnimate(transform, TargetLocation, AIS.Animation2D.AnimationMode.Local, false, 0, ac, speedconstant, new Vector3(1, 1, 1)); playerJ2++; moveright = true;
                         break;
                     case 8:
-                        int temp1 = 0; int temp2 = 0;
+                        int finaltarget = 0; int bombtarget = 0;
                         if (Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2 + 2] == 7 && PushBomb == true)
                         {
                             // The right push scans up to column 17, so the grid is treated as 18
@@ -1111,13 +1111,13 @@ public class Player2 : MonoBehaviour
                             {
                                 if (Allref.ScriptOfRandomLevel.matrix[playerI2, i] == 7 || Allref.ScriptOfRandomLevel.matrix[playerI2, i] == 10 || Allref.ScriptOfRandomLevel.matrix[playerI2, i] == 11 || Allref.ScriptOfRandomLevel.matrix[playerI2, i] == 12 || Allref.ScriptOfRandomLevel.matrix[playerI2, i] == 13 || Allref.ScriptOfRandomLevel.matrix[playerI2, i] == 14 || Allref.ScriptOfRandomLevel.matrix[playerI2, i] == 15 || Allref.ScriptOfRandomLevel.matrix[playerI2, i] == 16 || Allref.ScriptOfRandomLevel.matrix[playerI2, i] == 17 || Allref.ScriptOfRandomLevel.matrix[playerI2, i] == 18 || Allref.ScriptOfRandomLevel.matrix[playerI2, i] == 19 || Allref.ScriptOfRandomLevel.matrix[playerI2, i] == 20 || Allref.ScriptOfRandomLevel.matrix[playerI2, i] == 21 || Allref.ScriptOfRandomLevel.matrix[playerI2, i] == 30 || Allref.ScriptOfRandomLevel.matrix[playerI2, i] == 34)
                                 {
-                                    temp1 = i;
+                                    finaltarget = i;
                                 }
                                 else
                                 {
-                                    temp2 = temp1;
+                                    bombtarget = finaltarget;
                                     StopCoroutine("throwingbombright");
-                                    StartCoroutine("throwingbombright", temp2);
+                                    StartCoroutine("throwingbombright", bombtarget);
                                     break;
                                 }
                             }

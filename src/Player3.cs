@@ -577,27 +577,27 @@ public class Player3 : MonoBehaviour
 				break;
 			case 8:
 			{
-				int num5 = 0;
-				int num6 = 0;
+				int finaltarget = 0;
+				int bombtarget = 0;
 				if (Allref.ScriptOfRandomLevel.matrix[playerI3 - 2, playerJ3] == 7 && PushBomb)
 				{
 					// The scan starts two rows above and goes up. The last walkable row seen
 					// before the first blocking cell becomes the landing row. If the very first
-					// cell blocks, num5 stays 0.
-					for (int num7 = playerI3 - 2; num7 >= 0; num7--)
+					// cell blocks, finaltarget stays 0.
+					for (int i = playerI3 - 2; i >= 0; i--)
 					{
 						// These cell values count as passable for a pushed bomb: open floor plus
 						// the pickup, mine and gum values.
-						if (Allref.ScriptOfRandomLevel.matrix[num7, playerJ3] != 7 && Allref.ScriptOfRandomLevel.matrix[num7, playerJ3] != 10 && Allref.ScriptOfRandomLevel.matrix[num7, playerJ3] != 11 && Allref.ScriptOfRandomLevel.matrix[num7, playerJ3] != 12 && Allref.ScriptOfRandomLevel.matrix[num7, playerJ3] != 13 && Allref.ScriptOfRandomLevel.matrix[num7, playerJ3] != 14 && Allref.ScriptOfRandomLevel.matrix[num7, playerJ3] != 15 && Allref.ScriptOfRandomLevel.matrix[num7, playerJ3] != 16 && Allref.ScriptOfRandomLevel.matrix[num7, playerJ3] != 17 && Allref.ScriptOfRandomLevel.matrix[num7, playerJ3] != 18 && Allref.ScriptOfRandomLevel.matrix[num7, playerJ3] != 19 && Allref.ScriptOfRandomLevel.matrix[num7, playerJ3] != 20 && Allref.ScriptOfRandomLevel.matrix[num7, playerJ3] != 21 && Allref.ScriptOfRandomLevel.matrix[num7, playerJ3] != 30 && Allref.ScriptOfRandomLevel.matrix[num7, playerJ3] != 34)
+						if (Allref.ScriptOfRandomLevel.matrix[i, playerJ3] != 7 && Allref.ScriptOfRandomLevel.matrix[i, playerJ3] != 10 && Allref.ScriptOfRandomLevel.matrix[i, playerJ3] != 11 && Allref.ScriptOfRandomLevel.matrix[i, playerJ3] != 12 && Allref.ScriptOfRandomLevel.matrix[i, playerJ3] != 13 && Allref.ScriptOfRandomLevel.matrix[i, playerJ3] != 14 && Allref.ScriptOfRandomLevel.matrix[i, playerJ3] != 15 && Allref.ScriptOfRandomLevel.matrix[i, playerJ3] != 16 && Allref.ScriptOfRandomLevel.matrix[i, playerJ3] != 17 && Allref.ScriptOfRandomLevel.matrix[i, playerJ3] != 18 && Allref.ScriptOfRandomLevel.matrix[i, playerJ3] != 19 && Allref.ScriptOfRandomLevel.matrix[i, playerJ3] != 20 && Allref.ScriptOfRandomLevel.matrix[i, playerJ3] != 21 && Allref.ScriptOfRandomLevel.matrix[i, playerJ3] != 30 && Allref.ScriptOfRandomLevel.matrix[i, playerJ3] != 34)
 						{
-							num6 = num5;
+							bombtarget = finaltarget;
 							// Stopping the coroutine by name first means a second push never runs
 							// alongside one already in flight.
 							StopCoroutine("throwingbombup");
-							StartCoroutine("throwingbombup", num6);
+							StartCoroutine("throwingbombup", bombtarget);
 							break;
 						}
-						num5 = num7;
+						finaltarget = i;
 					}
 				}
 				break;
@@ -863,8 +863,8 @@ public class Player3 : MonoBehaviour
 				break;
 			case 8:
 			{
-				int num2 = 0;
-				int num3 = 0;
+				int finaltarget = 0;
+				int bombtarget = 0;
 				if (Allref.ScriptOfRandomLevel.matrix[playerI3 + 2, playerJ3] == 7 && PushBomb)
 				{
 					// The downward scan is bounded at row 15, the grid height this code assumes.
@@ -872,12 +872,12 @@ public class Player3 : MonoBehaviour
 					{
 						if (Allref.ScriptOfRandomLevel.matrix[i, playerJ3] != 7 && Allref.ScriptOfRandomLevel.matrix[i, playerJ3] != 10 && Allref.ScriptOfRandomLevel.matrix[i, playerJ3] != 11 && Allref.ScriptOfRandomLevel.matrix[i, playerJ3] != 12 && Allref.ScriptOfRandomLevel.matrix[i, playerJ3] != 13 && Allref.ScriptOfRandomLevel.matrix[i, playerJ3] != 14 && Allref.ScriptOfRandomLevel.matrix[i, playerJ3] != 15 && Allref.ScriptOfRandomLevel.matrix[i, playerJ3] != 16 && Allref.ScriptOfRandomLevel.matrix[i, playerJ3] != 17 && Allref.ScriptOfRandomLevel.matrix[i, playerJ3] != 18 && Allref.ScriptOfRandomLevel.matrix[i, playerJ3] != 19 && Allref.ScriptOfRandomLevel.matrix[i, playerJ3] != 20 && Allref.ScriptOfRandomLevel.matrix[i, playerJ3] != 21 && Allref.ScriptOfRandomLevel.matrix[i, playerJ3] != 30 && Allref.ScriptOfRandomLevel.matrix[i, playerJ3] != 34)
 						{
-							num3 = num2;
+							bombtarget = finaltarget;
 							StopCoroutine("throwingbombdown");
-							StartCoroutine("throwingbombdown", num3);
+							StartCoroutine("throwingbombdown", bombtarget);
 							break;
 						}
-						num2 = i;
+						finaltarget = i;
 					}
 				}
 				break;
@@ -1133,20 +1133,20 @@ public class Player3 : MonoBehaviour
 				break;
 			case 8:
 			{
-				int num8 = 0;
-				int num9 = 0;
+				int finaltarget = 0;
+				int bombtarget = 0;
 				if (Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3 - 2] == 7 && PushBomb)
 				{
 					for (int j = playerJ3 - 2; j >= 0; j--)
 					{
 						if (Allref.ScriptOfRandomLevel.matrix[playerI3, j] != 7 && Allref.ScriptOfRandomLevel.matrix[playerI3, j] != 10 && Allref.ScriptOfRandomLevel.matrix[playerI3, j] != 11 && Allref.ScriptOfRandomLevel.matrix[playerI3, j] != 12 && Allref.ScriptOfRandomLevel.matrix[playerI3, j] != 13 && Allref.ScriptOfRandomLevel.matrix[playerI3, j] != 14 && Allref.ScriptOfRandomLevel.matrix[playerI3, j] != 15 && Allref.ScriptOfRandomLevel.matrix[playerI3, j] != 16 && Allref.ScriptOfRandomLevel.matrix[playerI3, j] != 17 && Allref.ScriptOfRandomLevel.matrix[playerI3, j] != 18 && Allref.ScriptOfRandomLevel.matrix[playerI3, j] != 19 && Allref.ScriptOfRandomLevel.matrix[playerI3, j] != 20 && Allref.ScriptOfRandomLevel.matrix[playerI3, j] != 21 && Allref.ScriptOfRandomLevel.matrix[playerI3, j] != 30 && Allref.ScriptOfRandomLevel.matrix[playerI3, j] != 34)
 						{
-							num9 = num8;
+							bombtarget = finaltarget;
 							StopCoroutine("throwingbombleft");
-							StartCoroutine("throwingbombleft", num9);
+							StartCoroutine("throwingbombleft", bombtarget);
 							break;
 						}
-						num8 = j;
+						finaltarget = j;
 					}
 				}
 				break;
@@ -1406,8 +1406,8 @@ public class Player3 : MonoBehaviour
 				break;
 			case 8:
 			{
-				int num10 = 0;
-				int num11 = 0;
+				int finaltarget = 0;
+				int bombtarget = 0;
 				if (Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3 + 2] == 7 && PushBomb)
 				{
 					// The rightward scan is bounded at column 18, the grid width this code
@@ -1416,12 +1416,12 @@ public class Player3 : MonoBehaviour
 					{
 						if (Allref.ScriptOfRandomLevel.matrix[playerI3, k] != 7 && Allref.ScriptOfRandomLevel.matrix[playerI3, k] != 10 && Allref.ScriptOfRandomLevel.matrix[playerI3, k] != 11 && Allref.ScriptOfRandomLevel.matrix[playerI3, k] != 12 && Allref.ScriptOfRandomLevel.matrix[playerI3, k] != 13 && Allref.ScriptOfRandomLevel.matrix[playerI3, k] != 14 && Allref.ScriptOfRandomLevel.matrix[playerI3, k] != 15 && Allref.ScriptOfRandomLevel.matrix[playerI3, k] != 16 && Allref.ScriptOfRandomLevel.matrix[playerI3, k] != 17 && Allref.ScriptOfRandomLevel.matrix[playerI3, k] != 18 && Allref.ScriptOfRandomLevel.matrix[playerI3, k] != 19 && Allref.ScriptOfRandomLevel.matrix[playerI3, k] != 20 && Allref.ScriptOfRandomLevel.matrix[playerI3, k] != 21 && Allref.ScriptOfRandomLevel.matrix[playerI3, k] != 30 && Allref.ScriptOfRandomLevel.matrix[playerI3, k] != 34)
 						{
-							num11 = num10;
+							bombtarget = finaltarget;
 							StopCoroutine("throwingbombright");
-							StartCoroutine("throwingbombright", num11);
+							StartCoroutine("throwingbombright", bombtarget);
 							break;
 						}
-						num10 = k;
+						finaltarget = k;
 					}
 				}
 				break;

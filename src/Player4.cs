@@ -804,13 +804,13 @@ public class Player4 : MonoBehaviour {
 				// the column to the last walkable cell before the first non-walkable one.
 				case 8:
 					
-					int ch1 = 0;
-					int ch2 = 0;
+					int finaltarget = 0;
+					int bombtarget = 0;
 					
 					if (Allref.ScriptOfRandomLevel.matrix [playerI4 - 2, playerJ4] == 7 && PushBomb) {
 						
-						// ch1 keeps the furthest walkable row found so far. The push starts only
-						// when a blocker is met. If every cell to row 0 is walkable, no push
+						// finaltarget keeps the furthest walkable row found so far. The push starts
+						// only when a blocker is met. If every cell to row 0 is walkable, no push
 						// starts.
 						for (int i = playerI4 - 2; i >= 0; i--) {
 							
@@ -829,15 +829,15 @@ public class Player4 : MonoBehaviour {
 							    Allref.ScriptOfRandomLevel.matrix [i, playerJ4] == 21 || Allref.ScriptOfRandomLevel.matrix [i, playerJ4] == 30 ||
 							    
 							    Allref.ScriptOfRandomLevel.matrix [i, playerJ4] == 34)
-								ch1 = i;
+								finaltarget = i;
 							else {
-								ch2 = ch1;
+								bombtarget = finaltarget;
 								
 								// Stopping by name first leaves only one push in this direction
 								// running at a time.
 								StopCoroutine ("throwingbombup");
 								
-								StartCoroutine ("throwingbombup", ch2);
+								StartCoroutine ("throwingbombup", bombtarget);
 								break;
 							}
 							
@@ -1693,8 +1693,8 @@ public class Player4 : MonoBehaviour {
 					
 				case 8:
 					
-					int ch1 = 0;
-					int ch2 = 0;
+					int finaltarget = 0;
+					int bombtarget = 0;
 					
 					if (Allref.ScriptOfRandomLevel.matrix [playerI4 + 2, playerJ4] == 7 && PushBomb == true) {
 						
@@ -1717,13 +1717,13 @@ public class Player4 : MonoBehaviour {
 							    Allref.ScriptOfRandomLevel.matrix [i, playerJ4] == 21 || Allref.ScriptOfRandomLevel.matrix [i, playerJ4] == 30 ||
 							    
 							    Allref.ScriptOfRandomLevel.matrix [i, playerJ4] == 34)
-								ch1 = i;
+								finaltarget = i;
 							else {
-								ch2 = ch1;
+								bombtarget = finaltarget;
 								
 								StopCoroutine ("throwingbombdown");
 								
-								StartCoroutine ("throwingbombdown", ch2);
+								StartCoroutine ("throwingbombdown", bombtarget);
 								break;
 							}
 							
@@ -2525,8 +2525,8 @@ public class Player4 : MonoBehaviour {
 					moveleft = true;
 					break;
 				case 8:
-					int ch1=0;
-					int ch2=0;
+					int finaltarget=0;
+					int bombtarget=0;
 					
 					
 					if(Allref.ScriptOfRandomLevel.matrix[playerI4,playerJ4-2]==7 && PushBomb)
@@ -2549,15 +2549,15 @@ public class Player4 : MonoBehaviour {
 							   Allref.ScriptOfRandomLevel.matrix[playerI4,i]==21 || Allref.ScriptOfRandomLevel.matrix[playerI4,i]==30 ||
 							   
 							   Allref.ScriptOfRandomLevel.matrix[playerI4,i]==34)
-								ch1=i;
+								finaltarget=i;
 							
 							else
 							{
-								ch2=ch1;
+								bombtarget=finaltarget;
 								
 								StopCoroutine("throwingbombleft");
 								
-								StartCoroutine("throwingbombleft",ch2);
+								StartCoroutine("throwingbombleft",bombtarget);
 								break;
 								
 							}
@@ -2892,8 +2892,8 @@ public class Player4 : MonoBehaviour {
 					moveright = true;
 					break;
 				case 8:
-					int ch11 = 0;
-					int ch21 = 0;
+					int finaltarget = 0;
+					int bombtarget = 0;
 					
 					
 					if (Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4 + 2] == 7 && PushBomb) {
@@ -2917,13 +2917,13 @@ public class Player4 : MonoBehaviour {
 							    Allref.ScriptOfRandomLevel.matrix [playerI4, i] == 21 || Allref.ScriptOfRandomLevel.matrix [playerI4, i] == 30 ||
 							    
 							    Allref.ScriptOfRandomLevel.matrix [playerI4, i] == 34)
-								ch11 = i;
+								finaltarget = i;
 							else {
-								ch21 = ch11;
+								bombtarget = finaltarget;
 								
 								StopCoroutine ("throwingbombright");
 								
-								StartCoroutine ("throwingbombright", ch21);
+								StartCoroutine ("throwingbombright", bombtarget);
 								break;
 							}
 							

@@ -243,8 +243,8 @@ public class Player : MonoBehaviour
 					// the cell past it is free floor.
 					case 8:
 
-						int finaltarget1bb = 0;
-						int bombtarget1bb = 0;
+						int finaltarget = 0;
+						int bombtarget = 0;
 						if (Allref.ScriptOfRandomLevel.matrix[playerI - 2, playerJ] == 7 && PushBomb)
 						{
 							// Scans away from the player. The bomb is sent to the last cell that
@@ -262,15 +262,15 @@ public class Player : MonoBehaviour
 										|| Allref.ScriptOfRandomLevel.matrix[a, playerJ] == 21 || Allref.ScriptOfRandomLevel.matrix[a, playerJ] == 30
 										|| Allref.ScriptOfRandomLevel.matrix[a, playerJ] == 34)
 								{
-									finaltarget1bb = a;
+									finaltarget = a;
 								}
 								else
 								{
-									bombtarget1bb = finaltarget1bb;
+									bombtarget = finaltarget;
 									// Stopping first means a repeated push replaces the running
 									// one instead of running two throws on the same bomb.
 									StopCoroutine("throwingbombup");
-									StartCoroutine("throwingbombup", bombtarget1bb);
+									StartCoroutine("throwingbombup", bombtarget);
 									break;
 								}
 							}
@@ -502,8 +502,8 @@ public class Player : MonoBehaviour
 						}
 						break;
 					case 8:
-						int finaltarget1bb = 0;
-						int bombtarget1bb = 0;
+						int finaltarget = 0;
+						int bombtarget = 0;
 						if (Allref.ScriptOfRandomLevel.matrix[playerI + 2, playerJ] == 7 && PushBomb)
 						{
 							// 15 is the row count. The scan must stay inside the grid.
@@ -520,13 +520,13 @@ public class Player : MonoBehaviour
 										|| Allref.ScriptOfRandomLevel.matrix[a, playerJ] == 21 || Allref.ScriptOfRandomLevel.matrix[a, playerJ] == 30
 										|| Allref.ScriptOfRandomLevel.matrix[a, playerJ] == 34)
 								{
-									finaltarget1bb = a;
+									finaltarget = a;
 								}
 								else
 								{
-									bombtarget1bb = finaltarget1bb;
+									bombtarget = finaltarget;
 									StopCoroutine("throwingbombdown");
-									StartCoroutine("throwingbombdown", bombtarget1bb);
+									StartCoroutine("throwingbombdown", bombtarget);
 									break;
 								}
 							}
@@ -741,8 +741,8 @@ public class Player : MonoBehaviour
 						}
 						break;
 					case 8:
-						int finaltarget1bb = 0;
-						int bombtarget1bb = 0;
+						int finaltarget = 0;
+						int bombtarget = 0;
 						if (Allref.ScriptOfRandomLevel.matrix[playerI, playerJ - 2] == 7 && PushBomb)
 						{
 							for (int a = playerJ - 2; a >= 0; a--)
@@ -758,13 +758,13 @@ public class Player : MonoBehaviour
 										|| Allref.ScriptOfRandomLevel.matrix[playerI, a] == 21 || Allref.ScriptOfRandomLevel.matrix[playerI, a] == 30
 										|| Allref.ScriptOfRandomLevel.matrix[playerI, a] == 34)
 								{
-									finaltarget1bb = a;
+									finaltarget = a;
 								}
 								else
 								{
-									bombtarget1bb = finaltarget1bb;
+									bombtarget = finaltarget;
 									StopCoroutine("throwingbombleft");
-									StartCoroutine("throwingbombleft", bombtarget1bb);
+									StartCoroutine("throwingbombleft", bombtarget);
 									break;
 								}
 							}
@@ -980,8 +980,8 @@ public class Player : MonoBehaviour
 						}
 						break;
 					case 8:
-						int finaltarget1bb = 0;
-						int bombtarget1bb = 0;
+						int finaltarget = 0;
+						int bombtarget = 0;
 						if (Allref.ScriptOfRandomLevel.matrix[playerI, playerJ + 2] == 7 && PushBomb)
 						{
 							// 18 is the column count.
@@ -997,13 +997,13 @@ public class Player : MonoBehaviour
 										|| Allref.ScriptOfRandomLevel.matrix[playerI, a] == 21 || Allref.ScriptOfRandomLevel.matrix[playerI, a] == 30
 										|| Allref.ScriptOfRandomLevel.matrix[playerI, a] == 34)
 								{
-									finaltarget1bb = a;
+									finaltarget = a;
 								}
 								else
 								{
-									bombtarget1bb = finaltarget1bb;
+									bombtarget = finaltarget;
 									StopCoroutine("throwingbombright");
-									StartCoroutine("throwingbombright", bombtarget1bb);
+									StartCoroutine("throwingbombright", bombtarget);
 									break;
 								}
 							}
