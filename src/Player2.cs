@@ -9,7 +9,7 @@ public class Player2 : MonoBehaviour
     public Animator animator;
     public SpriteRenderer player;
     public Sprite[] idelimg;
-    int num;
+    int cellAhead;
     public AllRefrence Allref;
     bool movedown, moveup, moveright, moveleft;
 
@@ -463,8 +463,8 @@ public class Player2 : MonoBehaviour
                     // The facing is captured at the start of each step. Rockets, grenades, fire
                     // and ice aim with it on the next use.
                     DirectionOfRocket = animator.GetInteger("Direction");
-                    num = Allref.ScriptOfRandomLevel.matrix[playerI2 - 1, playerJ2];
-                    switch (num)
+                    cellAhead = Allref.ScriptOfRandomLevel.matrix[playerI2 - 1, playerJ2];
+                    switch (cellAhead)
                     {
                         case 7:
                         case 9:
@@ -651,7 +651,7 @@ public class Player2 : MonoBehaviour
                             // the hazard cell. PlayerHit therefore writes its 7 or 90 onto that
                             // cell. The number passed is the hazard's owner, and 42 (the own-owner
                             // value) does no harm.
-                            switch (num)
+                            switch (cellAhead)
                             {
                                 case 41:
                                     PlayerHit(1);
@@ -699,8 +699,8 @@ public class Player2 : MonoBehaviour
                 else
                 {
                     DirectionOfRocket = animator.GetInteger("Direction");
-                    num = Allref.ScriptOfRandomLevel.matrix[playerI2 + 1, playerJ2];
-                    switch (num)
+                    cellAhead = Allref.ScriptOfRandomLevel.matrix[playerI2 + 1, playerJ2];
+                    switch (cellAhead)
                     {
                         case 7:
                         case 9:
@@ -852,7 +852,7 @@ public class Player2 : MonoBehaviour
                             transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, transform.localPosition.z); mytransform = transform.localPosition; TargetLocation = new Vector3(mytransform.x, mytransform.y - 0.6f, mytransform.z); OldTarget = TargetLocation;
                             AIS.Animation2D.DoAnimate(transform, TargetLocation, AIS.Animation2D.AnimationMode.Local, false, 0, ac, speedconstant, new Vector3(1, 1, 1)); playerI2++;
                             movedown = true;
-                            switch (num)
+                            switch (cellAhead)
                             {
                                 case 41:
                                     PlayerHit(1);
@@ -896,8 +896,8 @@ public class Player2 : MonoBehaviour
                 else
                 {
                     DirectionOfRocket = animator.GetInteger("Direction");
-                    num = Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2 - 1];
-                    switch (num)
+                    cellAhead = Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2 - 1];
+                    switch (cellAhead)
                     {
                         case 7:
                         case 9:
@@ -1050,7 +1050,7 @@ public class Player2 : MonoBehaviour
                             transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, transform.localPosition.z); mytransform = transform.localPosition; TargetLocation = new Vector3(mytransform.x - 0.6f, mytransform.y, mytransform.z); OldTarget = TargetLocation;
                             AIS.Animation2D.DoAnimate(transform, TargetLocation, AIS.Animation2D.AnimationMode.Local, false, 0, ac, speedconstant, new Vector3(1, 1, 1)); playerJ2--;
                             moveleft = true;
-                            switch (num)
+                            switch (cellAhead)
                             {
                                 case 41:
                                     PlayerHit(1);
@@ -1090,8 +1090,8 @@ public class Player2 : MonoBehaviour
             else
             {
                 DirectionOfRocket = animator.GetInteger("Direction");
-                num = Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2 + 1];
-                switch (num)
+                cellAhead = Allref.ScriptOfRandomLevel.matrix[playerI2, playerJ2 + 1];
+                switch (cellAhead)
                 {
                     case 7:
                     case 9:
@@ -1243,7 +1243,7 @@ public class Player2 : MonoBehaviour
                         transform.localPosition = new Vector3(OldTarget.x, OldTarget.y, transform.localPosition.z); mytransform = transform.localPosition; TargetLocation = new Vector3(mytransform.x + 0.6f, mytransform.y, mytransform.z); OldTarget = TargetLocation;
                         AIS.Animation2D.DoAnimate(transform, TargetLocation, AIS.Animation2D.AnimationMode.Local, false, 0, ac, speedconstant, new Vector3(1, 1, 1)); playerJ2++;
                         moveright = true;
-                        switch (num)
+                        switch (cellAhead)
                         {
                             case 41:
                                 PlayerHit(1);
@@ -1586,7 +1586,7 @@ public class Player2 : MonoBehaviour
             case 1:
                 break;
             case 2:
-                switch (num)
+                switch (cellAhead)
                 {
                     case 12:
                     case 13:
@@ -1615,7 +1615,7 @@ public class Player2 : MonoBehaviour
             case 1:
                 break;
             case 2:
-                switch (num)
+                switch (cellAhead)
                 {
                     case 12:
                     case 13:
@@ -1643,7 +1643,7 @@ public class Player2 : MonoBehaviour
             case 1:
                 break;
             case 2:
-                switch (num)
+                switch (cellAhead)
                 {
                     case 12:
                     case 13:
@@ -1671,7 +1671,7 @@ public class Player2 : MonoBehaviour
             case 1:
                 break;
             case 2:
-                switch (num)
+                switch (cellAhead)
                 {
                     case 12:
                     case 13:

@@ -78,7 +78,7 @@ public class Player3 : MonoBehaviour
 
 	public int moves;
 
-	private int num;
+	private int cellAhead;
 
 	public static bool Player3Live;
 
@@ -120,8 +120,8 @@ public class Player3 : MonoBehaviour
 		{
 		case 1:
 		{
-			int num = Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3];
-			if (num == 7)
+			int cell = Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3];
+			if (cell == 7)
 			{
 				Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3] = 900;
 			}
@@ -556,8 +556,8 @@ public class Player3 : MonoBehaviour
 			// The last animator direction (0 down, 1 right, 2 up, 3 left) is stored and later used
 			// to aim rockets, grenades, fire and ice.
 			DirectionOfRocket = animator.GetInteger("Direction");
-			num = Allref.ScriptOfRandomLevel.matrix[playerI3 - 1, playerJ3];
-			switch (num)
+			cellAhead = Allref.ScriptOfRandomLevel.matrix[playerI3 - 1, playerJ3];
+			switch (cellAhead)
 			{
 			case 7:
 			case 9:
@@ -845,8 +845,8 @@ public class Player3 : MonoBehaviour
 				return;
 			}
 			DirectionOfRocket = animator.GetInteger("Direction");
-			num = Allref.ScriptOfRandomLevel.matrix[playerI3 + 1, playerJ3];
-			switch (num)
+			cellAhead = Allref.ScriptOfRandomLevel.matrix[playerI3 + 1, playerJ3];
+			switch (cellAhead)
 			{
 			case 7:
 			case 9:
@@ -1115,8 +1115,8 @@ public class Player3 : MonoBehaviour
 				return;
 			}
 			DirectionOfRocket = animator.GetInteger("Direction");
-			num = Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3 - 1];
-			switch (num)
+			cellAhead = Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3 - 1];
+			switch (cellAhead)
 			{
 			case 7:
 			case 9:
@@ -1388,8 +1388,8 @@ public class Player3 : MonoBehaviour
 				return;
 			}
 			DirectionOfRocket = animator.GetInteger("Direction");
-			num = Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3 + 1];
-			switch (num)
+			cellAhead = Allref.ScriptOfRandomLevel.matrix[playerI3, playerJ3 + 1];
+			switch (cellAhead)
 			{
 			case 7:
 			case 9:
@@ -2014,9 +2014,9 @@ public class Player3 : MonoBehaviour
 		switch (Category.LevelCategory)
 		{
 		case 2:
-			// num holds the value of the target cell. It was set in Update just before this method
-			// was called.
-			switch (num)
+			// cellAhead holds the value of the target cell. It was set in Update just before this
+			// method was called.
+			switch (cellAhead)
 			{
 			case 12:
 			case 13:
@@ -2049,7 +2049,7 @@ public class Player3 : MonoBehaviour
 		switch (Category.LevelCategory)
 		{
 		case 2:
-			switch (num)
+			switch (cellAhead)
 			{
 			case 12:
 			case 13:
@@ -2080,7 +2080,7 @@ public class Player3 : MonoBehaviour
 		switch (Category.LevelCategory)
 		{
 		case 2:
-			switch (num)
+			switch (cellAhead)
 			{
 			case 12:
 			case 13:
@@ -2111,7 +2111,7 @@ public class Player3 : MonoBehaviour
 		switch (Category.LevelCategory)
 		{
 		case 2:
-			switch (num)
+			switch (cellAhead)
 			{
 			case 12:
 			case 13:

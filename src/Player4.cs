@@ -78,7 +78,7 @@ public class Player4 : MonoBehaviour {
 	public int Bombpower = 0;
 	public int moves = 0;
 	
-	int num = 0;
+	int cellAhead = 0;
 	/// <summary>
 	/// Static, so Player4's PlayerHit can check it together with Player2 and Player3 to decide when
 	/// every opponent is gone.
@@ -771,10 +771,10 @@ public class Player4 : MonoBehaviour {
 				// The animator's direction is captured here so the special weapons aim where the
 				// player last walked.
 				DirectionOfRocket = animator.GetInteger ("Direction");
-				// num is a field, so the Common methods and the pickup removal below read the same
-				// cell value that picked the case.
-				num = Allref.ScriptOfRandomLevel.matrix [playerI4 - 1, playerJ4]; 
-				switch (num) {
+				// cellAhead is a field, so the Common methods and the pickup removal below read the
+				// same cell value that picked the case.
+				cellAhead = Allref.ScriptOfRandomLevel.matrix [playerI4 - 1, playerJ4]; 
+				switch (cellAhead) {
 				// Plain passable cells (7, 9, 90, 900): step without side effects.
 				case 7:
 				case 9:
@@ -868,7 +868,7 @@ public class Player4 : MonoBehaviour {
 						break;
 					case 2:
 						{
-							switch(num) {
+							switch(cellAhead) {
 							case 12:
 							case 13:
 							case 18:
@@ -925,7 +925,7 @@ public class Player4 : MonoBehaviour {
 						break;
 					case 2:
 						{
-						switch(num) {
+						switch(cellAhead) {
 						case 12:
 						case 13:
 						case 18:
@@ -978,7 +978,7 @@ public class Player4 : MonoBehaviour {
 						break;
 					case 2:
 						{
-						switch(num) {
+						switch(cellAhead) {
 						case 12:
 						case 13:
 						case 18:
@@ -1031,7 +1031,7 @@ public class Player4 : MonoBehaviour {
 						break;
 					case 2:
 						{
-						switch(num) {
+						switch(cellAhead) {
 						case 12:
 						case 13:
 						case 18:
@@ -1089,7 +1089,7 @@ public class Player4 : MonoBehaviour {
 						break;
 					case 2:
 						{
-						switch(num) {
+						switch(cellAhead) {
 						case 12:
 						case 13:
 						case 18:
@@ -1146,7 +1146,7 @@ public class Player4 : MonoBehaviour {
 						break;
 					case 2:
 						{
-						switch(num) {
+						switch(cellAhead) {
 						case 12:
 						case 13:
 						case 18:
@@ -1203,7 +1203,7 @@ public class Player4 : MonoBehaviour {
 						break;
 					case 2:
 						{
-						switch(num) {
+						switch(cellAhead) {
 						case 12:
 						case 13:
 						case 18:
@@ -1262,7 +1262,7 @@ public class Player4 : MonoBehaviour {
 						break;
 					case 2:
 						{
-						switch(num) {
+						switch(cellAhead) {
 						case 12:
 						case 13:
 						case 18:
@@ -1315,7 +1315,7 @@ public class Player4 : MonoBehaviour {
 						break;
 					case 2:
 						{
-						switch(num) {
+						switch(cellAhead) {
 						case 12:
 						case 13:
 						case 18:
@@ -1366,7 +1366,7 @@ public class Player4 : MonoBehaviour {
 						break;
 					case 2:
 						{
-						switch(num) {
+						switch(cellAhead) {
 						case 12:
 						case 13:
 						case 18:
@@ -1423,7 +1423,7 @@ public class Player4 : MonoBehaviour {
 						break;
 					case 2:
 						{
-						switch(num) {
+						switch(cellAhead) {
 						case 12:
 						case 13:
 						case 18:
@@ -1481,7 +1481,7 @@ public class Player4 : MonoBehaviour {
 						break;
 					case 2:
 						{
-						switch(num) {
+						switch(cellAhead) {
 						case 12:
 						case 13:
 						case 18:
@@ -1589,7 +1589,7 @@ public class Player4 : MonoBehaviour {
 					playerI4 = playerI4 - 1;
 					moveup = true;
 					
-					switch(num) {
+					switch(cellAhead) {
 					case 41:
 						PlayerHit(1);
 						
@@ -1666,9 +1666,9 @@ public class Player4 : MonoBehaviour {
 				
 				DirectionOfRocket = animator.GetInteger ("Direction");
 				
-				num = Allref.ScriptOfRandomLevel.matrix [playerI4 + 1, playerJ4]; 
+				cellAhead = Allref.ScriptOfRandomLevel.matrix [playerI4 + 1, playerJ4]; 
 				
-				switch(num)
+				switch(cellAhead)
 				{
 				case 7:
 				case 9:
@@ -1748,7 +1748,7 @@ public class Player4 : MonoBehaviour {
 						break;
 					case 2:
 						{
-							switch(num) {
+							switch(cellAhead) {
 							case 12:
 							case 13:
 							case 18:
@@ -1802,7 +1802,7 @@ public class Player4 : MonoBehaviour {
 						break;
 					case 2:
 						{
-							switch(num) {
+							switch(cellAhead) {
 							case 12:
 							case 13:
 							case 18:
@@ -1855,7 +1855,7 @@ public class Player4 : MonoBehaviour {
 						break;
 					case 2:
 						{
-							switch(num) {
+							switch(cellAhead) {
 							case 12:
 							case 13:
 							case 18:
@@ -1907,7 +1907,7 @@ public class Player4 : MonoBehaviour {
 						break;
 					case 2:
 						{
-							switch(num) {
+							switch(cellAhead) {
 							case 12:
 							case 13:
 							case 18:
@@ -1963,7 +1963,7 @@ public class Player4 : MonoBehaviour {
 						break;
 					case 2:
 						{
-							switch(num) {
+							switch(cellAhead) {
 							case 12:
 							case 13:
 							case 18:
@@ -2021,7 +2021,7 @@ public class Player4 : MonoBehaviour {
 						break;
 					case 2:
 						{
-						switch(num) {
+						switch(cellAhead) {
 						case 12:
 						case 13:
 						case 18:
@@ -2076,7 +2076,7 @@ public class Player4 : MonoBehaviour {
 						break;
 					case 2:
 						{
-							switch(num) {
+							switch(cellAhead) {
 							case 12:
 							case 13:
 							case 18:
@@ -2133,7 +2133,7 @@ public class Player4 : MonoBehaviour {
 						break;
 					case 2:
 						{
-							switch(num) {
+							switch(cellAhead) {
 							case 12:
 							case 13:
 							case 18:
@@ -2185,7 +2185,7 @@ public class Player4 : MonoBehaviour {
 						break;
 					case 2:
 						{
-							switch(num) {
+							switch(cellAhead) {
 							case 12:
 							case 13:
 							case 18:
@@ -2236,7 +2236,7 @@ public class Player4 : MonoBehaviour {
 						break;
 					case 2:
 						{
-							switch(num) {
+							switch(cellAhead) {
 							case 12:
 							case 13:
 							case 18:
@@ -2292,7 +2292,7 @@ public class Player4 : MonoBehaviour {
 						break;
 					case 2:
 						{
-							switch(num) {
+							switch(cellAhead) {
 							case 12:
 							case 13:
 							case 18:
@@ -2348,7 +2348,7 @@ public class Player4 : MonoBehaviour {
 						break;
 					case 2:
 						{
-							switch(num) {
+							switch(cellAhead) {
 							case 12:
 							case 13:
 							case 18:
@@ -2442,7 +2442,7 @@ public class Player4 : MonoBehaviour {
 					playerI4 = playerI4 + 1;
 					movedown = true;
 					
-					switch(num) {
+					switch(cellAhead) {
 					case 41:
 						PlayerHit(1);
 						
@@ -2500,9 +2500,9 @@ public class Player4 : MonoBehaviour {
 				// steps. Up and down keep the same code written out in each case.
 				DirectionOfRocket = animator.GetInteger ("Direction");
 				
-				num = Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4 - 1]; 
+				cellAhead = Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4 - 1]; 
 				
-				switch(num)
+				switch(cellAhead)
 				{
 				case 7:
 					
@@ -2810,7 +2810,7 @@ public class Player4 : MonoBehaviour {
 					
 					moveleft = true;
 					
-					switch(num) {
+					switch(cellAhead) {
 					case 41:
 						PlayerHit(1);
 						
@@ -2871,9 +2871,9 @@ public class Player4 : MonoBehaviour {
 				
 			} else {
 				DirectionOfRocket = animator.GetInteger ("Direction");
-				num = Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4 + 1]; 
+				cellAhead = Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4 + 1]; 
 				
-				switch(num) {
+				switch(cellAhead) {
 				case 7:
 				case 9:
 				case 90:
@@ -3153,7 +3153,7 @@ public class Player4 : MonoBehaviour {
 					
 					moveright = true;
 					
-					switch(num) {
+					switch(cellAhead) {
 					case 41:
 						PlayerHit(1);
 						
@@ -3828,8 +3828,8 @@ public class Player4 : MonoBehaviour {
 	
 	/// <summary>
 	/// A shared right step onto a pickup: snap, tween 0.6 in x, consume the pickup per level
-	/// category, then advance the column. It relies on num holding the value of the cell being
-	/// entered.
+	/// category, then advance the column. It relies on cellAhead holding the value of the cell
+	/// being entered.
 	/// </summary>
 	void RightCommonMethod ()
 	{
@@ -3851,7 +3851,7 @@ public class Player4 : MonoBehaviour {
 			break;
 		case 2:
 		{
-			switch(num) {
+			switch(cellAhead) {
 			case 12:
 			case 13:
 			case 18:
@@ -3898,7 +3898,7 @@ public class Player4 : MonoBehaviour {
 			break;
 		case 2:
 		{
-			switch(num) {
+			switch(cellAhead) {
 			case 12:
 			case 13:
 			case 18:
@@ -3945,7 +3945,7 @@ public class Player4 : MonoBehaviour {
 			break;
 		case 2:
 		{
-			switch(num) {
+			switch(cellAhead) {
 			case 12:
 			case 13:
 			case 18:
@@ -3994,7 +3994,7 @@ public class Player4 : MonoBehaviour {
 			break;
 		case 2:
 		{
-			switch(num) {
+			switch(cellAhead) {
 			case 12:
 			case 13:
 			case 18:
