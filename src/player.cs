@@ -417,8 +417,8 @@ public class Player : MonoBehaviour
 						// here would throw.
 						if (Allref.ScriptOfRandomLevel.matrixGO[playerI, playerJ].tag != "Player1Mine")
 						{
-							MineScript m = Allref.ScriptOfRandomLevel.matrixGO[playerI, playerJ].GetComponent<MineScript>();
-							m.Blast();
+							MineScript mineScript = Allref.ScriptOfRandomLevel.matrixGO[playerI, playerJ].GetComponent<MineScript>();
+							mineScript.Blast();
 						}
 						moveup = true;
 						break;
@@ -432,8 +432,8 @@ public class Player : MonoBehaviour
 						playerI--;
 						if (Allref.ScriptOfRandomLevel.matrixGO[playerI, playerJ].tag != "player1_gum")
 						{
-							GumScript m = Allref.ScriptOfRandomLevel.matrixGO[playerI, playerJ].GetComponent<GumScript>();
-							m.GumStick();
+							GumScript gumScript = Allref.ScriptOfRandomLevel.matrixGO[playerI, playerJ].GetComponent<GumScript>();
+							gumScript.GumStick();
 						}
 						moveup = true;
 						break;
@@ -662,8 +662,8 @@ public class Player : MonoBehaviour
 						if (Allref.ScriptOfRandomLevel.matrixGO[playerI, playerJ].tag != "Player1Mine")
 						{
 
-							MineScript m = Allref.ScriptOfRandomLevel.matrixGO[playerI, playerJ].GetComponent<MineScript>();
-							m.Blast();
+							MineScript mineScript = Allref.ScriptOfRandomLevel.matrixGO[playerI, playerJ].GetComponent<MineScript>();
+							mineScript.Blast();
 						}
 						movedown = true;
 						break;
@@ -677,8 +677,8 @@ public class Player : MonoBehaviour
 						playerI++;
 						if (Allref.ScriptOfRandomLevel.matrixGO[playerI, playerJ].tag != "player1_gum")
 						{
-							GumScript m = Allref.ScriptOfRandomLevel.matrixGO[playerI, playerJ].GetComponent<GumScript>();
-							m.GumStick();
+							GumScript gumScript = Allref.ScriptOfRandomLevel.matrixGO[playerI, playerJ].GetComponent<GumScript>();
+							gumScript.GumStick();
 						}
 						movedown = true;
 						break;
@@ -901,8 +901,8 @@ public class Player : MonoBehaviour
 						if (Allref.ScriptOfRandomLevel.matrixGO[playerI, playerJ].tag != "Player1Mine")
 						{
 
-							MineScript m = Allref.ScriptOfRandomLevel.matrixGO[playerI, playerJ].GetComponent<MineScript>();
-							m.Blast();
+							MineScript mineScript = Allref.ScriptOfRandomLevel.matrixGO[playerI, playerJ].GetComponent<MineScript>();
+							mineScript.Blast();
 						}
 						moveleft = true;
 						break;
@@ -916,8 +916,8 @@ public class Player : MonoBehaviour
 						playerJ--;
 						if (Allref.ScriptOfRandomLevel.matrixGO[playerI, playerJ].tag != "player1_gum")
 						{
-							GumScript m = Allref.ScriptOfRandomLevel.matrixGO[playerI, playerJ].GetComponent<GumScript>();
-							m.GumStick();
+							GumScript gumScript = Allref.ScriptOfRandomLevel.matrixGO[playerI, playerJ].GetComponent<GumScript>();
+							gumScript.GumStick();
 						}
 						moveleft = true;
 						break;
@@ -1140,8 +1140,8 @@ public class Player : MonoBehaviour
 						if (Allref.ScriptOfRandomLevel.matrixGO[playerI, playerJ].tag != "Player1Mine")
 						{
 
-							MineScript m = Allref.ScriptOfRandomLevel.matrixGO[playerI, playerJ].GetComponent<MineScript>();
-							m.Blast();
+							MineScript mineScript = Allref.ScriptOfRandomLevel.matrixGO[playerI, playerJ].GetComponent<MineScript>();
+							mineScript.Blast();
 						}
 						moveright = true;
 						break;
@@ -1155,8 +1155,8 @@ public class Player : MonoBehaviour
 						playerJ++;
 						if (Allref.ScriptOfRandomLevel.matrixGO[playerI, playerJ].tag != "player1_gum")
 						{
-							GumScript m = Allref.ScriptOfRandomLevel.matrixGO[playerI, playerJ].GetComponent<GumScript>();
-							m.GumStick();
+							GumScript gumScript = Allref.ScriptOfRandomLevel.matrixGO[playerI, playerJ].GetComponent<GumScript>();
+							gumScript.GumStick();
 						}
 						moveright = true;
 						break;
@@ -1290,15 +1290,15 @@ public class Player : MonoBehaviour
 								if (Allref.ScriptOfRandomLevel.matrix[playerii, playerjj] != 1 && Allref.ScriptOfRandomLevel.matrix[playerii, playerjj] != 4
 								&& Allref.ScriptOfRandomLevel.matrix[playerii, playerjj] != 6)
 								{
-									GameObject temp = (GameObject)Instantiate(GrenadeOrg, Allref.ScriptOfRandomLevel.matrixposition[playerI, playerJ], Quaternion.identity);
-									Transform temptransform;
-									temptransform = temp.transform;
-									temp.name = playerI + "" + playerJ + "gbomb";
-									temp.SetActive(true);
-									temptransform.parent = BombOrgT.transform;
+									GameObject grenade = (GameObject)Instantiate(GrenadeOrg, Allref.ScriptOfRandomLevel.matrixposition[playerI, playerJ], Quaternion.identity);
+									Transform grenadeTransform;
+									grenadeTransform = grenade.transform;
+									grenade.name = playerI + "" + playerJ + "gbomb";
+									grenade.SetActive(true);
+									grenadeTransform.parent = BombOrgT.transform;
 
-									grenaderotate cloneclssscript = temp.gameObject.GetComponent<grenaderotate>();
-									cloneclssscript.GrenadeFire(playerI, playerJ, DirectionOfRocket, 1);
+									grenaderotate grenadeScript = grenade.GetComponent<grenaderotate>();
+									grenadeScript.GrenadeFire(playerI, playerJ, DirectionOfRocket, 1);
 									if (HomeScript.SoundCount)
 										audio.PlayOneShot(RocketGrenateSound, 1);
 								}
@@ -1311,46 +1311,46 @@ public class Player : MonoBehaviour
 						case 15:
 							// The mine is written into the grid as 30 with its object and owner
 							// tag. Update needs that tag to spare this player's own mines.
-							GameObject temp1 = (GameObject)Instantiate(MineBombOrg, Allref.ScriptOfRandomLevel.matrixposition[playerI, playerJ], Quaternion.identity);
-							Transform temptransform1;
-							temptransform1 = temp1.transform;
-							temp1.name = playerI + "" + playerJ + "mbomb";
-							temp1.SetActive(true);
-							temptransform1.parent = BombOrgT.transform;
+							GameObject mine = (GameObject)Instantiate(MineBombOrg, Allref.ScriptOfRandomLevel.matrixposition[playerI, playerJ], Quaternion.identity);
+							Transform mineTransform;
+							mineTransform = mine.transform;
+							mine.name = playerI + "" + playerJ + "mbomb";
+							mine.SetActive(true);
+							mineTransform.parent = BombOrgT.transform;
 							Allref.ScriptOfRandomLevel.matrix[playerI, playerJ] = 30;
-							Allref.ScriptOfRandomLevel.matrixGO[playerI, playerJ] = temp1;
+							Allref.ScriptOfRandomLevel.matrixGO[playerI, playerJ] = mine;
 							Allref.ScriptOfRandomLevel.matrixGO[playerI, playerJ].tag = "Player1Mine";
-							MineScript cloneclssscript1 = temp1.gameObject.GetComponent<MineScript>();
-							cloneclssscript1.BombPlanted(playerI, playerJ, 1);
+							MineScript mineScript = mine.GetComponent<MineScript>();
+							mineScript.BombPlanted(playerI, playerJ, 1);
 							if (HomeScript.SoundCount)
 								audio.PlayOneShot(GumMineSound, 1);
 							break;
 						case 16:
-							GameObject temp2 = (GameObject)Instantiate(RocketOrg, Allref.ScriptOfRandomLevel.matrixposition[playerI, playerJ], Quaternion.identity);
-							Transform temptransform2;
-							temptransform2 = temp2.transform;
-							temp2.name = playerI + "" + playerJ + "rbomb";
-							temp2.SetActive(true);
-							temptransform2.parent = BombOrgT.transform;
-							RocketScript cloneclssscript2 = temp2.gameObject.GetComponent<RocketScript>();
-							cloneclssscript2.RocketFire(playerI, playerJ, DirectionOfRocket, 1);
+							GameObject rocket = (GameObject)Instantiate(RocketOrg, Allref.ScriptOfRandomLevel.matrixposition[playerI, playerJ], Quaternion.identity);
+							Transform rocketTransform;
+							rocketTransform = rocket.transform;
+							rocket.name = playerI + "" + playerJ + "rbomb";
+							rocket.SetActive(true);
+							rocketTransform.parent = BombOrgT.transform;
+							RocketScript rocketScript = rocket.GetComponent<RocketScript>();
+							rocketScript.RocketFire(playerI, playerJ, DirectionOfRocket, 1);
 							if (HomeScript.SoundCount)
 								audio.PlayOneShot(RocketGrenateSound, 1);
 							break;
 						case 17:
-							GameObject temp4 = (GameObject)Instantiate(GumOrg, Allref.ScriptOfRandomLevel.matrixposition[playerI, playerJ], Quaternion.identity);
-							Transform temptransform4;
-							temptransform4 = temp4.transform;
-							temp4.name = playerI + "" + playerJ + "gum";
-							temp4.SetActive(true);
-							temptransform4.parent = BombOrgT.transform;
+							GameObject gum = (GameObject)Instantiate(GumOrg, Allref.ScriptOfRandomLevel.matrixposition[playerI, playerJ], Quaternion.identity);
+							Transform gumTransform;
+							gumTransform = gum.transform;
+							gum.name = playerI + "" + playerJ + "gum";
+							gum.SetActive(true);
+							gumTransform.parent = BombOrgT.transform;
 							// Gum is recorded as 34 with a player tag, the same way mines are
 							// recorded.
 							Allref.ScriptOfRandomLevel.matrix[playerI, playerJ] = 34;
-							Allref.ScriptOfRandomLevel.matrixGO[playerI, playerJ] = temp4;
+							Allref.ScriptOfRandomLevel.matrixGO[playerI, playerJ] = gum;
 							Allref.ScriptOfRandomLevel.matrixGO[playerI, playerJ].tag = "player1_gum";
-							GumScript cloneclssscript4 = temp4.gameObject.GetComponent<GumScript>();
-							cloneclssscript4.GumPlanted(playerI, playerJ);
+							GumScript gumScript = gum.GetComponent<GumScript>();
+							gumScript.GumPlanted(playerI, playerJ);
 							if (HomeScript.SoundCount)
 								audio.PlayOneShot(GumMineSound, 1);
 							break;
@@ -1385,14 +1385,14 @@ public class Player : MonoBehaviour
 							}
 							else
 							{
-								GameObject templine = (GameObject)Instantiate(IceOrg, Allref.ScriptOfRandomLevel.matrixposition[playerii, playerjj], Quaternion.identity);
-								Transform temptransformline;
-								temptransformline = templine.transform;
-								templine.name = playerI + "" + playerJ + "ices";
-								templine.SetActive(true);
-								temptransformline.parent = BombOrgT.transform;
-								IceScript iceline = templine.gameObject.GetComponent<IceScript>();
-								iceline.FireFire(playerI, playerJ, DirectionOfRocket);
+								GameObject ice = (GameObject)Instantiate(IceOrg, Allref.ScriptOfRandomLevel.matrixposition[playerii, playerjj], Quaternion.identity);
+								Transform iceTransform;
+								iceTransform = ice.transform;
+								ice.name = playerI + "" + playerJ + "ices";
+								ice.SetActive(true);
+								iceTransform.parent = BombOrgT.transform;
+								IceScript iceScript = ice.GetComponent<IceScript>();
+								iceScript.FireFire(playerI, playerJ, DirectionOfRocket);
 								if (HomeScript.SoundCount)
 									audio.PlayOneShot(FireIceSound, 1);
 							}
@@ -1424,14 +1424,14 @@ public class Player : MonoBehaviour
 							}
 							else
 							{
-								GameObject templine = (GameObject)Instantiate(FireOrg, Allref.ScriptOfRandomLevel.matrixposition[playerii, playerjj], Quaternion.identity);
-								Transform temptransformline;
-								temptransformline = templine.transform;
-								templine.name = playerI + "" + playerJ + "fir";
-								templine.SetActive(true);
-								temptransformline.parent = BombOrgT.transform;
-								FireScript fireline = templine.gameObject.GetComponent<FireScript>();
-								fireline.FireFire(playerI, playerJ, DirectionOfRocket, 1);
+								GameObject fire = (GameObject)Instantiate(FireOrg, Allref.ScriptOfRandomLevel.matrixposition[playerii, playerjj], Quaternion.identity);
+								Transform fireTransform;
+								fireTransform = fire.transform;
+								fire.name = playerI + "" + playerJ + "fir";
+								fire.SetActive(true);
+								fireTransform.parent = BombOrgT.transform;
+								FireScript fireScript = fire.GetComponent<FireScript>();
+								fireScript.FireFire(playerI, playerJ, DirectionOfRocket, 1);
 								if (HomeScript.SoundCount)
 									audio.PlayOneShot(FireIceSound, 1);
 							}
@@ -1455,27 +1455,27 @@ public class Player : MonoBehaviour
 				if (NumberOfBomb > 0)
 				{
 					NumberOfBomb--;
-					GameObject temp = (GameObject)Instantiate(BombOrg, Allref.ScriptOfRandomLevel.matrixposition[playerI, playerJ], Quaternion.identity);
-					temp.tag = "player1_bomb";
-					Transform temptransform;
-					temptransform = temp.transform;
-					Vector3 positionset = temp.transform.position;
+					GameObject bomb = (GameObject)Instantiate(BombOrg, Allref.ScriptOfRandomLevel.matrixposition[playerI, playerJ], Quaternion.identity);
+					bomb.tag = "player1_bomb";
+					Transform bombTransform;
+					bombTransform = bomb.transform;
+					Vector3 positionset = bomb.transform.position;
 					// Pushed slightly back in z so the player sprite draws in front of the bomb it
 					// stands on.
 					positionset.z = positionset.z + .1f;
-					temp.transform.position = positionset;
-					temp.name = playerI + "" + playerJ + "bomb";
-					temp.SetActive(true);
-					temptransform.parent = BombOrgT.transform;
+					bomb.transform.position = positionset;
+					bomb.name = playerI + "" + playerJ + "bomb";
+					bomb.SetActive(true);
+					bombTransform.parent = BombOrgT.transform;
 					// The cell becomes 8 while the player is still standing on it. The end-of-move
 					// check then leaves it as 8 instead of 9.
 					Allref.ScriptOfRandomLevel.matrix[playerI, playerJ] = 8;
-					Allref.ScriptOfRandomLevel.matrixGO[playerI, playerJ] = temp;
-					BombScript cloneclssscript = temp.gameObject.GetComponent<BombScript>();
+					Allref.ScriptOfRandomLevel.matrixGO[playerI, playerJ] = bomb;
+					BombScript bombScript = bomb.GetComponent<BombScript>();
 					// Bomb powers are read before BombPlanted, so the blast uses the current
 					// range.
-					cloneclssscript.CheckBombPowers();
-					cloneclssscript.BombPlanted(playerI, playerJ, 1);
+					bombScript.CheckBombPowers();
+					bombScript.BombPlanted(playerI, playerJ, 1);
 					if (HomeScript.SoundCount)
 						audio.PlayOneShot(GumMineSound, 1);
 				}
