@@ -622,7 +622,7 @@ public class Player2 : MonoBehaviour
                             // rival's own.
                             if(Allref.ScriptOfRandomLevel.matrixGO[playerI2,playerJ2].tag != "Player2Mine")
                             {
-                            MineScript bomb31 = Allref.ScriptOfRandomLevel.matrixGO[playerI2, playerJ2].GetComponent<MineScript>(); bomb31.Blast();
+                            MineScript mineScript = Allref.ScriptOfRandomLevel.matrixGO[playerI2, playerJ2].GetComponent<MineScript>(); mineScript.Blast();
                             }
                             moveup = true;
                             break;
@@ -635,8 +635,8 @@ public class Player2 : MonoBehaviour
                             // gum is walked over.
                             if (Allref.ScriptOfRandomLevel.matrixGO[playerI2, playerJ2].tag != "player2_gum" )
                                 {
-                                    GumScript bomb35 = Allref.ScriptOfRandomLevel.matrixGO[playerI2, playerJ2].GetComponent<GumScript>();
-                                    bomb35.GumStick();
+                                    GumScript gumScript = Allref.ScriptOfRandomLevel.matrixGO[playerI2, playerJ2].GetComponent<GumScript>();
+                                    gumScript.GumStick();
                                 }
                             moveup = true;
                             break;
@@ -831,7 +831,7 @@ public class Player2 : MonoBehaviour
                             playerI2++;
                             if(Allref.ScriptOfRandomLevel.matrixGO[playerI2,playerJ2].tag != "Player2Mine")
                             {
-                            MineScript bomb31 = Allref.ScriptOfRandomLevel.matrixGO[playerI2, playerJ2].GetComponent<MineScript>(); bomb31.Blast();
+                            MineScript mineScript = Allref.ScriptOfRandomLevel.matrixGO[playerI2, playerJ2].GetComponent<MineScript>(); mineScript.Blast();
                             }
                             movedown = true;
                             break;
@@ -841,7 +841,7 @@ public class Player2 : MonoBehaviour
                             AIS.Animation2D.DoAnimate(transform, TargetLocation, AIS.Animation2D.AnimationMode.Local, false, 0, ac, speedconstant, new Vector3(1, 1, 1));
                             playerI2++;
                             if (Allref.ScriptOfRandomLevel.matrixGO[playerI2, playerJ2].tag != "player2_gum" )
-                                {GumScript bomb35 = Allref.ScriptOfRandomLevel.matrixGO[playerI2, playerJ2].GetComponent<GumScript>(); bomb35.GumStick();
+                                {GumScript gumScript = Allref.ScriptOfRandomLevel.matrixGO[playerI2, playerJ2].GetComponent<GumScript>(); gumScript.GumStick();
                             }
                             movedown = true;
                             break;
@@ -1026,8 +1026,8 @@ public class Player2 : MonoBehaviour
                             playerJ2--;
                             if(Allref.ScriptOfRandomLevel.matrixGO[playerI2,playerJ2].tag != "Player2Mine" )
                                 {
-                                MineScript bomb31 = Allref.ScriptOfRandomLevel.matrixGO[playerI2, playerJ2].GetComponent<MineScript>();
-                                bomb31.Blast();
+                                MineScript mineScript = Allref.ScriptOfRandomLevel.matrixGO[playerI2, playerJ2].GetComponent<MineScript>();
+                                mineScript.Blast();
                             }
                             moveleft = true;
                             break;
@@ -1038,8 +1038,8 @@ public class Player2 : MonoBehaviour
                             playerJ2--;
                             if (Allref.ScriptOfRandomLevel.matrixGO[playerI2, playerJ2].tag != "player2_gum")
                             {
-                                GumScript bomb35 = Allref.ScriptOfRandomLevel.matrixGO[playerI2, playerJ2].GetComponent<GumScript>();
-                                bomb35.GumStick();
+                                GumScript gumScript = Allref.ScriptOfRandomLevel.matrixGO[playerI2, playerJ2].GetComponent<GumScript>();
+                                gumScript.GumStick();
                             }
                             moveleft = true;
                             break;
@@ -1220,8 +1220,8 @@ public class Player2 : MonoBehaviour
                         AIS.Animation2D.DoAnimate(transform, TargetLocation, AIS.Animation2D.AnimationMode.Local, false, 0, ac, speedconstant, new Vector3(1, 1, 1));playerJ2++;
                         if(Allref.ScriptOfRandomLevel.matrixGO[playerI2,playerJ2].tag != "Player2Mine")
                         {
-                        MineScript bomb31 = Allref.ScriptOfRandomLevel.matrixGO[playerI2, playerJ2].GetComponent<MineScript>();
-                        bomb31.Blast();
+                        MineScript mineScript = Allref.ScriptOfRandomLevel.matrixGO[playerI2, playerJ2].GetComponent<MineScript>();
+                        mineScript.Blast();
                         }
                         moveright = true;
                         break;
@@ -1231,8 +1231,8 @@ public class Player2 : MonoBehaviour
                         AIS.Animation2D.DoAnimate(transform, TargetLocation, AIS.Animation2D.AnimationMode.Local, false, 0, ac, speedconstant, new Vector3(1, 1, 1)); playerJ2++;
                         if (Allref.ScriptOfRandomLevel.matrixGO[playerI2, playerJ2].tag != "player2_gum")
                             {
-                            GumScript bomb35 = Allref.ScriptOfRandomLevel.matrixGO[playerI2, playerJ2].GetComponent<GumScript>();
-                            bomb35.GumStick();
+                            GumScript gumScript = Allref.ScriptOfRandomLevel.matrixGO[playerI2, playerJ2].GetComponent<GumScript>();
+                            gumScript.GumStick();
                             }
                         moveright = true;
                         break;
@@ -1336,11 +1336,11 @@ public class Player2 : MonoBehaviour
                                     // The grenade spawns at the rival's cell, not at the target.
                                     // GrenadeFire takes the start cell, the direction and owner id
                                     // 2, and handles the flight from there.
-                                    GameObject bomb1 = Instantiate(GrenadeOrg, Allref.ScriptOfRandomLevel.matrixposition[playerI2, playerJ2], Quaternion.identity) as GameObject;
-                                    Transform bomb1T = bomb1.transform;
-                                    bomb1.name = playerI2.ToString() + playerJ2.ToString() + "gbomb"; bomb1.SetActive(true);
-                                    bomb1T.parent = BombOrgT.transform;
-                                    grenaderotate grenadee = bomb1.gameObject.GetComponent<grenaderotate>(); grenadee.GrenadeFire(playerI2, playerJ2, DirectionOfRocket, 2);
+                                    GameObject grenadeOrg = Instantiate(GrenadeOrg, Allref.ScriptOfRandomLevel.matrixposition[playerI2, playerJ2], Quaternion.identity) as GameObject;
+                                    Transform grenadeOrgT = grenadeOrg.transform;
+                                    grenadeOrg.name = playerI2.ToString() + playerJ2.ToString() + "gbomb"; grenadeOrg.SetActive(true);
+                                    grenadeOrgT.parent = BombOrgT.transform;
+                                    grenaderotate grenade = grenadeOrg.gameObject.GetComponent<grenaderotate>(); grenade.GrenadeFire(playerI2, playerJ2, DirectionOfRocket, 2);
                                     if (HomeScript.SoundCount == true) { audio.PlayOneShot(RocketGrenateSound); }
                                 }
                                 else { PowerCounter--; }

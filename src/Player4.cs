@@ -122,8 +122,8 @@ public class Player4 : MonoBehaviour {
 		switch (Category.LevelCategory) {
 		case 1:
 			{
-				int  chkboom4 = Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4];
-				switch(chkboom4) {
+				int  cell = Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4];
+				switch(cell) {
 				case 7:
 					
 					Allref.ScriptOfRandomLevel.matrix [playerI4, playerJ4] = 9000;
@@ -251,8 +251,8 @@ public class Player4 : MonoBehaviour {
 		
 		
 		while (true) {
-			int gg1 = UnityEngine.Random.Range (0, 5);
-			switch (gg1) {
+			int roll = UnityEngine.Random.Range (0, 5);
+			switch (roll) {
 				
 			case 0:
 				if (Allref.ScriptOfRandomLevel.matrix [playerI4 - 1, playerJ4] == 41 || Allref.ScriptOfRandomLevel.matrix [playerI4 - 1, playerJ4] == 42 || Allref.ScriptOfRandomLevel.matrix [playerI4 - 1, playerJ4] == 43 || Allref.ScriptOfRandomLevel.matrix [playerI4 - 1, playerJ4] == 44) {
@@ -1526,9 +1526,9 @@ public class Player4 : MonoBehaviour {
 					if(Allref.ScriptOfRandomLevel.matrixGO [playerI4, playerJ4].tag != "Player4Mine")
 					{
 						
-						MineScript  yy3=Allref.ScriptOfRandomLevel.matrixGO[playerI4,playerJ4].GetComponent<MineScript>();
+						MineScript  mineScript=Allref.ScriptOfRandomLevel.matrixGO[playerI4,playerJ4].GetComponent<MineScript>();
 						
-						yy3.Blast();
+						mineScript.Blast();
 						
 					}
 					
@@ -1557,9 +1557,9 @@ public class Player4 : MonoBehaviour {
 					if(Allref.ScriptOfRandomLevel.matrixGO [playerI4, playerJ4].tag != "player4_gum")
 					{
 						
-						GumScript   yy4=Allref.ScriptOfRandomLevel.matrixGO[playerI4,playerJ4].GetComponent<GumScript>();
+						GumScript   gumScript=Allref.ScriptOfRandomLevel.matrixGO[playerI4,playerJ4].GetComponent<GumScript>();
 						
-						yy4.GumStick();
+						gumScript.GumStick();
 						
 					}
 					
@@ -2389,9 +2389,9 @@ public class Player4 : MonoBehaviour {
 					if(Allref.ScriptOfRandomLevel.matrixGO [playerI4, playerJ4].tag != "Player4Mine")
 					{
 						
-						MineScript  yy3=Allref.ScriptOfRandomLevel.matrixGO[playerI4,playerJ4].GetComponent<MineScript>();
+						MineScript  mineScript=Allref.ScriptOfRandomLevel.matrixGO[playerI4,playerJ4].GetComponent<MineScript>();
 						
-						yy3.Blast();
+						mineScript.Blast();
 						
 					}
 					
@@ -2415,9 +2415,9 @@ public class Player4 : MonoBehaviour {
 					if(Allref.ScriptOfRandomLevel.matrixGO [playerI4, playerJ4].tag != "player4_gum")
 					{
 						
-						GumScript   yy4=Allref.ScriptOfRandomLevel.matrixGO[playerI4,playerJ4].GetComponent<GumScript>();
+						GumScript   gumScript=Allref.ScriptOfRandomLevel.matrixGO[playerI4,playerJ4].GetComponent<GumScript>();
 						
-						yy4.GumStick();
+						gumScript.GumStick();
 						
 					}
 					
@@ -2757,9 +2757,9 @@ public class Player4 : MonoBehaviour {
 					if(Allref.ScriptOfRandomLevel.matrixGO [playerI4, playerJ4].tag != "Player4Mine")
 					{
 						
-						MineScript  yy5=Allref.ScriptOfRandomLevel.matrixGO[playerI4,playerJ4].GetComponent<MineScript>();
+						MineScript  mineScript=Allref.ScriptOfRandomLevel.matrixGO[playerI4,playerJ4].GetComponent<MineScript>();
 						
-						yy5.Blast();
+						mineScript.Blast();
 						
 					}
 					
@@ -2782,9 +2782,9 @@ public class Player4 : MonoBehaviour {
 					if(Allref.ScriptOfRandomLevel.matrixGO [playerI4, playerJ4].tag != "player4_gum")
 					{
 						
-						GumScript  ya=Allref.ScriptOfRandomLevel.matrixGO[playerI4,playerJ4].GetComponent<GumScript>();
+						GumScript  gumScript=Allref.ScriptOfRandomLevel.matrixGO[playerI4,playerJ4].GetComponent<GumScript>();
 						
-						ya.GumStick();
+						gumScript.GumStick();
 						
 						
 					}
@@ -3100,9 +3100,9 @@ public class Player4 : MonoBehaviour {
 					if(Allref.ScriptOfRandomLevel.matrixGO [playerI4, playerJ4].tag != "Player4Mine")
 					{
 						
-						MineScript  yy6=Allref.ScriptOfRandomLevel.matrixGO[playerI4,playerJ4].GetComponent<MineScript>();
+						MineScript  mineScript=Allref.ScriptOfRandomLevel.matrixGO[playerI4,playerJ4].GetComponent<MineScript>();
 						
-						yy6.Blast();
+						mineScript.Blast();
 						
 					}
 					
@@ -3125,9 +3125,9 @@ public class Player4 : MonoBehaviour {
 					if(Allref.ScriptOfRandomLevel.matrixGO [playerI4, playerJ4].tag != "player4_gum")
 					{
 						
-						GumScript  yb=Allref.ScriptOfRandomLevel.matrixGO[playerI4,playerJ4].GetComponent<GumScript>();
+						GumScript  gumScript=Allref.ScriptOfRandomLevel.matrixGO[playerI4,playerJ4].GetComponent<GumScript>();
 						
-						yb.GumStick();
+						gumScript.GumStick();
 						
 						
 					}
@@ -3307,9 +3307,9 @@ public class Player4 : MonoBehaviour {
 								newclone_grenade.parent = BombOrgT.transform;
 								
 								
-								grenaderotate  clonescriptbb = clone_grenade.gameObject.GetComponent<grenaderotate>() as grenaderotate;
+								grenaderotate  grenadeScript = clone_grenade.gameObject.GetComponent<grenaderotate>();
 								
-								clonescriptbb.GrenadeFire (playerI4, playerJ4, DirectionOfRocket, 4);
+								grenadeScript.GrenadeFire (playerI4, playerJ4, DirectionOfRocket, 4);
 								
 								
 								if (HomeScript.SoundCount)
@@ -3354,9 +3354,9 @@ public class Player4 : MonoBehaviour {
 							Allref.ScriptOfRandomLevel.matrixGO [playerI4, playerJ4].tag = "Player4Mine";
 							
 							
-							MineScript  clonescriptmb1=clone_mine.gameObject.GetComponent<MineScript>();
+							MineScript  mineScript=clone_mine.gameObject.GetComponent<MineScript>();
 							
-							clonescriptmb1.BombPlanted (playerI4, playerJ4, 4);
+							mineScript.BombPlanted (playerI4, playerJ4, 4);
 							
 							
 							if (HomeScript.SoundCount)
@@ -3384,9 +3384,9 @@ public class Player4 : MonoBehaviour {
 							
 							
 							
-							RocketScript  clonescriptrr=clone_rocket.gameObject.GetComponent<RocketScript>();
+							RocketScript  rocketScript=clone_rocket.gameObject.GetComponent<RocketScript>();
 							
-							clonescriptrr.RocketFire (playerI4, playerJ4, DirectionOfRocket, 4);
+							rocketScript.RocketFire (playerI4, playerJ4, DirectionOfRocket, 4);
 							
 							
 							if (HomeScript.SoundCount)
@@ -3419,9 +3419,9 @@ public class Player4 : MonoBehaviour {
 							
 							Allref.ScriptOfRandomLevel.matrixGO [playerI4, playerJ4].tag = "player4_gum";
 							
-							GumScript  clonescriptgum2=clone_gb_gum.gameObject.GetComponent<GumScript>();
+							GumScript  gumScript=clone_gb_gum.gameObject.GetComponent<GumScript>();
 							
-							clonescriptgum2.GumPlanted (playerI4, playerJ4);
+							gumScript.GumPlanted (playerI4, playerJ4);
 							
 							if (HomeScript.SoundCount)
 								audio.PlayOneShot (GumMineSound, 1);
@@ -3512,10 +3512,10 @@ public class Player4 : MonoBehaviour {
 								
 								newclone_fire_ice.parent = BombOrgT.transform;
 								
-								IceScript  clonescriptsocial_fir1=clone_fire_ice.gameObject.GetComponent<IceScript>();
+								IceScript  iceScript=clone_fire_ice.gameObject.GetComponent<IceScript>();
 								
 								
-								clonescriptsocial_fir1.FireFire (playerI4, playerJ4, DirectionOfRocket);
+								iceScript.FireFire (playerI4, playerJ4, DirectionOfRocket);
 								
 								
 								if (HomeScript.SoundCount)
@@ -3594,10 +3594,10 @@ public class Player4 : MonoBehaviour {
 								newclone_fire_fire.parent = BombOrgT.transform;
 								
 								
-								FireScript  clonescriptsocial_fir=clone_fire_fire.gameObject.GetComponent<FireScript>();
+								FireScript  fireScript=clone_fire_fire.gameObject.GetComponent<FireScript>();
 								
 								
-								clonescriptsocial_fir.FireFire (playerI4, playerJ4, DirectionOfRocket, 4);
+								fireScript.FireFire (playerI4, playerJ4, DirectionOfRocket, 4);
 								
 								
 								if (HomeScript.SoundCount)
@@ -3655,14 +3655,14 @@ public class Player4 : MonoBehaviour {
 					Allref.ScriptOfRandomLevel.matrixGO [playerI4, playerJ4] = clone;
 					
 					
-					BombScript  clonescriptbb = clone.gameObject.GetComponent<BombScript>();
+					BombScript  bombScript = clone.gameObject.GetComponent<BombScript>();
 					
 					
 					// Powers are checked before BombPlanted so the planted bomb uses the current
 					// power values.
-					clonescriptbb.CheckBombPowers ();
+					bombScript.CheckBombPowers ();
 					
-					clonescriptbb.BombPlanted (playerI4, playerJ4, 4);
+					bombScript.BombPlanted (playerI4, playerJ4, 4);
 					
 					
 					
