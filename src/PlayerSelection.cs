@@ -148,13 +148,14 @@ public class PlayerSelection : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// a runs from 1 to 4. Character a swaps with character 1 between the main player and player a;
-	/// the rest stay in their own slots. Any other value changes nothing.
+	/// playerNumber runs from 1 to 4. Character playerNumber swaps with character 1 between the
+	/// main player and player playerNumber; the rest stay in their own slots. Any other value
+	/// changes nothing.
 	/// </summary>
-	void SelectionProcess(int a)
+	void SelectionProcess(int playerNumber)
 	
 	{
-		if(a==1)
+		if(playerNumber==1)
 		{
 		      Allref.ScriptOfPlayer.animator.runtimeAnimatorController = controller1;
 		      Allref.ScriptOfPlayer2.animator.runtimeAnimatorController = controller2;
@@ -166,7 +167,7 @@ public class PlayerSelection : MonoBehaviour {
               Allref.ScriptOfPlayer4.idelimg = idelimg4;
 		}
 		
-		if(a==2)
+		if(playerNumber==2)
 		{
 		      Allref.ScriptOfPlayer.animator.runtimeAnimatorController = controller2;
 		      Allref.ScriptOfPlayer2.animator.runtimeAnimatorController = controller1;
@@ -178,7 +179,7 @@ public class PlayerSelection : MonoBehaviour {
               Allref.ScriptOfPlayer4.idelimg = idelimg4;
 		}
 		
-		if(a==3)
+		if(playerNumber==3)
 		{
 		      Allref.ScriptOfPlayer.animator.runtimeAnimatorController = controller3;
 		      Allref.ScriptOfPlayer2.animator.runtimeAnimatorController = controller2;
@@ -190,7 +191,7 @@ public class PlayerSelection : MonoBehaviour {
               Allref.ScriptOfPlayer4.idelimg = idelimg4;
 		}
 		
-		if(a==4)
+		if(playerNumber==4)
 		{
             Allref.ScriptOfPlayer.animator.runtimeAnimatorController = controller4;
 		      Allref.ScriptOfPlayer2.animator.runtimeAnimatorController = controller2;

@@ -37,10 +37,10 @@ public class RandomLevel : MonoBehaviour
 		GoogleAnalytics.instance.Add( new GALevel("Game Area") );
 		morebtn2.renderer.enabled = false;
 		morebtn.collider.enabled = false;
-			// The integer Range excludes its maximum, so ran is 1-5, one per theme.
-			int ran = Random.Range (1, 6);
+			// The integer Range excludes its maximum, so theme is 1-5.
+			int theme = Random.Range (1, 6);
 
-			switch (ran) {
+			switch (theme) {
 
 			case 1:
 				TextureAssign ("level 1", "background1");
@@ -198,19 +198,19 @@ public class RandomLevel : MonoBehaviour
 		#endregion
 		#region Other Functions -------------------->
 
-		void CreatingCube (GameObject go, int p, int q, string nameofcube, GameObject parents, Vector3 vv)
+		void CreatingCube (GameObject go, int row, int column, string nameofcube, GameObject parents, Vector3 position)
 		{
-			cube = Instantiate (go, vv, Quaternion.identity)as GameObject;
+			cube = Instantiate (go, position, Quaternion.identity)as GameObject;
 			
-			matrixGO [p, q] = cube;
+			matrixGO [row, column] = cube;
 
 			Transform gg = cube.transform;
 			
-			matrixposition [p, q] = vv;
+			matrixposition [row, column] = position;
 			
 			// Names join row and column with no separator, so (1,11) and (11,1) both give
 			// "111Box".
-			cube.name = p.ToString () + q.ToString () + nameofcube;
+			cube.name = row.ToString () + column.ToString () + nameofcube;
 			cube.SetActive (true);
 			
 			// Parenting each clone under its kind's container lets OnDisable find every clone by
@@ -236,28 +236,28 @@ public class RandomLevel : MonoBehaviour
 			
 			// Each container is emptied from its last child. matrix keeps its values until the
 			// next Stage rewrites every cell.
-			int re = BoxClones.transform.childCount;
-			for (int k = re - 1; k >= 0; k--) {
+			int boxCount = BoxClones.transform.childCount;
+			for (int k = boxCount - 1; k >= 0; k--) {
 				Destroy (BoxClones.transform.GetChild (k).gameObject);
 			}
-			int re2 = ConeClone.transform.childCount;
-			for (int l = re2 - 1; l >= 0; l--) {
+			int coneCount = ConeClone.transform.childCount;
+			for (int l = coneCount - 1; l >= 0; l--) {
 				Destroy (ConeClone.transform.GetChild (l).gameObject);
 			}
-			int re3 = HouseClone.transform.childCount;
-			for (int m = re3 - 1; m >= 0; m--) {
+			int houseCount = HouseClone.transform.childCount;
+			for (int m = houseCount - 1; m >= 0; m--) {
 				Destroy (HouseClone.transform.GetChild (m).gameObject);
 			}
-			int re4 = WallClone.transform.childCount;
-			for (int n = re4 - 1; n >= 0; n--) {
+			int wallCount = WallClone.transform.childCount;
+			for (int n = wallCount - 1; n >= 0; n--) {
 				Destroy (WallClone.transform.GetChild (n).gameObject);
 			}
-			int re5 = brickClone.transform.childCount;
-			for (int o = re5 - 1; o >= 0; o--) {
+			int brickCount = brickClone.transform.childCount;
+			for (int o = brickCount - 1; o >= 0; o--) {
 				Destroy (brickClone.transform.GetChild (o).gameObject);
 			}
-			int re6 = stoneClone.transform.childCount;
-			for (int p = re6 - 1; p >= 0; p--) {
+			int stoneCount = stoneClone.transform.childCount;
+			for (int p = stoneCount - 1; p >= 0; p--) {
 				Destroy (stoneClone.transform.GetChild (p).gameObject);
 			}
 			
