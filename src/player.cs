@@ -1851,7 +1851,6 @@ public class Player : MonoBehaviour
 		int numofbomb = BombParent.transform.childCount;
 		for (int i = numofbomb - 1; i >= 0; i--)
 		{
-			BombScript clonescript = BombParent.transform.GetChild(i).gameObject.GetComponent<BombScript>();
 			Destroy(BombParent.transform.GetChild(i).gameObject);
 		}
 		started_the_timer = false;
