@@ -325,8 +325,6 @@ void Update()
         for (int i = (count - 1); i >= 0; i--)
         {
 
-            BombScript scriptvalue = Bombclone.transform.GetChild(i).gameObject.GetComponent<BombScript>();
-
 
             Destroy(Bombclone.transform.GetChild(i).gameObject);
         }

@@ -249,7 +249,6 @@ public class grenaderotate : MonoBehaviour
 
 							GameObject sb1 = Instantiate (blast, Allref.ScriptOfRandomLevel.matrixposition [cellRow, cellColumn], Quaternion.identity)as GameObject;
 							StartCoroutine (BlastRocket (sb1)); 
-							Transform im = sb1.transform;
 							
 							sb1.name = cellRow.ToString () + cellColumn.ToString () + "blasts";
 							sb1.SetActive (true);
@@ -264,7 +263,6 @@ public class grenaderotate : MonoBehaviour
 								if (Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] == 10 || Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] == 11 || Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] == 12 || Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] == 13 || Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] == 14 || Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] == 15 || Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] == 16 || Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] == 17 || Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] == 18 || Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] == 19 || Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] == 20 || Allref.ScriptOfRandomLevel.matrix [cellRow, cellColumn] == 21) {
 									GameObject sb = Instantiate (blast, Allref.ScriptOfRandomLevel.matrixposition [cellRow, cellColumn], Quaternion.identity)as GameObject;
 									StartCoroutine (BlastRocket (sb)); 
-									Transform im = sb.transform;
 									
 									sb.name = cellRow.ToString () + cellColumn.ToString () + "blasts";
 									sb.SetActive (true);	
@@ -291,7 +289,6 @@ public class grenaderotate : MonoBehaviour
 									}
 									GameObject sb = Instantiate (blast, Allref.ScriptOfRandomLevel.matrixposition [cellRow, cellColumn], Quaternion.identity)as GameObject;
 									StartCoroutine (BlastRocket (sb)); 
-									Transform im = sb.transform;
 							
 									sb.name = cellRow.ToString () + cellColumn.ToString () + "blasts";
 									sb.SetActive (true);
