@@ -1769,7 +1769,7 @@ public class Player : MonoBehaviour
 		GameOver = true;
 		if (HomeScript.SoundCount)
 			audio.PlayOneShot(LevelCompleteSound, 1);
-		MatchingMethod();
+		EndPlay();
 		// Ten points per second left. For example, 42.7 s gives 427. This must be set before
 		// ScoreCalculator so it is part of the total.
 		LeftOverTime_Score = (int)(Timer_value * 10);
@@ -1793,7 +1793,7 @@ public class Player : MonoBehaviour
 	{
 		HomeScript.EscapeNumber = 6;
 		GameOver = true;
-		MatchingMethod();
+		EndPlay();
 		// The failed level's points are still kept in the running total.
 		OldTotal_Score += Total_Score;
 		if (NumOfLife > 1)
@@ -1834,7 +1834,7 @@ public class Player : MonoBehaviour
 		AISAdManager.LoadGoogleInterstisialDelay();
 		if (HomeScript.SoundCount)
 			audio.PlayOneShot(TimesUpSound, 1);
-		MatchingMethod();
+		EndPlay();
 		OldTotal_Score += Total_Score;
 		GameStateText.text = AIS.AISLocalizationExtended.TranslateIfAvailable("times up");
 		GameStateTextShdw.text = AIS.AISLocalizationExtended.TranslateIfAvailable("times up");
@@ -1846,7 +1846,7 @@ public class Player : MonoBehaviour
 	/// scripts are disabled. Children are walked from last to first so the indices stay valid while
 	/// objects are destroyed.
 	/// </summary>
-	void MatchingMethod()
+	void EndPlay()
 	{
 		int numofbomb = BombParent.transform.childCount;
 		for (int i = numofbomb - 1; i >= 0; i--)
