@@ -435,8 +435,8 @@ public class BombScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Stamps the cell with 40 plus the owner number (41 to 44). Any other value of owner leaves the
-	/// cell unchanged.
+	/// Stamps the cell with 40 plus the owner number (41 to 44). Any other value of owner leaves
+	/// the cell unchanged.
 	/// </summary>
 	void AssignValue(int x,int y)
 	{

@@ -265,8 +265,8 @@ void Update()
             audio.PlayOneShot(BtnSound, 1.0f);
         }
         // Pausing stops the Blast coroutine on every bomb that has not begun its effect yet, and
-        // resuming restarts it on those same bombs. Mines, gum, rockets, grenades, fire and ice share the
-        // container and have no BombScript, so they are passed over.
+        // resuming restarts it on those same bombs. Mines, gum, rockets, grenades, fire and ice
+        // share the container and have no BombScript, so they are passed over.
         if (Player.GamePause)
         {
             Allref.ScriptOfPlayer.started_the_timer = true;

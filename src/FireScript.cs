@@ -81,8 +81,8 @@ public class FireScript : MonoBehaviour {
 			columnPosition = columnPosition + columnStep;
 			cellRow=(int)rowPosition;
 			cellColumn=(int)columnPosition;
-			// The bounds are 0..14 for cellRow and 0..15 for cellColumn. Once hardwall is set it stays set until
-			// OnEnable runs again, so every later step breaks out of the loop.
+			// The bounds are 0..14 for cellRow and 0..15 for cellColumn. Once hardwall is set it stays
+			// set until OnEnable runs again, so every later step breaks out of the loop.
 			if(cellRow>-1 && cellRow<15 && cellColumn>-1 && cellColumn<16 && !hardwall)
 			{
 				

@@ -71,8 +71,8 @@ public class IceScript:MonoBehaviour {
 			// the cast does not drop anything.
 			cellRow = ((int)rowPosition);
 			cellColumn = ((int)columnPosition);
-			// The grid is 15 by 16, so cellRow is 0 to 14 and cellColumn is 0 to 15. Once the blast leaves the
-			// grid or hits a wall, the loop ends and does not test the remaining steps.
+			// The grid is 15 by 16, so cellRow is 0 to 14 and cellColumn is 0 to 15. Once the blast
+			// leaves the grid or hits a wall, the loop ends and does not test the remaining steps.
 			if(cellRow>=0&&cellRow<15&&cellColumn>=0&&cellColumn<16&&!hardwall)
 			{
 			
@@ -169,7 +169,8 @@ public class IceScript:MonoBehaviour {
 		Invoke("deletion",8f);
 	}
 	/// <summary>
-	/// playerNumber 1 to 4 selects which player to pause. The object deletes itself after the unpause.
+	/// playerNumber 1 to 4 selects which player to pause. The object deletes itself after the
+	/// unpause.
 	/// </summary>
 	IEnumerator Freez(int playerNumber)
 	{

@@ -3,9 +3,9 @@ using System.Collections;
 using AIS;
 
 /// <summary>
-/// Moves a rocket one grid cell at a time in the given direction from cell [row,column] and reacts to the code
-/// stored in the next cell of the level matrix. The rocket is removed by BlastRocket once it hits
-/// something or cannot go on.
+/// Moves a rocket one grid cell at a time in the given direction from cell [row,column] and reacts
+/// to the code stored in the next cell of the level matrix. The rocket is removed by BlastRocket
+/// once it hits something or cannot go on.
 /// </summary>
 public class RocketScript : MonoBehaviour 	
 {
@@ -54,8 +54,8 @@ public class RocketScript : MonoBehaviour
 
 
 	/// <summary>
-	/// Must be called right after enabling. Update reads row, column and direction every frame and indexes the
-	/// matrix from them.
+	/// Must be called right after enabling. Update reads row, column and direction every frame and
+	/// indexes the matrix from them.
 	/// </summary>
 	public void RocketFire(int i,int j,int dirction,int playernum)
 	{
